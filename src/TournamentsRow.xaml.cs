@@ -1,0 +1,116 @@
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace TKD_OP {
+    /// <summary>
+    /// TournamentsRow.xaml에 대한 상호작용 논리
+    /// </summary>
+    public partial class TournamentsRow : UserControl {
+        /// <summary>
+        /// Set by LoadGameInfo. GridClicked reads both fields, so a row must be loaded before it
+        /// can be clicked.
+        /// </summary>
+        public GameInfo CutoffRowGameInfo;
+        public MainWindow CutoffRowMainWindow;
+
+        public TournamentsRow() {
+            InitializeComponent();
+        }
+
+        public void LoadGameInfo(GameInfo gameInfo, MainWindow mainWindow) {
+
+            CutoffRowGameInfo = gameInfo;
+            CutoffRowMainWindow = mainWindow;
+
+            // Shows GameNo2, where the cutoff row shows GameNo.
+            CutoffNumber.Content = gameInfo.GameNo2;
+            CutoffType.Content = gameInfo.GameType;
+            CutoffCategory.Content = gameInfo.GameCategory;
+            CutoffDivision.Content = gameInfo.GameDivision;
+            CutoffPhase.Content = gameInfo.GamePhase;
+            // A null, empty or whitespace-only name shows a placeholder in the language
+            // mainWindow.Data reports. NOC and team are shown as given.
+            CutoffName.Content = gameInfo.ChungName == null || gameInfo.ChungName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ? "PLAYER(CHUNG)" : "청선수") : gameInfo.ChungName;
+            CutoffNoc.Content = gameInfo.ChungNOC;
+            CutoffTeam.Content = gameInfo.ChungTeam;
+            CutoffHongName.Content = gameInfo.HongName == null || gameInfo.HongName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ?"PLAYER(HONG)" : "홍선수") : gameInfo.HongName;
+            CutoffHongNoc.Content = gameInfo.HongNOC;
+            CutoffHongTeam.Content = gameInfo.HongTeam;
+
+            string method = "";
+
+            // Game codes 1 to 5 name the method. Any other value leaves the label empty.
+            if (gameInfo.Game == "1") method = "Cutoff";
+            if (gameInfo.Game == "2") method = "Tournaments";
+            if (gameInfo.Game == "3") method = "Freestyle";
+            if(gameInfo.Game == "4") method = "Para Cutoff";
+            if(gameInfo.Game == "5") method = "Para Tournaments";
+            CutoffMethod.Content = method;
+
+
+            string status = "";
+
+            // Codes 4 and 7 both show H Win, and 5 and 6 both show C Win. A code outside 1 to 8
+            // leaves the label empty.
+            if (gameInfo.GameStatue == "1") status = "Ready";
+            if (gameInfo.GameStatue == "2") status = "Gaming";
+            if (gameInfo.GameStatue == "3") status = "End";
+            if (gameInfo.GameStatue == "4") status = "H Win";
+            if (gameInfo.GameStatue == "5") status = "C Win";
+            if(gameInfo.GameStatue == "6") status = "C Win";
+            if(gameInfo.GameStatue == "7") status = "H Win";
+            if(gameInfo.GameStatue == "8") status = "Draw";
+
+            CutoffStatus.Content = status;
+        }
+
+
+        /// <summary>
+        /// Selection wins over parity. Selected rows are pale cyan; otherwise even indexes are
+        /// white and odd ones light grey.
+        /// </summary>
+        public void SetRowColor(bool selected, int index) {
+
+            var HexToRGB = new System.Windows.Media.BrushConverter();
+
+            SolidColorBrush brush = (SolidColorBrush)HexToRGB.ConvertFrom("#FFDDFFFF");
+            if (selected) {
+                brush = (SolidColorBrush)HexToRGB.ConvertFrom("#FFDDFFFF");
+            }
+            else if (index % 2 == 0) {
+                brush = (SolidColorBrush)HexToRGB.ConvertFrom("#FFFFFFFF");
+            }
+            else {
+                brush = (SolidColorBrush)HexToRGB.ConvertFrom("#FFEEEEEE");
+            }
+
+
+            // Each label is painted separately, so a new column label needs its own line here or
+            // it keeps its default background.
+            CutoffNumber.Background = brush;
+            CutoffType.Background = brush;
+            CutoffCategory.Background = brush;
+            CutoffDivision.Background = brush;
+            CutoffPhase.Background = brush;
+            CutoffName.Background = brush;
+            CutoffNoc.Background = brush;
+            CutoffTeam.Background = brush;
+            CutoffHongName.Background = brush;
+            CutoffHongNoc.Background = brush;
+            CutoffHongTeam.Background = brush;
+            CutoffStatus.Background = brush;
+            CutoffMethod.Background = brush;
+        }
+
+        private void GridClicked(object sender, MouseButtonEventArgs e) {
+            // Clicks are ignored unless MainWindowHelper.CheckNotInGame passes. Only Ready rows
+            // (status 1) are passed to SelectGameInfo.
+            if (!MainWindowHelper.CheckNotInGame(CutoffRowMainWindow))
+                return;
+
+            if (CutoffRowGameInfo.GameStatue == "1")
+                CutoffRowMainWindow.SelectGameInfo(CutoffRowGameInfo);
+        }
+    }
+}
