@@ -1,3 +1,4 @@
+using System.Text;
 using System.Windows;
 
 namespace TKD_OP
@@ -7,5 +8,10 @@ namespace TKD_OP
     /// </summary>
     public partial class App : Application
     {
+        public App()
+        {
+            // ExcelDataReader needs the code-page encodings to read .xls and .csv files.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
     }
 }

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 
 namespace TKD_OP
 {
-    public class DatabaseHelper
+    public partial class DatabaseHelper
     {
         /// <summary>
         /// Builds an Oracle connect descriptor on port 1521, service orcl. A null serverIp falls

@@ -7,8 +7,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.IO.Ports;
-using System.Data.SqlClient;
 using System.Data.Common;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;

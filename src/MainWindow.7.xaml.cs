@@ -1,3 +1,4 @@
+using ExcelDataReader;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using ExcelDataReader;
 using Microsoft.Win32;
-using System.Data.OracleClient;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -17,8 +17,6 @@ namespace TKD_OP
     /// </summary>
     public partial class MonitorWindow : Window
     {
-        public int normalWidth;
-        public int normalHeight;
 
         /// <summary>
         /// Parallel lists, one entry per Label child of gridRoot in visual-tree order; the same

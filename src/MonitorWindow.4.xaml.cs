@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.ComponentModel;
-using TKD_OP.Utils;
 using System.Xml.Serialization;
 
 namespace TKD_OP

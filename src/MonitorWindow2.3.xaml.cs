@@ -1,6 +1,5 @@
 using ExcelDataReader;
 using System;
-using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;
 namespace TKD_OP
