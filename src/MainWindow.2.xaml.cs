@@ -13,8 +13,8 @@ namespace TKD_OP
         public MonitorWindow monitorWindow;
         public MonitorWindow2 monitorWindow2;
         public static MainWindowData sData;
-        public static Dictionary<string, long> DisplayPoints;
-        public static Dictionary<string, string> DisplayScores;
+        public static Dictionary<string, long> DisplayPoints = new Dictionary<string, long>();
+        public static Dictionary<string, string> DisplayScores = new Dictionary<string, string>();
 
         public static void AddDisplayPoint(int judge, string key)
         {

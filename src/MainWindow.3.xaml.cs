@@ -26,6 +26,28 @@ namespace TKD_OP {
         private List<TournamentsRow> TournamentsRows = new List<TournamentsRow>();
         public List<GameRankingInfo> GameRankingInfos = new List<GameRankingInfo>();
 
+        public const string GS_NOTHING = "N";
+        public const string GS_READY = "R";
+        public const string GS_START = "S";
+        public const string GS_STOP = "T";
+        public const string GS_SCORED = "C";
+        public const string GS_DISPLAYED_SCORE = "D";
+
+        public const string VERSION_STRING = "1.0";
+
+        public static string[] TKD_EN_NAME = new string[] {
+            "Taegeuk 1 Jang", "Taegeuk 2 Jang", "Taegeuk 3 Jang", "Taegeuk 4 Jang", "Taegeuk 5 Jang", "Taegeuk 6 Jang",
+            "Taegeuk 7 Jang", "Taegeuk 8 Jang", "Koryo", "Keumgang", "Taebaek", "Pyongwon", "Sipjin", "Jitae",
+            "Chonkwon", "Hansu", "Ilyeo" };
+        public static string[] TKD_KR_NAME = new string[] {
+            "태극 1장", "태극 2장", "태극 3장", "태극 4장", "태극 5장", "태극 6장", "태극 7장", "태극 8장",
+            "고려", "금강", "태백", "평원", "십진", "지태", "천권", "한수", "일여" };
+
+        public static string ServerIp = "";
+        public static bool SingelVersion = true;
+        public string videoIp = "";
+        public int videoPort = -1;
+
         public string Game = "1";
         public string InGameState = "N";
         public bool InGameRound1 = true;

@@ -65,6 +65,17 @@ namespace TKD_OP
             // here.
             if (m.Data.SelectedGameInfo.Game == "2")
             {
+                // The column headers, which SetLanguage labels.
+                labelChungNo1Detail.Visibility = visibility;
+                labelChungA1Detail.Visibility = visibility;
+                labelChungP1Detail.Visibility = visibility;
+                labelChungP2Detail.Visibility = visibility;
+                labelChungP3Detail.Visibility = visibility;
+                labelHongNo1Detail.Visibility = visibility;
+                labelHongA1Detail.Visibility = visibility;
+                labelHongP1Detail.Visibility = visibility;
+                labelHongP2Detail.Visibility = visibility;
+                labelHongP3Detail.Visibility = visibility;
                 // Judge 1's row has no count check. It is filled even when GetJudgeCount returns 0
                 // or less; in that case the count falls to the suffix-3 set.
                 int pNo = 1;
@@ -1122,6 +1133,19 @@ namespace TKD_OP
             }
             else
             {
+                // The column headers, which SetLanguage labels.
+                ptlabelChungNo1Detail.Visibility = visibility;
+                ptlabelChungA1Detail.Visibility = visibility;
+                ptlabelChungA2Detail.Visibility = visibility;
+                ptlabelChungP1Detail.Visibility = visibility;
+                ptlabelChungP2Detail.Visibility = visibility;
+                ptlabelChungP3Detail.Visibility = visibility;
+                ptlabelHongNo1Detail.Visibility = visibility;
+                ptlabelHongA1Detail.Visibility = visibility;
+                ptlabelHongA2Detail.Visibility = visibility;
+                ptlabelHongP1Detail.Visibility = visibility;
+                ptlabelHongP2Detail.Visibility = visibility;
+                ptlabelHongP3Detail.Visibility = visibility;
                 // Judge 1 of the ptlabel layout is likewise filled with no count check. A count of
                 // 0 or less still writes the suffix-3 row 1.
                 int pNo = 1;

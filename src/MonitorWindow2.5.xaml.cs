@@ -59,6 +59,17 @@ namespace TKD_OP
             // row A2. The == on strings is an exact ordinal match, so "02" or "2 " also go to PT.
             if(m.Data.SelectedGameInfo.Game == "2")
             {
+                // The column headers, which SetLanguage labels.
+                labelChungNo1Detail.Visibility = Visibility.Visible;
+                labelChungA1Detail.Visibility = Visibility.Visible;
+                labelChungP1Detail.Visibility = Visibility.Visible;
+                labelChungP2Detail.Visibility = Visibility.Visible;
+                labelChungP3Detail.Visibility = Visibility.Visible;
+                labelHongNo1Detail.Visibility = Visibility.Visible;
+                labelHongA1Detail.Visibility = Visibility.Visible;
+                labelHongP1Detail.Visibility = Visibility.Visible;
+                labelHongP2Detail.Visibility = Visibility.Visible;
+                labelHongP3Detail.Visibility = Visibility.Visible;
                 // Judge 1 has no count check, unlike judges 2 to 7, so the first column is always
                 // shown and filled. A count of 0 or a negative count fails both > 5 and > 3 and
                 // lands on the three-judge Detail3 grid.
@@ -1084,6 +1095,19 @@ namespace TKD_OP
             }
             else // PT
             {
+                // The column headers, which SetLanguage labels.
+                ptlabelChungNo1Detail.Visibility = Visibility.Visible;
+                ptlabelChungA1Detail.Visibility = Visibility.Visible;
+                ptlabelChungA2Detail.Visibility = Visibility.Visible;
+                ptlabelChungP1Detail.Visibility = Visibility.Visible;
+                ptlabelChungP2Detail.Visibility = Visibility.Visible;
+                ptlabelChungP3Detail.Visibility = Visibility.Visible;
+                ptlabelHongNo1Detail.Visibility = Visibility.Visible;
+                ptlabelHongA1Detail.Visibility = Visibility.Visible;
+                ptlabelHongA2Detail.Visibility = Visibility.Visible;
+                ptlabelHongP1Detail.Visibility = Visibility.Visible;
+                ptlabelHongP2Detail.Visibility = Visibility.Visible;
+                ptlabelHongP3Detail.Visibility = Visibility.Visible;
                 // The PT branch repeats the game "2" structure with an extra A2 row fed from
                 // CA2_R1. That gives five cells per judge and side instead of four, using the same
                 // count thresholds and the same rule of only making controls visible.
