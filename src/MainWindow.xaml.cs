@@ -2624,7 +2624,8 @@ namespace TKD_OP {
 					int[] redTotal = new int[7];
 					int[] redGamTotal = new int[7];
 
-					// Red marks fill CP1..CP3 into rows 0..2 and CA1 and CA2 into rows 3..4.
+					// Red marks fill CP1..CP3 into rows 0..2, CA1 and CA2 into rows 3..4, and their
+					// sum into row 10, as blue's do.
 					for (int i = 0; i < 7; ++i)
 					{
 						if (i < MainWindow.sData.GetJudgeCount())
@@ -2656,6 +2657,10 @@ namespace TKD_OP {
 								scores[4, i] = jScores.GetJudgeScore(i + 1).CA2_R1;
 
 								tt += scores[4, i];
+							}
+							catch (Exception) { }
+							try {
+								scores[10, i] = jScores.GetJudgeScore(i + 1).CA1_R1 + jScores.GetJudgeScore(i + 1).CA2_R1;
 							}
 							catch (Exception) { }
 							redTotal[i] = tt;

@@ -463,8 +463,8 @@ namespace TKD_OP
                 }
 
                 int startIdx = 0;
-                if (now_rank > 10)
-                    startIdx = now_rank - 10;
+                if (now_rank > 9)
+                    startIdx = now_rank - 9;
 
                 Label[] Labels0 = { this.RankingNo1, this.RankingNo2, this.RankingNo3, this.RankingNo4, this.RankingNo5, this.RankingNo6, this.RankingNo7, this.RankingNo8, this.RankingNo9, this.RankingNo10 };
                 Label[] Labels1 = { this.RankingName1, this.RankingName2, this.RankingName3, this.RankingName4, this.RankingName5, this.RankingName6, this.RankingName7, this.RankingName8, this.RankingName9, this.RankingName10 };
@@ -478,7 +478,7 @@ namespace TKD_OP
                 // j counts label rows separately from i, which indexes GameRankingInfos.
                 int j = 0;
 
-                for (int i = startIdx; i < 10; i++)
+                for (int i = startIdx; i < startIdx + 10; i++)
                 {
                     // Rows with no entry are blanked and reset to white, so a previous
                     // competitor's highlight is not left behind.

@@ -898,59 +898,58 @@ namespace TKD_OP
                     int cMin_CP3_R1 = chungJudgeScore.Min_CP3_R1;
                     int cMax_CP3_R1 = chungJudgeScore.Max_CP3_R1;
 
-                    // A cell stays white only when its judge number equals its column's Min sum or
-                    // its Max sum. Every other judge number turns grey. The strings are standard
-                    // ARGB hex values, giving opaque white and opaque grey. Both brushes are built
-                    // again on every call.
+                    // A cell turns grey when its judge number equals its column's Min sum or its
+                    // Max sum, the judges dropped; every other one stays white. The strings are
+                    // standard ARGB hex values, giving opaque white and opaque grey. Both brushes
+                    // are built again on every call.
                     SolidColorBrush white = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFFFFFFF");
                     SolidColorBrush grey = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAAAAAA");
                     // Worked example of the greying rule. If cMinA + cMin_CA1_R1 is 2 and cMaxA +
-                    // cMax_CA1_R1 is 6, then A12 and A16 stay white and A11, A13, A14, A15 and A17
-                    // turn grey. If both sums give the same number, only that one cell stays
-                    // white. If a sum falls outside 1 to 7, it matches no cell, and only the cell
-                    // matched by the other sum stays white.
-                    labelChungA11Detail.Foreground = ((cMinA + cMin_CA1_R1 != 1) && (cMaxA + cMax_CA1_R1 != 1) ? grey : white);
-                    labelChungA12Detail.Foreground = ((cMinA + cMin_CA1_R1 != 2) && (cMaxA + cMax_CA1_R1 != 2) ? grey : white);
-                    labelChungA13Detail.Foreground = ((cMinA + cMin_CA1_R1 != 3) && (cMaxA + cMax_CA1_R1 != 3) ? grey : white);
-                    labelChungA14Detail.Foreground = ((cMinA + cMin_CA1_R1 != 4) && (cMaxA + cMax_CA1_R1 != 4) ? grey : white);
-                    labelChungA15Detail.Foreground = ((cMinA + cMin_CA1_R1 != 5) && (cMaxA + cMax_CA1_R1 != 5) ? grey : white);
+                    // cMax_CA1_R1 is 6, then A12 and A16 turn grey and A11, A13, A14, A15 and A17
+                    // stay white. If both sums give the same number, only that one cell turns
+                    // grey. If a sum falls outside 1 to 7, it matches no cell, and only the cell
+                    // matched by the other sum turns grey.
+                    labelChungA11Detail.Foreground = ((cMinA + cMin_CA1_R1 != 1) && (cMaxA + cMax_CA1_R1 != 1) ? white : grey);
+                    labelChungA12Detail.Foreground = ((cMinA + cMin_CA1_R1 != 2) && (cMaxA + cMax_CA1_R1 != 2) ? white : grey);
+                    labelChungA13Detail.Foreground = ((cMinA + cMin_CA1_R1 != 3) && (cMaxA + cMax_CA1_R1 != 3) ? white : grey);
+                    labelChungA14Detail.Foreground = ((cMinA + cMin_CA1_R1 != 4) && (cMaxA + cMax_CA1_R1 != 4) ? white : grey);
+                    labelChungA15Detail.Foreground = ((cMinA + cMin_CA1_R1 != 5) && (cMaxA + cMax_CA1_R1 != 5) ? white : grey);
                     // Rows 6 and 7 are recoloured even when only five judges are counted. Their
                     // Visibility is not touched here, so a hidden cell simply carries the colour
                     // until it is next shown.
-                    labelChungA16Detail.Foreground = ((cMinA + cMin_CA1_R1 != 6) && (cMaxA + cMax_CA1_R1 != 6) ? grey : white);
-                    labelChungA17Detail.Foreground = ((cMinA + cMin_CA1_R1 != 7) && (cMaxA + cMax_CA1_R1 != 7) ? grey : white);
+                    labelChungA16Detail.Foreground = ((cMinA + cMin_CA1_R1 != 6) && (cMaxA + cMax_CA1_R1 != 6) ? white : grey);
+                    labelChungA17Detail.Foreground = ((cMinA + cMin_CA1_R1 != 7) && (cMaxA + cMax_CA1_R1 != 7) ? white : grey);
 
                     // Every P column adds the shared MinP or MaxP to its own per-column minimum or
-                    // maximum. The white cells can therefore sit on different judges in P1, P2 and
-                    // P3. For example, P1 might keep judges 1 and 4 white while P2 keeps judges 3
-                    // and 5 white.
-                    labelChungP11Detail.Foreground = ((cMinP + cMin_CP1_R1 != 1) && (cMaxP + cMax_CP1_R1 != 1) ? grey : white);
-                    labelChungP12Detail.Foreground = ((cMinP + cMin_CP1_R1 != 2) && (cMaxP + cMax_CP1_R1 != 2) ? grey : white);
-                    labelChungP13Detail.Foreground = ((cMinP + cMin_CP1_R1 != 3) && (cMaxP + cMax_CP1_R1 != 3) ? grey : white);
-                    labelChungP14Detail.Foreground = ((cMinP + cMin_CP1_R1 != 4) && (cMaxP + cMax_CP1_R1 != 4) ? grey : white);
-                    labelChungP15Detail.Foreground = ((cMinP + cMin_CP1_R1 != 5) && (cMaxP + cMax_CP1_R1 != 5) ? grey : white);
-                    labelChungP16Detail.Foreground = ((cMinP + cMin_CP1_R1 != 6) && (cMaxP + cMax_CP1_R1 != 6) ? grey : white);
-                    labelChungP17Detail.Foreground = ((cMinP + cMin_CP1_R1 != 7) && (cMaxP + cMax_CP1_R1 != 7) ? grey : white);
+                    // maximum. The grey cells can therefore sit on different judges in P1, P2 and
+                    // P3. For example, P1 might grey judges 1 and 4 while P2 greys judges 3 and 5.
+                    labelChungP11Detail.Foreground = ((cMinP + cMin_CP1_R1 != 1) && (cMaxP + cMax_CP1_R1 != 1) ? white : grey);
+                    labelChungP12Detail.Foreground = ((cMinP + cMin_CP1_R1 != 2) && (cMaxP + cMax_CP1_R1 != 2) ? white : grey);
+                    labelChungP13Detail.Foreground = ((cMinP + cMin_CP1_R1 != 3) && (cMaxP + cMax_CP1_R1 != 3) ? white : grey);
+                    labelChungP14Detail.Foreground = ((cMinP + cMin_CP1_R1 != 4) && (cMaxP + cMax_CP1_R1 != 4) ? white : grey);
+                    labelChungP15Detail.Foreground = ((cMinP + cMin_CP1_R1 != 5) && (cMaxP + cMax_CP1_R1 != 5) ? white : grey);
+                    labelChungP16Detail.Foreground = ((cMinP + cMin_CP1_R1 != 6) && (cMaxP + cMax_CP1_R1 != 6) ? white : grey);
+                    labelChungP17Detail.Foreground = ((cMinP + cMin_CP1_R1 != 7) && (cMaxP + cMax_CP1_R1 != 7) ? white : grey);
 
                     // The P2 column follows the same rule as P1 but uses the CP2_R1 minimum and
                     // maximum. This matches the field the P2 cells display.
-                    labelChungP21Detail.Foreground = ((cMinP + cMin_CP2_R1 != 1) && (cMaxP + cMax_CP2_R1 != 1) ? grey : white);
-                    labelChungP22Detail.Foreground = ((cMinP + cMin_CP2_R1 != 2) && (cMaxP + cMax_CP2_R1 != 2) ? grey : white);
-                    labelChungP23Detail.Foreground = ((cMinP + cMin_CP2_R1 != 3) && (cMaxP + cMax_CP2_R1 != 3) ? grey : white);
-                    labelChungP24Detail.Foreground = ((cMinP + cMin_CP2_R1 != 4) && (cMaxP + cMax_CP2_R1 != 4) ? grey : white);
-                    labelChungP25Detail.Foreground = ((cMinP + cMin_CP2_R1 != 5) && (cMaxP + cMax_CP2_R1 != 5) ? grey : white);
-                    labelChungP26Detail.Foreground = ((cMinP + cMin_CP2_R1 != 6) && (cMaxP + cMax_CP2_R1 != 6) ? grey : white);
-                    labelChungP27Detail.Foreground = ((cMinP + cMin_CP2_R1 != 7) && (cMaxP + cMax_CP2_R1 != 7) ? grey : white);
+                    labelChungP21Detail.Foreground = ((cMinP + cMin_CP2_R1 != 1) && (cMaxP + cMax_CP2_R1 != 1) ? white : grey);
+                    labelChungP22Detail.Foreground = ((cMinP + cMin_CP2_R1 != 2) && (cMaxP + cMax_CP2_R1 != 2) ? white : grey);
+                    labelChungP23Detail.Foreground = ((cMinP + cMin_CP2_R1 != 3) && (cMaxP + cMax_CP2_R1 != 3) ? white : grey);
+                    labelChungP24Detail.Foreground = ((cMinP + cMin_CP2_R1 != 4) && (cMaxP + cMax_CP2_R1 != 4) ? white : grey);
+                    labelChungP25Detail.Foreground = ((cMinP + cMin_CP2_R1 != 5) && (cMaxP + cMax_CP2_R1 != 5) ? white : grey);
+                    labelChungP26Detail.Foreground = ((cMinP + cMin_CP2_R1 != 6) && (cMaxP + cMax_CP2_R1 != 6) ? white : grey);
+                    labelChungP27Detail.Foreground = ((cMinP + cMin_CP2_R1 != 7) && (cMaxP + cMax_CP2_R1 != 7) ? white : grey);
 
                     // The P3 column uses the CP3_R1 minimum and maximum. This again matches the
                     // field shown in those cells.
-                    labelChungP31Detail.Foreground = ((cMinP + cMin_CP3_R1 != 1) && (cMaxP + cMax_CP3_R1 != 1) ? grey : white);
-                    labelChungP32Detail.Foreground = ((cMinP + cMin_CP3_R1 != 2) && (cMaxP + cMax_CP3_R1 != 2) ? grey : white);
-                    labelChungP33Detail.Foreground = ((cMinP + cMin_CP3_R1 != 3) && (cMaxP + cMax_CP3_R1 != 3) ? grey : white);
-                    labelChungP34Detail.Foreground = ((cMinP + cMin_CP3_R1 != 4) && (cMaxP + cMax_CP3_R1 != 4) ? grey : white);
-                    labelChungP35Detail.Foreground = ((cMinP + cMin_CP3_R1 != 5) && (cMaxP + cMax_CP3_R1 != 5) ? grey : white);
-                    labelChungP36Detail.Foreground = ((cMinP + cMin_CP3_R1 != 6) && (cMaxP + cMax_CP3_R1 != 6) ? grey : white);
-                    labelChungP37Detail.Foreground = ((cMinP + cMin_CP3_R1 != 7) && (cMaxP + cMax_CP3_R1 != 7) ? grey : white);
+                    labelChungP31Detail.Foreground = ((cMinP + cMin_CP3_R1 != 1) && (cMaxP + cMax_CP3_R1 != 1) ? white : grey);
+                    labelChungP32Detail.Foreground = ((cMinP + cMin_CP3_R1 != 2) && (cMaxP + cMax_CP3_R1 != 2) ? white : grey);
+                    labelChungP33Detail.Foreground = ((cMinP + cMin_CP3_R1 != 3) && (cMaxP + cMax_CP3_R1 != 3) ? white : grey);
+                    labelChungP34Detail.Foreground = ((cMinP + cMin_CP3_R1 != 4) && (cMaxP + cMax_CP3_R1 != 4) ? white : grey);
+                    labelChungP35Detail.Foreground = ((cMinP + cMin_CP3_R1 != 5) && (cMaxP + cMax_CP3_R1 != 5) ? white : grey);
+                    labelChungP36Detail.Foreground = ((cMinP + cMin_CP3_R1 != 6) && (cMaxP + cMax_CP3_R1 != 6) ? white : grey);
+                    labelChungP37Detail.Foreground = ((cMinP + cMin_CP3_R1 != 7) && (cMaxP + cMax_CP3_R1 != 7) ? white : grey);
 
                     // Without a Hong aggregate, every unsuffixed Hong cell is set to white. This
                     // clears any grey from an earlier call, while Chung keeps its computed
@@ -1021,40 +1020,40 @@ namespace TKD_OP
                         // strings.
                         SolidColorBrush white1 = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFFFFFFF");
                         SolidColorBrush grey1 = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAAAAAA");
-                        // Hong uses its own aggregate, so its white cells are chosen independently
+                        // Hong uses its own aggregate, so its grey cells are chosen independently
                         // of Chung's. A judge may be kept white on one side and greyed on the
                         // other.
-                        labelHongA11Detail.Foreground = ((hMinA + hMin_CA1_R1 != 1) && (hMaxA + hMax_CA1_R1 != 1) ? grey1 : white1);
-                        labelHongA12Detail.Foreground = ((hMinA + hMin_CA1_R1 != 2) && (hMaxA + hMax_CA1_R1 != 2) ? grey1 : white1);
-                        labelHongA13Detail.Foreground = ((hMinA + hMin_CA1_R1 != 3) && (hMaxA + hMax_CA1_R1 != 3) ? grey1 : white1);
-                        labelHongA14Detail.Foreground = ((hMinA + hMin_CA1_R1 != 4) && (hMaxA + hMax_CA1_R1 != 4) ? grey1 : white1);
-                        labelHongA15Detail.Foreground = ((hMinA + hMin_CA1_R1 != 5) && (hMaxA + hMax_CA1_R1 != 5) ? grey1 : white1);
-                        labelHongA16Detail.Foreground = ((hMinA + hMin_CA1_R1 != 6) && (hMaxA + hMax_CA1_R1 != 6) ? grey1 : white1);
-                        labelHongA17Detail.Foreground = ((hMinA + hMin_CA1_R1 != 7) && (hMaxA + hMax_CA1_R1 != 7) ? grey1 : white1);
+                        labelHongA11Detail.Foreground = ((hMinA + hMin_CA1_R1 != 1) && (hMaxA + hMax_CA1_R1 != 1) ? white1 : grey1);
+                        labelHongA12Detail.Foreground = ((hMinA + hMin_CA1_R1 != 2) && (hMaxA + hMax_CA1_R1 != 2) ? white1 : grey1);
+                        labelHongA13Detail.Foreground = ((hMinA + hMin_CA1_R1 != 3) && (hMaxA + hMax_CA1_R1 != 3) ? white1 : grey1);
+                        labelHongA14Detail.Foreground = ((hMinA + hMin_CA1_R1 != 4) && (hMaxA + hMax_CA1_R1 != 4) ? white1 : grey1);
+                        labelHongA15Detail.Foreground = ((hMinA + hMin_CA1_R1 != 5) && (hMaxA + hMax_CA1_R1 != 5) ? white1 : grey1);
+                        labelHongA16Detail.Foreground = ((hMinA + hMin_CA1_R1 != 6) && (hMaxA + hMax_CA1_R1 != 6) ? white1 : grey1);
+                        labelHongA17Detail.Foreground = ((hMinA + hMin_CA1_R1 != 7) && (hMaxA + hMax_CA1_R1 != 7) ? white1 : grey1);
 
-                        labelHongP11Detail.Foreground = ((hMinP + hMin_CP1_R1 != 1) && (hMaxP + hMax_CP1_R1 != 1) ? grey1 : white1);
-                        labelHongP12Detail.Foreground = ((hMinP + hMin_CP1_R1 != 2) && (hMaxP + hMax_CP1_R1 != 2) ? grey1 : white1);
-                        labelHongP13Detail.Foreground = ((hMinP + hMin_CP1_R1 != 3) && (hMaxP + hMax_CP1_R1 != 3) ? grey1 : white1);
-                        labelHongP14Detail.Foreground = ((hMinP + hMin_CP1_R1 != 4) && (hMaxP + hMax_CP1_R1 != 4) ? grey1 : white1);
-                        labelHongP15Detail.Foreground = ((hMinP + hMin_CP1_R1 != 5) && (hMaxP + hMax_CP1_R1 != 5) ? grey1 : white1);
-                        labelHongP16Detail.Foreground = ((hMinP + hMin_CP1_R1 != 6) && (hMaxP + hMax_CP1_R1 != 6) ? grey1 : white1);
-                        labelHongP17Detail.Foreground = ((hMinP + hMin_CP1_R1 != 7) && (hMaxP + hMax_CP1_R1 != 7) ? grey1 : white1);
+                        labelHongP11Detail.Foreground = ((hMinP + hMin_CP1_R1 != 1) && (hMaxP + hMax_CP1_R1 != 1) ? white1 : grey1);
+                        labelHongP12Detail.Foreground = ((hMinP + hMin_CP1_R1 != 2) && (hMaxP + hMax_CP1_R1 != 2) ? white1 : grey1);
+                        labelHongP13Detail.Foreground = ((hMinP + hMin_CP1_R1 != 3) && (hMaxP + hMax_CP1_R1 != 3) ? white1 : grey1);
+                        labelHongP14Detail.Foreground = ((hMinP + hMin_CP1_R1 != 4) && (hMaxP + hMax_CP1_R1 != 4) ? white1 : grey1);
+                        labelHongP15Detail.Foreground = ((hMinP + hMin_CP1_R1 != 5) && (hMaxP + hMax_CP1_R1 != 5) ? white1 : grey1);
+                        labelHongP16Detail.Foreground = ((hMinP + hMin_CP1_R1 != 6) && (hMaxP + hMax_CP1_R1 != 6) ? white1 : grey1);
+                        labelHongP17Detail.Foreground = ((hMinP + hMin_CP1_R1 != 7) && (hMaxP + hMax_CP1_R1 != 7) ? white1 : grey1);
 
-                        labelHongP21Detail.Foreground = ((hMinP + hMin_CP2_R1 != 1) && (hMaxP + hMax_CP2_R1 != 1) ? grey1 : white1);
-                        labelHongP22Detail.Foreground = ((hMinP + hMin_CP2_R1 != 2) && (hMaxP + hMax_CP2_R1 != 2) ? grey1 : white1);
-                        labelHongP23Detail.Foreground = ((hMinP + hMin_CP2_R1 != 3) && (hMaxP + hMax_CP2_R1 != 3) ? grey1 : white1);
-                        labelHongP24Detail.Foreground = ((hMinP + hMin_CP2_R1 != 4) && (hMaxP + hMax_CP2_R1 != 4) ? grey1 : white1);
-                        labelHongP25Detail.Foreground = ((hMinP + hMin_CP2_R1 != 5) && (hMaxP + hMax_CP2_R1 != 5) ? grey1 : white1);
-                        labelHongP26Detail.Foreground = ((hMinP + hMin_CP2_R1 != 6) && (hMaxP + hMax_CP2_R1 != 6) ? grey1 : white1);
-                        labelHongP27Detail.Foreground = ((hMinP + hMin_CP2_R1 != 7) && (hMaxP + hMax_CP2_R1 != 7) ? grey1 : white1);
+                        labelHongP21Detail.Foreground = ((hMinP + hMin_CP2_R1 != 1) && (hMaxP + hMax_CP2_R1 != 1) ? white1 : grey1);
+                        labelHongP22Detail.Foreground = ((hMinP + hMin_CP2_R1 != 2) && (hMaxP + hMax_CP2_R1 != 2) ? white1 : grey1);
+                        labelHongP23Detail.Foreground = ((hMinP + hMin_CP2_R1 != 3) && (hMaxP + hMax_CP2_R1 != 3) ? white1 : grey1);
+                        labelHongP24Detail.Foreground = ((hMinP + hMin_CP2_R1 != 4) && (hMaxP + hMax_CP2_R1 != 4) ? white1 : grey1);
+                        labelHongP25Detail.Foreground = ((hMinP + hMin_CP2_R1 != 5) && (hMaxP + hMax_CP2_R1 != 5) ? white1 : grey1);
+                        labelHongP26Detail.Foreground = ((hMinP + hMin_CP2_R1 != 6) && (hMaxP + hMax_CP2_R1 != 6) ? white1 : grey1);
+                        labelHongP27Detail.Foreground = ((hMinP + hMin_CP2_R1 != 7) && (hMaxP + hMax_CP2_R1 != 7) ? white1 : grey1);
 
-                        labelHongP31Detail.Foreground = ((hMinP + hMin_CP3_R1 != 1) && (hMaxP + hMax_CP3_R1 != 1) ? grey1 : white1);
-                        labelHongP32Detail.Foreground = ((hMinP + hMin_CP3_R1 != 2) && (hMaxP + hMax_CP3_R1 != 2) ? grey1 : white1);
-                        labelHongP33Detail.Foreground = ((hMinP + hMin_CP3_R1 != 3) && (hMaxP + hMax_CP3_R1 != 3) ? grey1 : white1);
-                        labelHongP34Detail.Foreground = ((hMinP + hMin_CP3_R1 != 4) && (hMaxP + hMax_CP3_R1 != 4) ? grey1 : white1);
-                        labelHongP35Detail.Foreground = ((hMinP + hMin_CP3_R1 != 5) && (hMaxP + hMax_CP3_R1 != 5) ? grey1 : white1);
-                        labelHongP36Detail.Foreground = ((hMinP + hMin_CP3_R1 != 6) && (hMaxP + hMax_CP3_R1 != 6) ? grey1 : white1);
-                        labelHongP37Detail.Foreground = ((hMinP + hMin_CP3_R1 != 7) && (hMaxP + hMax_CP3_R1 != 7) ? grey1 : white1);
+                        labelHongP31Detail.Foreground = ((hMinP + hMin_CP3_R1 != 1) && (hMaxP + hMax_CP3_R1 != 1) ? white1 : grey1);
+                        labelHongP32Detail.Foreground = ((hMinP + hMin_CP3_R1 != 2) && (hMaxP + hMax_CP3_R1 != 2) ? white1 : grey1);
+                        labelHongP33Detail.Foreground = ((hMinP + hMin_CP3_R1 != 3) && (hMaxP + hMax_CP3_R1 != 3) ? white1 : grey1);
+                        labelHongP34Detail.Foreground = ((hMinP + hMin_CP3_R1 != 4) && (hMaxP + hMax_CP3_R1 != 4) ? white1 : grey1);
+                        labelHongP35Detail.Foreground = ((hMinP + hMin_CP3_R1 != 5) && (hMaxP + hMax_CP3_R1 != 5) ? white1 : grey1);
+                        labelHongP36Detail.Foreground = ((hMinP + hMin_CP3_R1 != 6) && (hMaxP + hMax_CP3_R1 != 6) ? white1 : grey1);
+                        labelHongP37Detail.Foreground = ((hMinP + hMin_CP3_R1 != 7) && (hMaxP + hMax_CP3_R1 != 7) ? white1 : grey1);
                     }
                 }
                 else
@@ -2050,50 +2049,50 @@ namespace TKD_OP
                     SolidColorBrush grey = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAAAAAA");
                     // The ptlabel layout applies the same greying rule. The only difference is an
                     // extra A column, so each side here has five columns of seven cells.
-                    ptlabelChungA11Detail.Foreground = ((cMinA + cMin_CA1_R1 != 1) && (cMaxA + cMax_CA1_R1 != 1) ? grey : white);
-                    ptlabelChungA12Detail.Foreground = ((cMinA + cMin_CA1_R1 != 2) && (cMaxA + cMax_CA1_R1 != 2) ? grey : white);
-                    ptlabelChungA13Detail.Foreground = ((cMinA + cMin_CA1_R1 != 3) && (cMaxA + cMax_CA1_R1 != 3) ? grey : white);
-                    ptlabelChungA14Detail.Foreground = ((cMinA + cMin_CA1_R1 != 4) && (cMaxA + cMax_CA1_R1 != 4) ? grey : white);
-                    ptlabelChungA15Detail.Foreground = ((cMinA + cMin_CA1_R1 != 5) && (cMaxA + cMax_CA1_R1 != 5) ? grey : white);
-                    ptlabelChungA16Detail.Foreground = ((cMinA + cMin_CA1_R1 != 6) && (cMaxA + cMax_CA1_R1 != 6) ? grey : white);
-                    ptlabelChungA17Detail.Foreground = ((cMinA + cMin_CA1_R1 != 7) && (cMaxA + cMax_CA1_R1 != 7) ? grey : white);
+                    ptlabelChungA11Detail.Foreground = ((cMinA + cMin_CA1_R1 != 1) && (cMaxA + cMax_CA1_R1 != 1) ? white : grey);
+                    ptlabelChungA12Detail.Foreground = ((cMinA + cMin_CA1_R1 != 2) && (cMaxA + cMax_CA1_R1 != 2) ? white : grey);
+                    ptlabelChungA13Detail.Foreground = ((cMinA + cMin_CA1_R1 != 3) && (cMaxA + cMax_CA1_R1 != 3) ? white : grey);
+                    ptlabelChungA14Detail.Foreground = ((cMinA + cMin_CA1_R1 != 4) && (cMaxA + cMax_CA1_R1 != 4) ? white : grey);
+                    ptlabelChungA15Detail.Foreground = ((cMinA + cMin_CA1_R1 != 5) && (cMaxA + cMax_CA1_R1 != 5) ? white : grey);
+                    ptlabelChungA16Detail.Foreground = ((cMinA + cMin_CA1_R1 != 6) && (cMaxA + cMax_CA1_R1 != 6) ? white : grey);
+                    ptlabelChungA17Detail.Foreground = ((cMinA + cMin_CA1_R1 != 7) && (cMaxA + cMax_CA1_R1 != 7) ? white : grey);
 
                     // The A2 column shares the MinA and MaxA offsets with A1 but adds the CA2_R1
-                    // minimum and maximum. A1 and A2 can therefore keep different judges white.
-                    // Example: a CA2 Min sum of 3 and Max sum of 7 keeps A23 and A27 white.
-                    ptlabelChungA21Detail.Foreground = ((cMinA + cMin_CA2_R1 != 1) && (cMaxA + cMax_CA2_R1 != 1) ? grey : white);
-                    ptlabelChungA22Detail.Foreground = ((cMinA + cMin_CA2_R1 != 2) && (cMaxA + cMax_CA2_R1 != 2) ? grey : white);
-                    ptlabelChungA23Detail.Foreground = ((cMinA + cMin_CA2_R1 != 3) && (cMaxA + cMax_CA2_R1 != 3) ? grey : white);
-                    ptlabelChungA24Detail.Foreground = ((cMinA + cMin_CA2_R1 != 4) && (cMaxA + cMax_CA2_R1 != 4) ? grey : white);
-                    ptlabelChungA25Detail.Foreground = ((cMinA + cMin_CA2_R1 != 5) && (cMaxA + cMax_CA2_R1 != 5) ? grey : white);
-                    ptlabelChungA26Detail.Foreground = ((cMinA + cMin_CA2_R1 != 6) && (cMaxA + cMax_CA2_R1 != 6) ? grey : white);
-                    ptlabelChungA27Detail.Foreground = ((cMinA + cMin_CA2_R1 != 7) && (cMaxA + cMax_CA2_R1 != 7) ? grey : white);
+                    // minimum and maximum. A1 and A2 can therefore grey different judges.
+                    // Example: a CA2 Min sum of 3 and Max sum of 7 greys A23 and A27.
+                    ptlabelChungA21Detail.Foreground = ((cMinA + cMin_CA2_R1 != 1) && (cMaxA + cMax_CA2_R1 != 1) ? white : grey);
+                    ptlabelChungA22Detail.Foreground = ((cMinA + cMin_CA2_R1 != 2) && (cMaxA + cMax_CA2_R1 != 2) ? white : grey);
+                    ptlabelChungA23Detail.Foreground = ((cMinA + cMin_CA2_R1 != 3) && (cMaxA + cMax_CA2_R1 != 3) ? white : grey);
+                    ptlabelChungA24Detail.Foreground = ((cMinA + cMin_CA2_R1 != 4) && (cMaxA + cMax_CA2_R1 != 4) ? white : grey);
+                    ptlabelChungA25Detail.Foreground = ((cMinA + cMin_CA2_R1 != 5) && (cMaxA + cMax_CA2_R1 != 5) ? white : grey);
+                    ptlabelChungA26Detail.Foreground = ((cMinA + cMin_CA2_R1 != 6) && (cMaxA + cMax_CA2_R1 != 6) ? white : grey);
+                    ptlabelChungA27Detail.Foreground = ((cMinA + cMin_CA2_R1 != 7) && (cMaxA + cMax_CA2_R1 != 7) ? white : grey);
 
                     // The P columns of the ptlabel layout pair MinP and MaxP with each CP field,
                     // in the same way as the other layout.
-                    ptlabelChungP11Detail.Foreground = ((cMinP + cMin_CP1_R1 != 1) && (cMaxP + cMax_CP1_R1 != 1) ? grey : white);
-                    ptlabelChungP12Detail.Foreground = ((cMinP + cMin_CP1_R1 != 2) && (cMaxP + cMax_CP1_R1 != 2) ? grey : white);
-                    ptlabelChungP13Detail.Foreground = ((cMinP + cMin_CP1_R1 != 3) && (cMaxP + cMax_CP1_R1 != 3) ? grey : white);
-                    ptlabelChungP14Detail.Foreground = ((cMinP + cMin_CP1_R1 != 4) && (cMaxP + cMax_CP1_R1 != 4) ? grey : white);
-                    ptlabelChungP15Detail.Foreground = ((cMinP + cMin_CP1_R1 != 5) && (cMaxP + cMax_CP1_R1 != 5) ? grey : white);
-                    ptlabelChungP16Detail.Foreground = ((cMinP + cMin_CP1_R1 != 6) && (cMaxP + cMax_CP1_R1 != 6) ? grey : white);
-                    ptlabelChungP17Detail.Foreground = ((cMinP + cMin_CP1_R1 != 7) && (cMaxP + cMax_CP1_R1 != 7) ? grey : white);
+                    ptlabelChungP11Detail.Foreground = ((cMinP + cMin_CP1_R1 != 1) && (cMaxP + cMax_CP1_R1 != 1) ? white : grey);
+                    ptlabelChungP12Detail.Foreground = ((cMinP + cMin_CP1_R1 != 2) && (cMaxP + cMax_CP1_R1 != 2) ? white : grey);
+                    ptlabelChungP13Detail.Foreground = ((cMinP + cMin_CP1_R1 != 3) && (cMaxP + cMax_CP1_R1 != 3) ? white : grey);
+                    ptlabelChungP14Detail.Foreground = ((cMinP + cMin_CP1_R1 != 4) && (cMaxP + cMax_CP1_R1 != 4) ? white : grey);
+                    ptlabelChungP15Detail.Foreground = ((cMinP + cMin_CP1_R1 != 5) && (cMaxP + cMax_CP1_R1 != 5) ? white : grey);
+                    ptlabelChungP16Detail.Foreground = ((cMinP + cMin_CP1_R1 != 6) && (cMaxP + cMax_CP1_R1 != 6) ? white : grey);
+                    ptlabelChungP17Detail.Foreground = ((cMinP + cMin_CP1_R1 != 7) && (cMaxP + cMax_CP1_R1 != 7) ? white : grey);
 
-                    ptlabelChungP21Detail.Foreground = ((cMinP + cMin_CP2_R1 != 1) && (cMaxP + cMax_CP2_R1 != 1) ? grey : white);
-                    ptlabelChungP22Detail.Foreground = ((cMinP + cMin_CP2_R1 != 2) && (cMaxP + cMax_CP2_R1 != 2) ? grey : white);
-                    ptlabelChungP23Detail.Foreground = ((cMinP + cMin_CP2_R1 != 3) && (cMaxP + cMax_CP2_R1 != 3) ? grey : white);
-                    ptlabelChungP24Detail.Foreground = ((cMinP + cMin_CP2_R1 != 4) && (cMaxP + cMax_CP2_R1 != 4) ? grey : white);
-                    ptlabelChungP25Detail.Foreground = ((cMinP + cMin_CP2_R1 != 5) && (cMaxP + cMax_CP2_R1 != 5) ? grey : white);
-                    ptlabelChungP26Detail.Foreground = ((cMinP + cMin_CP2_R1 != 6) && (cMaxP + cMax_CP2_R1 != 6) ? grey : white);
-                    ptlabelChungP27Detail.Foreground = ((cMinP + cMin_CP2_R1 != 7) && (cMaxP + cMax_CP2_R1 != 7) ? grey : white);
+                    ptlabelChungP21Detail.Foreground = ((cMinP + cMin_CP2_R1 != 1) && (cMaxP + cMax_CP2_R1 != 1) ? white : grey);
+                    ptlabelChungP22Detail.Foreground = ((cMinP + cMin_CP2_R1 != 2) && (cMaxP + cMax_CP2_R1 != 2) ? white : grey);
+                    ptlabelChungP23Detail.Foreground = ((cMinP + cMin_CP2_R1 != 3) && (cMaxP + cMax_CP2_R1 != 3) ? white : grey);
+                    ptlabelChungP24Detail.Foreground = ((cMinP + cMin_CP2_R1 != 4) && (cMaxP + cMax_CP2_R1 != 4) ? white : grey);
+                    ptlabelChungP25Detail.Foreground = ((cMinP + cMin_CP2_R1 != 5) && (cMaxP + cMax_CP2_R1 != 5) ? white : grey);
+                    ptlabelChungP26Detail.Foreground = ((cMinP + cMin_CP2_R1 != 6) && (cMaxP + cMax_CP2_R1 != 6) ? white : grey);
+                    ptlabelChungP27Detail.Foreground = ((cMinP + cMin_CP2_R1 != 7) && (cMaxP + cMax_CP2_R1 != 7) ? white : grey);
 
-                    ptlabelChungP31Detail.Foreground = ((cMinP + cMin_CP3_R1 != 1) && (cMaxP + cMax_CP3_R1 != 1) ? grey : white);
-                    ptlabelChungP32Detail.Foreground = ((cMinP + cMin_CP3_R1 != 2) && (cMaxP + cMax_CP3_R1 != 2) ? grey : white);
-                    ptlabelChungP33Detail.Foreground = ((cMinP + cMin_CP3_R1 != 3) && (cMaxP + cMax_CP3_R1 != 3) ? grey : white);
-                    ptlabelChungP34Detail.Foreground = ((cMinP + cMin_CP3_R1 != 4) && (cMaxP + cMax_CP3_R1 != 4) ? grey : white);
-                    ptlabelChungP35Detail.Foreground = ((cMinP + cMin_CP3_R1 != 5) && (cMaxP + cMax_CP3_R1 != 5) ? grey : white);
-                    ptlabelChungP36Detail.Foreground = ((cMinP + cMin_CP3_R1 != 6) && (cMaxP + cMax_CP3_R1 != 6) ? grey : white);
-                    ptlabelChungP37Detail.Foreground = ((cMinP + cMin_CP3_R1 != 7) && (cMaxP + cMax_CP3_R1 != 7) ? grey : white);
+                    ptlabelChungP31Detail.Foreground = ((cMinP + cMin_CP3_R1 != 1) && (cMaxP + cMax_CP3_R1 != 1) ? white : grey);
+                    ptlabelChungP32Detail.Foreground = ((cMinP + cMin_CP3_R1 != 2) && (cMaxP + cMax_CP3_R1 != 2) ? white : grey);
+                    ptlabelChungP33Detail.Foreground = ((cMinP + cMin_CP3_R1 != 3) && (cMaxP + cMax_CP3_R1 != 3) ? white : grey);
+                    ptlabelChungP34Detail.Foreground = ((cMinP + cMin_CP3_R1 != 4) && (cMaxP + cMax_CP3_R1 != 4) ? white : grey);
+                    ptlabelChungP35Detail.Foreground = ((cMinP + cMin_CP3_R1 != 5) && (cMaxP + cMax_CP3_R1 != 5) ? white : grey);
+                    ptlabelChungP36Detail.Foreground = ((cMinP + cMin_CP3_R1 != 6) && (cMaxP + cMax_CP3_R1 != 6) ? white : grey);
+                    ptlabelChungP37Detail.Foreground = ((cMinP + cMin_CP3_R1 != 7) && (cMaxP + cMax_CP3_R1 != 7) ? white : grey);
 
                     // The ptlabel Hong cells, including A2, all go white when there is no Hong
                     // aggregate.
@@ -2169,49 +2168,49 @@ namespace TKD_OP
                         SolidColorBrush grey1 = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAAAAAA");
                         // The Hong A1 column of the ptlabel layout follows the same rule as
                         // Chung's, driven by hMinA and hMaxA plus the CA1_R1 bounds.
-                        ptlabelHongA11Detail.Foreground = ((hMinA + hMin_CA1_R1 != 1) && (hMaxA + hMax_CA1_R1 != 1) ? grey1 : white1);
-                        ptlabelHongA12Detail.Foreground = ((hMinA + hMin_CA1_R1 != 2) && (hMaxA + hMax_CA1_R1 != 2) ? grey1 : white1);
-                        ptlabelHongA13Detail.Foreground = ((hMinA + hMin_CA1_R1 != 3) && (hMaxA + hMax_CA1_R1 != 3) ? grey1 : white1);
-                        ptlabelHongA14Detail.Foreground = ((hMinA + hMin_CA1_R1 != 4) && (hMaxA + hMax_CA1_R1 != 4) ? grey1 : white1);
-                        ptlabelHongA15Detail.Foreground = ((hMinA + hMin_CA1_R1 != 5) && (hMaxA + hMax_CA1_R1 != 5) ? grey1 : white1);
-                        ptlabelHongA16Detail.Foreground = ((hMinA + hMin_CA1_R1 != 6) && (hMaxA + hMax_CA1_R1 != 6) ? grey1 : white1);
-                        ptlabelHongA17Detail.Foreground = ((hMinA + hMin_CA1_R1 != 7) && (hMaxA + hMax_CA1_R1 != 7) ? grey1 : white1);
+                        ptlabelHongA11Detail.Foreground = ((hMinA + hMin_CA1_R1 != 1) && (hMaxA + hMax_CA1_R1 != 1) ? white1 : grey1);
+                        ptlabelHongA12Detail.Foreground = ((hMinA + hMin_CA1_R1 != 2) && (hMaxA + hMax_CA1_R1 != 2) ? white1 : grey1);
+                        ptlabelHongA13Detail.Foreground = ((hMinA + hMin_CA1_R1 != 3) && (hMaxA + hMax_CA1_R1 != 3) ? white1 : grey1);
+                        ptlabelHongA14Detail.Foreground = ((hMinA + hMin_CA1_R1 != 4) && (hMaxA + hMax_CA1_R1 != 4) ? white1 : grey1);
+                        ptlabelHongA15Detail.Foreground = ((hMinA + hMin_CA1_R1 != 5) && (hMaxA + hMax_CA1_R1 != 5) ? white1 : grey1);
+                        ptlabelHongA16Detail.Foreground = ((hMinA + hMin_CA1_R1 != 6) && (hMaxA + hMax_CA1_R1 != 6) ? white1 : grey1);
+                        ptlabelHongA17Detail.Foreground = ((hMinA + hMin_CA1_R1 != 7) && (hMaxA + hMax_CA1_R1 != 7) ? white1 : grey1);
 
                         // The Hong A2 column pairs hMinA and hMaxA with the CA2_R1 bounds. It can
                         // therefore differ from the Hong A1 column.
-                        ptlabelHongA21Detail.Foreground = ((hMinA + hMin_CA2_R1 != 1) && (hMaxA + hMax_CA2_R1 != 1) ? grey1 : white1);
-                        ptlabelHongA22Detail.Foreground = ((hMinA + hMin_CA2_R1 != 2) && (hMaxA + hMax_CA2_R1 != 2) ? grey1 : white1);
-                        ptlabelHongA23Detail.Foreground = ((hMinA + hMin_CA2_R1 != 3) && (hMaxA + hMax_CA2_R1 != 3) ? grey1 : white1);
-                        ptlabelHongA24Detail.Foreground = ((hMinA + hMin_CA2_R1 != 4) && (hMaxA + hMax_CA2_R1 != 4) ? grey1 : white1);
-                        ptlabelHongA25Detail.Foreground = ((hMinA + hMin_CA2_R1 != 5) && (hMaxA + hMax_CA2_R1 != 5) ? grey1 : white1);
-                        ptlabelHongA26Detail.Foreground = ((hMinA + hMin_CA2_R1 != 6) && (hMaxA + hMax_CA2_R1 != 6) ? grey1 : white1);
-                        ptlabelHongA27Detail.Foreground = ((hMinA + hMin_CA2_R1 != 7) && (hMaxA + hMax_CA2_R1 != 7) ? grey1 : white1);
+                        ptlabelHongA21Detail.Foreground = ((hMinA + hMin_CA2_R1 != 1) && (hMaxA + hMax_CA2_R1 != 1) ? white1 : grey1);
+                        ptlabelHongA22Detail.Foreground = ((hMinA + hMin_CA2_R1 != 2) && (hMaxA + hMax_CA2_R1 != 2) ? white1 : grey1);
+                        ptlabelHongA23Detail.Foreground = ((hMinA + hMin_CA2_R1 != 3) && (hMaxA + hMax_CA2_R1 != 3) ? white1 : grey1);
+                        ptlabelHongA24Detail.Foreground = ((hMinA + hMin_CA2_R1 != 4) && (hMaxA + hMax_CA2_R1 != 4) ? white1 : grey1);
+                        ptlabelHongA25Detail.Foreground = ((hMinA + hMin_CA2_R1 != 5) && (hMaxA + hMax_CA2_R1 != 5) ? white1 : grey1);
+                        ptlabelHongA26Detail.Foreground = ((hMinA + hMin_CA2_R1 != 6) && (hMaxA + hMax_CA2_R1 != 6) ? white1 : grey1);
+                        ptlabelHongA27Detail.Foreground = ((hMinA + hMin_CA2_R1 != 7) && (hMaxA + hMax_CA2_R1 != 7) ? white1 : grey1);
 
                         // The Hong P columns each pair hMinP and hMaxP with their own CP field
                         // bounds.
-                        ptlabelHongP11Detail.Foreground = ((hMinP + hMin_CP1_R1 != 1) && (hMaxP + hMax_CP1_R1 != 1) ? grey1 : white1);
-                        ptlabelHongP12Detail.Foreground = ((hMinP + hMin_CP1_R1 != 2) && (hMaxP + hMax_CP1_R1 != 2) ? grey1 : white1);
-                        ptlabelHongP13Detail.Foreground = ((hMinP + hMin_CP1_R1 != 3) && (hMaxP + hMax_CP1_R1 != 3) ? grey1 : white1);
-                        ptlabelHongP14Detail.Foreground = ((hMinP + hMin_CP1_R1 != 4) && (hMaxP + hMax_CP1_R1 != 4) ? grey1 : white1);
-                        ptlabelHongP15Detail.Foreground = ((hMinP + hMin_CP1_R1 != 5) && (hMaxP + hMax_CP1_R1 != 5) ? grey1 : white1);
-                        ptlabelHongP16Detail.Foreground = ((hMinP + hMin_CP1_R1 != 6) && (hMaxP + hMax_CP1_R1 != 6) ? grey1 : white1);
-                        ptlabelHongP17Detail.Foreground = ((hMinP + hMin_CP1_R1 != 7) && (hMaxP + hMax_CP1_R1 != 7) ? grey1 : white1);
+                        ptlabelHongP11Detail.Foreground = ((hMinP + hMin_CP1_R1 != 1) && (hMaxP + hMax_CP1_R1 != 1) ? white1 : grey1);
+                        ptlabelHongP12Detail.Foreground = ((hMinP + hMin_CP1_R1 != 2) && (hMaxP + hMax_CP1_R1 != 2) ? white1 : grey1);
+                        ptlabelHongP13Detail.Foreground = ((hMinP + hMin_CP1_R1 != 3) && (hMaxP + hMax_CP1_R1 != 3) ? white1 : grey1);
+                        ptlabelHongP14Detail.Foreground = ((hMinP + hMin_CP1_R1 != 4) && (hMaxP + hMax_CP1_R1 != 4) ? white1 : grey1);
+                        ptlabelHongP15Detail.Foreground = ((hMinP + hMin_CP1_R1 != 5) && (hMaxP + hMax_CP1_R1 != 5) ? white1 : grey1);
+                        ptlabelHongP16Detail.Foreground = ((hMinP + hMin_CP1_R1 != 6) && (hMaxP + hMax_CP1_R1 != 6) ? white1 : grey1);
+                        ptlabelHongP17Detail.Foreground = ((hMinP + hMin_CP1_R1 != 7) && (hMaxP + hMax_CP1_R1 != 7) ? white1 : grey1);
 
-                        ptlabelHongP21Detail.Foreground = ((hMinP + hMin_CP2_R1 != 1) && (hMaxP + hMax_CP2_R1 != 1) ? grey1 : white1);
-                        ptlabelHongP22Detail.Foreground = ((hMinP + hMin_CP2_R1 != 2) && (hMaxP + hMax_CP2_R1 != 2) ? grey1 : white1);
-                        ptlabelHongP23Detail.Foreground = ((hMinP + hMin_CP2_R1 != 3) && (hMaxP + hMax_CP2_R1 != 3) ? grey1 : white1);
-                        ptlabelHongP24Detail.Foreground = ((hMinP + hMin_CP2_R1 != 4) && (hMaxP + hMax_CP2_R1 != 4) ? grey1 : white1);
-                        ptlabelHongP25Detail.Foreground = ((hMinP + hMin_CP2_R1 != 5) && (hMaxP + hMax_CP2_R1 != 5) ? grey1 : white1);
-                        ptlabelHongP26Detail.Foreground = ((hMinP + hMin_CP2_R1 != 6) && (hMaxP + hMax_CP2_R1 != 6) ? grey1 : white1);
-                        ptlabelHongP27Detail.Foreground = ((hMinP + hMin_CP2_R1 != 7) && (hMaxP + hMax_CP2_R1 != 7) ? grey1 : white1);
+                        ptlabelHongP21Detail.Foreground = ((hMinP + hMin_CP2_R1 != 1) && (hMaxP + hMax_CP2_R1 != 1) ? white1 : grey1);
+                        ptlabelHongP22Detail.Foreground = ((hMinP + hMin_CP2_R1 != 2) && (hMaxP + hMax_CP2_R1 != 2) ? white1 : grey1);
+                        ptlabelHongP23Detail.Foreground = ((hMinP + hMin_CP2_R1 != 3) && (hMaxP + hMax_CP2_R1 != 3) ? white1 : grey1);
+                        ptlabelHongP24Detail.Foreground = ((hMinP + hMin_CP2_R1 != 4) && (hMaxP + hMax_CP2_R1 != 4) ? white1 : grey1);
+                        ptlabelHongP25Detail.Foreground = ((hMinP + hMin_CP2_R1 != 5) && (hMaxP + hMax_CP2_R1 != 5) ? white1 : grey1);
+                        ptlabelHongP26Detail.Foreground = ((hMinP + hMin_CP2_R1 != 6) && (hMaxP + hMax_CP2_R1 != 6) ? white1 : grey1);
+                        ptlabelHongP27Detail.Foreground = ((hMinP + hMin_CP2_R1 != 7) && (hMaxP + hMax_CP2_R1 != 7) ? white1 : grey1);
 
-                        ptlabelHongP31Detail.Foreground = ((hMinP + hMin_CP3_R1 != 1) && (hMaxP + hMax_CP3_R1 != 1) ? grey1 : white1);
-                        ptlabelHongP32Detail.Foreground = ((hMinP + hMin_CP3_R1 != 2) && (hMaxP + hMax_CP3_R1 != 2) ? grey1 : white1);
-                        ptlabelHongP33Detail.Foreground = ((hMinP + hMin_CP3_R1 != 3) && (hMaxP + hMax_CP3_R1 != 3) ? grey1 : white1);
-                        ptlabelHongP34Detail.Foreground = ((hMinP + hMin_CP3_R1 != 4) && (hMaxP + hMax_CP3_R1 != 4) ? grey1 : white1);
-                        ptlabelHongP35Detail.Foreground = ((hMinP + hMin_CP3_R1 != 5) && (hMaxP + hMax_CP3_R1 != 5) ? grey1 : white1);
-                        ptlabelHongP36Detail.Foreground = ((hMinP + hMin_CP3_R1 != 6) && (hMaxP + hMax_CP3_R1 != 6) ? grey1 : white1);
-                        ptlabelHongP37Detail.Foreground = ((hMinP + hMin_CP3_R1 != 7) && (hMaxP + hMax_CP3_R1 != 7) ? grey1 : white1);
+                        ptlabelHongP31Detail.Foreground = ((hMinP + hMin_CP3_R1 != 1) && (hMaxP + hMax_CP3_R1 != 1) ? white1 : grey1);
+                        ptlabelHongP32Detail.Foreground = ((hMinP + hMin_CP3_R1 != 2) && (hMaxP + hMax_CP3_R1 != 2) ? white1 : grey1);
+                        ptlabelHongP33Detail.Foreground = ((hMinP + hMin_CP3_R1 != 3) && (hMaxP + hMax_CP3_R1 != 3) ? white1 : grey1);
+                        ptlabelHongP34Detail.Foreground = ((hMinP + hMin_CP3_R1 != 4) && (hMaxP + hMax_CP3_R1 != 4) ? white1 : grey1);
+                        ptlabelHongP35Detail.Foreground = ((hMinP + hMin_CP3_R1 != 5) && (hMaxP + hMax_CP3_R1 != 5) ? white1 : grey1);
+                        ptlabelHongP36Detail.Foreground = ((hMinP + hMin_CP3_R1 != 6) && (hMaxP + hMax_CP3_R1 != 6) ? white1 : grey1);
+                        ptlabelHongP37Detail.Foreground = ((hMinP + hMin_CP3_R1 != 7) && (hMaxP + hMax_CP3_R1 != 7) ? white1 : grey1);
                     }
                 }
                 else

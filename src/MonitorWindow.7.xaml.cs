@@ -17,9 +17,9 @@ namespace TKD_OP {
             redWidthdrawKrImage.Visibility = Visibility.Hidden;
             blueWidthdrawKrImage.Visibility = Visibility.Hidden;
 
-            // Game "5" matches here and in the next block, so both marker sets can be updated in
-            // one call. For games outside this list, these images keep their previous state.
-            if (m.Game == "1" || m.Game == "3" || m.Game == "5") {
+            // The single-athlete games 1, 3 and 4 use the single marker; 2 and 5 use the blue and
+            // red markers below.
+            if (m.Game == "1" || m.Game == "3" || m.Game == "4") {
                 // Only the Chung checkbox drives the single marker here.
                 if (m.ChungDisqualification.IsChecked == true) {
                     if (m.Data.IsLanguageEn()) {

@@ -615,6 +615,10 @@ namespace TKD_OP
                 }
             }
 
+            // The disqualification markers come back first: that call also hides the withdraw
+            // markers, which the blocks below then put back.
+            SetDisplayDisqualificationw(m);
+
             // The single layouts check only Chung's withdraw box, since only one competitor
             // position exists. The overlay is only ever switched on here. Hiding it relies on the
             // reset at the top.
@@ -706,7 +710,7 @@ namespace TKD_OP
             redDisqualificationKrImage.Visibility = Visibility.Hidden;
             DisqualificationKrImage.Visibility = Visibility.Hidden;
             // For the codes listed here, the single withdrawal overlay follows Chung's box alone.
-            if (m.Game == "1" || m.Game == "3" || m.Game == "5")
+            if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
                 var v = m.ChungWithdraw.IsChecked;
                 var v2 = true;

@@ -20,7 +20,7 @@ namespace TKD_OP
             redWidthdrawKrImage.Visibility = Visibility.Collapsed;
             blueWidthdrawKrImage.Visibility = Visibility.Collapsed;
 
-            if (m.Game == "1" || m.Game == "3" || m.Game == "5")
+            if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
                 if (m.ChungDisqualification.IsChecked == true)
                 {
