@@ -16,7 +16,7 @@ namespace TKD_OP
         public GameInfo SelectedGameInfo = null;
         public ScoringConnection[] ScoringConnections;
 
-        public static string FolderPath()
+        private static string FolderPath()
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TKD_OP");
         }
