@@ -191,6 +191,7 @@ namespace TKD_OP {
         /// </summary>
         public void InitializeComponent() {
             SizeChanged += WindowSizeChanged;
+            WindowStyle = WindowStyle.None;
             Width = 1920;
             Height = 1080;
 

@@ -45,7 +45,8 @@ namespace ExcelDataReader
             while (reader.Read())
             {
                 object[] values = new object[reader.FieldCount];
-                reader.GetValues(values);
+                for (int i = 0; i < values.Length; i++)
+                    values[i] = reader.GetValue(i);
                 rows.Add(values);
             }
             object[] header = configuration.UseHeaderRow && rows.Count > 0 ? rows[0] : null;
