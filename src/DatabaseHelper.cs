@@ -421,6 +421,8 @@ order by sub_code ";
                             m.SetLanguage();
                         }
 
+                        dataReader.Dispose();
+                        comm.Dispose();
                         comm = openConn.CreateCommand();
                         // Distinct judge groups for the tournament marked use_yn = 'Y', sorted by
                         // the group value.
@@ -435,8 +437,9 @@ where ( tour_code ,  tour_cnt ) in (  select tour_code , tour_cnt
                         // Game infos are cleared here, after the language step has succeeded and
                         // before the groups are read.
                         MainWindow.sData.GameInfos.Clear();
-                        // The placeholder goes first, so the group items start at index 1 in the
-                        // combo box.
+                        // The box is emptied and the placeholder goes first, so the group items
+                        // start at index 1 in the combo box.
+                        m.JudgeGroupComboBox.Items.Clear();
                         ComboBoxItem initval = new ComboBoxItem();
                         initval.Content = "Select a group"; 
                         m.JudgeGroupComboBox.Items.Add(initval);

@@ -189,9 +189,10 @@ namespace TKD_OP
                         int value_1 = start_poomsae + random.Next(range + 1);
                         // The second draw comes from the upper half only: value_1 is in [start,
                         // start+range] and value_2 in [start+range+1, end], so the two rounds
-                        // never get the same poomsae. For start 0 and end 7, range is 3, value_1
-                        // is 0 to 3 and value_2 is 4 to 7.
-                        int value_2 = start_poomsae + range + 1 + random.Next(end_poomsae - start_poomsae - range - 1 + 1);
+                        // never get the same poomsae unless start and end are the same one, which
+                        // both rounds then get. For start 0 and end 7, range is 3, value_1 is 0 to
+                        // 3 and value_2 is 4 to 7.
+                        int value_2 = Math.Min(end_poomsae, start_poomsae + range + 1 + random.Next(end_poomsae - start_poomsae - range - 1 + 1));
 
                         RoundComboBox1.SelectedIndex = value_1;
                         RoundComboBox2.SelectedIndex = value_2;
@@ -254,7 +255,7 @@ namespace TKD_OP
 
                             int range = (end_value - start_value) / 2;
                             int value_1 = start_value + random.Next(range + 1);
-                            int value_2 = start_value + range + 1 + random.Next(end_value - start_value - range - 1 + 1);
+                            int value_2 = Math.Min(end_value, start_value + range + 1 + random.Next(end_value - start_value - range - 1 + 1));
 
                             RoundComboBox1.SelectedIndex = value_1;
                             RoundComboBox2.SelectedIndex = value_2;
@@ -493,7 +494,8 @@ namespace TKD_OP
                 this.InDisplayScoring = true;
                 this.InDisplayScoringCount = 1;
                 ReloadInGame();
-                Worker.RunWorkerAsync();
+                // While an earlier run is still going, the reset count above restarts its chain.
+                if (!Worker.IsBusy) Worker.RunWorkerAsync();
             }
         }
 

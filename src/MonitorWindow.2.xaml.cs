@@ -214,7 +214,7 @@ namespace TKD_OP
             // return없을 때 width 자꾸 사이즈 바뀜
             if (marginLefts.Count == 0) return;
 
-            if ((int)this.Width == normalWidth)
+            if ((int)this.ActualWidth == normalWidth && (int)this.ActualHeight == normalHeight)
             {
                 for (int i = 0; i < VisualTreeHelper.GetChildrenCount(gridRoot); i++)
                 {
@@ -225,7 +225,7 @@ namespace TKD_OP
                     if (child as Label != null)
                     {
                         Label tb = child as Label;
-                        // At exactly the design width, the stored values are restored unscaled,
+                        // At exactly the design size, the stored values are restored unscaled,
                         // with the same 1.25 font boost as at startup.
                         tb.Margin = new Thickness(marginLefts[index], marginTops[index], 0, 0);
                         tb.Width = widths[index];
@@ -258,16 +258,17 @@ namespace TKD_OP
                         // Each value scales by the ratio of the current size to the design size.
                         // For example, with a design width of 1000, a window width of 1500 and a
                         // margin of 200, the new margin is 300. The font follows the height ratio
-                        // only.
-                        int marginLeft = (int)(this.Width * marginLefts[index] / normalWidth);
-                        int marginTop = (int)(this.Height * marginTops[index] / normalHeight);
-                        int width = (int)(this.Width * widths[index] / normalWidth);
-                        int height= (int)(this.Height * heights[index] / normalHeight);
-                        int fontSize = (int)(this.Height * fontSizes[index] / normalHeight);
+                        // only, with the same 1.25 boost. The actual size is used, since Width and
+                        // Height keep the restore size while maximised.
+                        int marginLeft = (int)(this.ActualWidth * marginLefts[index] / normalWidth);
+                        int marginTop = (int)(this.ActualHeight * marginTops[index] / normalHeight);
+                        int width = (int)(this.ActualWidth * widths[index] / normalWidth);
+                        int height= (int)(this.ActualHeight * heights[index] / normalHeight);
+                        int fontSize = (int)(this.ActualHeight * fontSizes[index] / normalHeight);
                         tb.Margin = new Thickness(marginLeft, marginTop, 0, 0);
                         tb.Width = width;
                         tb.Height = height;
-                        tb.FontSize = fontSize *1.1;
+                        tb.FontSize = fontSize * 1.25;
                         index++;
 
                     }
@@ -275,10 +276,10 @@ namespace TKD_OP
                     if (child as Image != null)
                     {
                         Image tb = child as Image;
-                        int marginLeft = (int)(this.Width * marginLeftsImage[indexImage] / normalWidth);
-                        int marginTop = (int)(this.Height * marginTopsImage[indexImage] / normalHeight);
-                        int width = (int)(this.Width * widthsImage[indexImage] / normalWidth);
-                        int height = (int)(this.Height * heightsImage[indexImage] / normalHeight);
+                        int marginLeft = (int)(this.ActualWidth * marginLeftsImage[indexImage] / normalWidth);
+                        int marginTop = (int)(this.ActualHeight * marginTopsImage[indexImage] / normalHeight);
+                        int width = (int)(this.ActualWidth * widthsImage[indexImage] / normalWidth);
+                        int height = (int)(this.ActualHeight * heightsImage[indexImage] / normalHeight);
 
                         tb.Margin = new Thickness(marginLeft, marginTop, 0, 0);
                         tb.Width = width;

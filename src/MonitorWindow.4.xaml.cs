@@ -243,25 +243,28 @@ namespace TKD_OP
                             + "`" + m.Data.SelectedGameInfo.GamePhase.Replace("`", "");
                 if (m.Data.IsLanguageEn())
                 {
-                    // The text after the backtick becomes field 8, the sort key. In English for
-                    // game "3" it is the final point times 10,000,000, plus A times 100,000, plus
-                    // T. The final point carries the largest weight. For example, a final of 15.5,
-                    // A of 8.5 and T of 48 give 155,000,000 + 850,000 + 48 = 155,850,048.
+                    // The text after the backtick becomes field 8, the sort key, built as the log
+                    // line's key is. In English for game "3" it is the final point times 100 times
+                    // 100,000,000,000,000, plus A times 100 times 1,000,000,000, plus T. Each part
+                    // is rounded to hundredths and has its own digits, so the final point always
+                    // decides first. For example, a final of 150.5, A of 85 and T of 48 give
+                    // 1,505,000,000,000,000,000 + 8,500,000,000,000 + 48.
                     if (m.Data.SelectedGameInfo.Game == "3")
-                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)(calFinalPoint * 10000000.0f + calFinalA * 100000.0f + calFinalT)).ToString();
+                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)Math.Round(calFinalPoint * 100) * 100000000000000 + (long)Math.Round(calFinalA * 100) * 1000000000 + calFinalT).ToString();
                     else
-                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)(calFinalPoint * 10000000.0f + calFinalP * 100000.0f + calFinalT)).ToString();
+                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)Math.Round(calFinalPoint * 100) * 100000000000000 + (long)Math.Round(calFinalP * 100) * 1000000000 + calFinalT).ToString();
                 }
                 else
                 {
-                    // Outside English the key has four parts. The final point is weighted by
-                    // 10,000,000, then A by 100,000 and P by 1,000 for game "3" (P and A swap
-                    // places otherwise), then T by 1. The text before the backtick is the averaged
-                    // score shown in the score column.
+                    // Outside English the key has four parts. The final point times 100 is
+                    // weighted by 100,000,000,000,000, then A times 100 by 1,000,000,000 and P
+                    // times 100 by 10,000 for game "3" (P and A swap places otherwise), then T by
+                    // 1. The text before the backtick is the averaged score shown in the score
+                    // column.
                     if (m.Data.SelectedGameInfo.Game == "3")
-                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)(calFinalPoint * 10000000.0f + calFinalA * 100000.0f + calFinalP * 1000.0f + calFinalT)).ToString();
+                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)Math.Round(calFinalPoint * 100) * 100000000000000 + (long)Math.Round(calFinalA * 100) * 1000000000 + (long)Math.Round(calFinalP * 100) * 10000 + calFinalT).ToString();
                     else
-                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)(calFinalPoint * 10000000.0f + calFinalP * 100000.0f + calFinalA * 1000.0f + calFinalT)).ToString();
+                        scorestring = MainWindow.GetScoreString2(calFinalAvg) + "`" + ((long)Math.Round(calFinalPoint * 100) * 100000000000000 + (long)Math.Round(calFinalP * 100) * 1000000000 + (long)Math.Round(calFinalA * 100) * 10000 + calFinalT).ToString();
                 }
                 // The current competitor's record has the same layout as a log line: type,
                 // category, division, phase, name, team, NOC, display score, sort key. It goes
@@ -286,16 +289,16 @@ namespace TKD_OP
                     // failure are still shown.
                     try
                     {
-                        System.IO.StreamReader file = new System.IO.StreamReader(SSAlogfilename);
+                        using System.IO.StreamReader file = new System.IO.StreamReader(SSAlogfilename);
                         string line;
                         while ((line = file.ReadLine()) != null)
                         {
                             // Only lines that begin with this division's type, category, division
                             // and phase take part. Other lines in the file are skipped.
-                            if (line.IndexOf(targethead) == 0)
+                            if (line.IndexOf(targethead + "`") == 0)
                             {
                                 String[] sp = line.Split(new char[] { '`' });
-                                int currentJumsu = int.Parse(sp[8]);
+                                long currentJumsu = long.Parse(sp[8]);
 
                                 // This is an insertion sort. A line goes before the first entry
                                 // with a strictly lower key, so an equal key lands after the

@@ -188,9 +188,10 @@ namespace TKD_OP
       // Returns before touching the indexed lists when no labels were captured.
       if (marginLefts.Count == 0) return;
 
-      // At the reference width the saved XAML values are restored exactly instead of scaled, so
-      // rounding errors from earlier resizes never build up.
-      if ((int)Width == normalWidth)
+      // At the reference size the saved XAML values are restored exactly instead of scaled, so
+      // rounding errors from earlier resizes never build up. The actual size is used, since Width
+      // and Height keep the restore size while maximized.
+      if ((int)ActualWidth == normalWidth && (int)ActualHeight == normalHeight)
       {
         for (int i = 0; i < VisualTreeHelper.GetChildrenCount(gridRoot); i++)
         {
@@ -227,18 +228,18 @@ namespace TKD_OP
             // Horizontal values scale with width and vertical values with height, truncated to
             // int. For example, with normalWidth 1280 and Width 1920, a left margin of 100 becomes
             // 150.
-            int newMarginLeft = (int)(Width * (double)(marginLefts[index]) / normalWidth);
-            int newMarginTop = (int)(Height * (double)(marginTops[index]) / normalHeight);
-            int newWidth = (int)(Width * (double)(widths[index]) / normalWidth);
-            int newHeight = (int)(Height * (double)(heights[index]) / normalHeight);
-            // Font size follows height only, so a wide but short window keeps small text. The 1.1
-            // factor here differs from the 1.25 used at the normal size.
-            int newFontsize = (int)(Height * (double)(fontSizes[index]) / normalHeight);
+            int newMarginLeft = (int)(ActualWidth * (double)(marginLefts[index]) / normalWidth);
+            int newMarginTop = (int)(ActualHeight * (double)(marginTops[index]) / normalHeight);
+            int newWidth = (int)(ActualWidth * (double)(widths[index]) / normalWidth);
+            int newHeight = (int)(ActualHeight * (double)(heights[index]) / normalHeight);
+            // Font size follows height only, so a wide but short window keeps small text. The same
+            // 1.25 factor as at the normal size is applied.
+            int newFontsize = (int)(ActualHeight * (double)(fontSizes[index]) / normalHeight);
 
             label.Margin = new Thickness(newMarginLeft, newMarginTop, 0, 0);
             label.Width = newWidth;
             label.Height = newHeight;
-            label.FontSize = newFontsize * 1.1;
+            label.FontSize = newFontsize * 1.25;
             index++;
           }
 
@@ -246,10 +247,10 @@ namespace TKD_OP
           {
             var image = child as Image;
 
-            int newMarginLeft = (int)(Width * (double)(marginLeftsImage[indexImage]) / normalWidth);
-            int newMarginTop = (int)(Height * (double)(marginTopsImage[indexImage]) / normalHeight);
-            int newWidth = (int)(Width * (double)(widthsImage[indexImage]) / normalWidth);
-            int newHeight = (int)(Height * (double)(heightsImage[indexImage]) / normalHeight);
+            int newMarginLeft = (int)(ActualWidth * (double)(marginLeftsImage[indexImage]) / normalWidth);
+            int newMarginTop = (int)(ActualHeight * (double)(marginTopsImage[indexImage]) / normalHeight);
+            int newWidth = (int)(ActualWidth * (double)(widthsImage[indexImage]) / normalWidth);
+            int newHeight = (int)(ActualHeight * (double)(heightsImage[indexImage]) / normalHeight);
 
             image.Margin = new Thickness(newMarginLeft, newMarginTop, 0, 0);
             image.Width = newWidth;

@@ -259,18 +259,19 @@ namespace TKD_OP
                 if (m.Data.IsLanguageEn())
                 {
                     // Sort key: the final point carries the most weight, then accuracy (Game "3")
-                    // or presentation, then TotalT. For example, fp 7.5, ar 4.0 and totalt 12 give
-                    // 75,000,000 + 400,000 + 12 = 75,400,012. The cast to Int64 truncates any
-                    // fraction.
-                    if (m.Data.SelectedGameInfo.Game == "3") strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((Int64)(fp * 10000000 + fa * 100000 + totalt)).ToString();
-                    else strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((Int64)(fp * 10000000 + ar * 100000 + totalt)).ToString();
+                    // or presentation, then TotalT. The point and each average are rounded to
+                    // hundredths and have their own digits, as in the log line's key. For example,
+                    // fp 75, ar 40 and totalt 12 give 750,000,000,000,000,000 + 4,000,000,000,000
+                    // + 12.
+                    if (m.Data.SelectedGameInfo.Game == "3") strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((long)Math.Round(fp * 100) * 100000000000000 + (long)Math.Round(fa * 100) * 1000000000 + totalt).ToString();
+                    else strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((long)Math.Round(fp * 100) * 100000000000000 + (long)Math.Round(ar * 100) * 1000000000 + totalt).ToString();
                 }
                 else
                 {
-                    // Outside English a fourth tier is added at ×1000 for the other average. Equal
-                    // keys are what make two competitors tie.
-                    if (m.Data.SelectedGameInfo.Game == "3") strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((Int64)(fp * 10000000 + fa * 100000 + ar * 1000 + totalt)).ToString();
-                    else strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((Int64)(fp * 10000000 + ar * 100000 + fa * 1000 + totalt)).ToString();
+                    // Outside English a fourth tier is added at ×10,000 for the other average
+                    // times 100. Equal keys are what make two competitors tie.
+                    if (m.Data.SelectedGameInfo.Game == "3") strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((long)Math.Round(fp * 100) * 100000000000000 + (long)Math.Round(fa * 100) * 1000000000 + (long)Math.Round(ar * 100) * 10000 + totalt).ToString();
+                    else strScore = MainWindow.GetScoreString2(finalpoint) + "`" + ((long)Math.Round(fp * 100) * 100000000000000 + (long)Math.Round(ar * 100) * 1000000000 + (long)Math.Round(fa * 100) * 10000 + totalt).ToString();
                 }
                 // Row layout by backtick field: 0–3 event, 4 name, 5 team, 6 NOC, 7 displayed
                 // score, 8 sort key. Field 8 is read back below both here and from the log.
@@ -285,18 +286,18 @@ namespace TKD_OP
                 {
                     try
                     {
-                        StreamReader sr = new StreamReader(path);
+                        using StreamReader sr = new StreamReader(path);
                         string str;
                         while ((str = sr.ReadLine()) != null)
                         {
                             // 같은 종목/부문/구분/단계의 기록만 비교한다.
-                            if (str.IndexOf(strScore2) == 0)
+                            if (str.IndexOf(strScore2 + "`") == 0)
                             {
                                 string[] ss = str.Split('`');
-                                // int.Parse throws on a key that is not an integer or exceeds int
-                                // range. The empty catch then ends the read, and the rows gathered
-                                // so far are still shown.
-                                int current_score = int.Parse(ss[8]);
+                                // long.Parse throws on a key that is not an integer. The empty
+                                // catch then ends the read, and the rows gathered so far are still
+                                // shown.
+                                long current_score = long.Parse(ss[8]);
 
                                 int line_insert = -1; //배열에 추가될 라인
                                 int line = 0;

@@ -47,9 +47,9 @@ namespace TKD_OP
                 }
             }
 
-            // Runs for every packet, including one from a device ignored above, so such a reply
-            // also clears the stored packet.
-            if (result != null && result.StartsWith("R")) // 성적 수신 응답일 경우 재전송할 데이터 삭제
+            // Only the linked device's reply clears the stored packet; one from a device ignored
+            // above leaves it to be resent.
+            if (ScoringIp == scoringIp && result != null && result.StartsWith("R")) // 성적 수신 응답일 경우 재전송할 데이터 삭제
             {
                 Data = "";
             }
