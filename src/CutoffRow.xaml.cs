@@ -56,10 +56,10 @@ namespace TKD_OP
 
             // This row maps only status codes 1 to 4, with 4 shown as Withdraw. Other codes leave
             // the label empty.
-            if (gameInfo.GameStatue == "1") status = "Ready";
-            if (gameInfo.GameStatue == "2") status = "Gaming";
-            if (gameInfo.GameStatue == "3") status = "End";
-            if (gameInfo.GameStatue == "4") status = "Withdraw";
+            if (gameInfo.GameStatus == "1") status = "Ready";
+            if (gameInfo.GameStatus == "2") status = "Gaming";
+            if (gameInfo.GameStatus == "3") status = "End";
+            if (gameInfo.GameStatus == "4") status = "Withdraw";
 
             CutoffStatus.Content = status;
         }
@@ -101,7 +101,7 @@ namespace TKD_OP
             if (!MainWindowHelper.CheckNotInGame(CutoffRowMainWindow))
                 return;
 
-            if (CutoffRowGameInfo.GameStatue == "1")
+            if (CutoffRowGameInfo.GameStatus == "1")
                 CutoffRowMainWindow.SelectGameInfo(CutoffRowGameInfo);
         }
     }

@@ -61,7 +61,7 @@ namespace TKD_OP
                         Console.WriteLine();
 
                         // Each field gets a default before any column is read, so a column that
-                        // fails to read leaves "" (or "N/A" for GameWinder) instead of null.
+                        // fails to read leaves "" (or "N/A" for GameWinner) instead of null.
                         GameInfo gameinfo = new GameInfo();
                         gameinfo.Game = "";
                         gameinfo.GameRound = "";
@@ -78,16 +78,16 @@ namespace TKD_OP
                         gameinfo.HongName = "";
                         gameinfo.HongNOC = "";
                         gameinfo.HongTeam = "";
-                        gameinfo.GameStatue = "";
-                        gameinfo.GameWinder = "N/A";
+                        gameinfo.GameStatus = "";
+                        gameinfo.GameWinner = "N/A";
                         gameinfo.GameTypeCode = "";
-                        gameinfo.GameCatagoryCode = "";
+                        gameinfo.GameCategoryCode = "";
                         gameinfo.GameDivisionCode = "";
-                        gameinfo.GamePhashCode = "";
+                        gameinfo.GamePhaseCode = "";
                         gameinfo.TOUR_CODE = "";
                         gameinfo.TOUR_CNT = "";
                         gameinfo.StartPoomsae = "";
-                        gameinfo.EndPoomsea = "";
+                        gameinfo.EndPoomsae = "";
 
                         // Game "1", "3" and "4" read the same column layout. The Chung athlete is
                         // at 20–22, the round at 23, the status at 24 and the match type at 25.
@@ -96,7 +96,7 @@ namespace TKD_OP
                         if (m.Game == "1")
                         {
                             gameinfo.Game = m.Game;
-                            gameinfo.GameWinder = "N/A";
+                            gameinfo.GameWinner = "N/A";
                             gameinfo.HongName = "";
                             gameinfo.HongNOC = "";
                             gameinfo.HongTeam = "";
@@ -120,17 +120,17 @@ namespace TKD_OP
                             try { gameinfo.ChungName = dr.GetString(22); } catch (Exception e) { Console.WriteLine(23 + ":" + e.Message); }
                             try { gameinfo.ChungNOC = dr.GetString(20); } catch (Exception e) { Console.WriteLine(21 + ":" + e.Message); }
                             try { gameinfo.ChungTeam = dr.GetString(21); } catch (Exception e) { Console.WriteLine(22 + ":" + e.Message); }
-                            try { gameinfo.GameStatue = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
+                            try { gameinfo.GameStatus = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
                             try { gameinfo.GameTypeCode = dr.GetString(4); } catch (Exception e) { Console.WriteLine(5 + ":" + e.Message); }
-                            try { gameinfo.GameCatagoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
+                            try { gameinfo.GameCategoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
                             try { gameinfo.GameDivisionCode = dr.GetString(2); } catch (Exception e) { Console.WriteLine(3 + ":" + e.Message); }
                             // The phase code is read as an integer and stored as text, like the
                             // match numbers.
-                            try { gameinfo.GamePhashCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
+                            try { gameinfo.GamePhaseCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
                             try { gameinfo.TOUR_CODE = dr.GetString(0); } catch (Exception e) { Console.WriteLine(0 + ":" + e.Message); }
                             try { gameinfo.TOUR_CNT = dr.GetString(1); } catch (Exception e) { Console.WriteLine(1 + ":" + e.Message); }
                             try { gameinfo.StartPoomsae = dr.GetString(11); } catch (Exception e) { Console.WriteLine(12 + ":" + e.Message); }
-                            try { gameinfo.EndPoomsea = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
+                            try { gameinfo.EndPoomsae = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
                             try { gameinfo.MatchType = dr.GetString(25); } catch (Exception e) { Console.WriteLine(26 + ":" + e.Message); }
                         }
                         // Game "2" and "5" use a wider layout with a second athlete. Chung is at
@@ -142,8 +142,8 @@ namespace TKD_OP
                             gameinfo.Game = m.Game;
                             // These types never read a status column. Every row starts with status
                             // "1".
-                            gameinfo.GameStatue = "1";
-                            gameinfo.GameWinder = "N/A";
+                            gameinfo.GameStatus = "1";
+                            gameinfo.GameWinner = "N/A";
                             gameinfo.HongName = "";
                             gameinfo.HongNOC = "";
                             gameinfo.HongTeam = "";
@@ -165,22 +165,22 @@ namespace TKD_OP
                             try { gameinfo.HongNOC = dr.GetString(25); } catch (Exception e) { Console.WriteLine(21 + ":" + e.Message); }
                             try { gameinfo.HongTeam = dr.GetString(26); } catch (Exception e) { Console.WriteLine(22 + ":" + e.Message); }
                             try { gameinfo.GameTypeCode = dr.GetString(4); } catch (Exception e) { Console.WriteLine(5 + ":" + e.Message); }
-                            try { gameinfo.GameCatagoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
+                            try { gameinfo.GameCategoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
                             try { gameinfo.GameDivisionCode = dr.GetString(2); } catch (Exception e) { Console.WriteLine(3 + ":" + e.Message); }
-                            try { gameinfo.GamePhashCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
+                            try { gameinfo.GamePhaseCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
                             try { gameinfo.TOUR_CODE = dr.GetString(0); } catch (Exception e) { Console.WriteLine(0 + ":" + e.Message); }
                             try { gameinfo.TOUR_CNT = dr.GetString(1); } catch (Exception e) { Console.WriteLine(1 + ":" + e.Message); }
                             // Start and end poomsae sit at 12 and 16 here, one column further
                             // right than 11 and 15 in the single-athlete layout.
                             try { gameinfo.StartPoomsae = dr.GetString(12); } catch (Exception e) { Console.WriteLine(12 + ":" + e.Message); }
-                            try { gameinfo.EndPoomsea = dr.GetString(16); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
+                            try { gameinfo.EndPoomsae = dr.GetString(16); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
                             // A failure here logs the label 31 although column 29 is read.
                             try { gameinfo.MatchType = dr.GetString(29); } catch (Exception e) { Console.WriteLine(31 + ":" + e.Message); }
                         }
                         if (m.Game == "3")
                         {
                             gameinfo.Game = m.Game;
-                            gameinfo.GameWinder = "N/A";
+                            gameinfo.GameWinner = "N/A";
                             gameinfo.HongName = "";
                             gameinfo.HongNOC = "";
                             gameinfo.HongTeam = "";
@@ -195,21 +195,21 @@ namespace TKD_OP
                             try { gameinfo.ChungName = dr.GetString(22); } catch (Exception e) { Console.WriteLine(23 + ":" + e.Message); }
                             try { gameinfo.ChungNOC = dr.GetString(20); } catch (Exception e) { Console.WriteLine(21 + ":" + e.Message); }
                             try { gameinfo.ChungTeam = dr.GetString(21); } catch (Exception e) { Console.WriteLine(22 + ":" + e.Message); }
-                            try { gameinfo.GameStatue = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
+                            try { gameinfo.GameStatus = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
                             try { gameinfo.GameTypeCode = dr.GetString(4); } catch (Exception e) { Console.WriteLine(5 + ":" + e.Message); }
-                            try { gameinfo.GameCatagoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
+                            try { gameinfo.GameCategoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
                             try { gameinfo.GameDivisionCode = dr.GetString(2); } catch (Exception e) { Console.WriteLine(3 + ":" + e.Message); }
-                            try { gameinfo.GamePhashCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
+                            try { gameinfo.GamePhaseCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
                             try { gameinfo.TOUR_CODE = dr.GetString(0); } catch (Exception e) { Console.WriteLine(0 + ":" + e.Message); }
                             try { gameinfo.TOUR_CNT = dr.GetString(1); } catch (Exception e) { Console.WriteLine(1 + ":" + e.Message); }
                             try { gameinfo.StartPoomsae = dr.GetString(11); } catch (Exception e) { Console.WriteLine(12 + ":" + e.Message); }
-                            try { gameinfo.EndPoomsea = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
+                            try { gameinfo.EndPoomsae = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
                             try { gameinfo.MatchType = dr.GetString(25); } catch (Exception e) { Console.WriteLine(26 + ":" + e.Message); }
                         }
                         if (m.Game == "4")
                         {
                             gameinfo.Game = m.Game;
-                            gameinfo.GameWinder = "N/A";
+                            gameinfo.GameWinner = "N/A";
                             gameinfo.HongName = "";
                             gameinfo.HongNOC = "";
                             gameinfo.HongTeam = "";
@@ -224,22 +224,22 @@ namespace TKD_OP
                             try { gameinfo.ChungName = dr.GetString(22); } catch (Exception e) { Console.WriteLine(23 + ":" + e.Message); }
                             try { gameinfo.ChungNOC = dr.GetString(20); } catch (Exception e) { Console.WriteLine(21 + ":" + e.Message); }
                             try { gameinfo.ChungTeam = dr.GetString(21); } catch (Exception e) { Console.WriteLine(22 + ":" + e.Message); }
-                            try { gameinfo.GameStatue = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
+                            try { gameinfo.GameStatus = dr.GetString(24); } catch (Exception e) { Console.WriteLine(25 + ":" + e.Message); }
                             try { gameinfo.GameTypeCode = dr.GetString(4); } catch (Exception e) { Console.WriteLine(5 + ":" + e.Message); }
-                            try { gameinfo.GameCatagoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
+                            try { gameinfo.GameCategoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
                             try { gameinfo.GameDivisionCode = dr.GetString(2); } catch (Exception e) { Console.WriteLine(3 + ":" + e.Message); }
-                            try { gameinfo.GamePhashCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
+                            try { gameinfo.GamePhaseCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
                             try { gameinfo.TOUR_CODE = dr.GetString(0); } catch (Exception e) { Console.WriteLine(0 + ":" + e.Message); }
                             try { gameinfo.TOUR_CNT = dr.GetString(1); } catch (Exception e) { Console.WriteLine(1 + ":" + e.Message); }
                             try { gameinfo.StartPoomsae = dr.GetString(11); } catch (Exception e) { Console.WriteLine(12 + ":" + e.Message); }
-                            try { gameinfo.EndPoomsea = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
+                            try { gameinfo.EndPoomsae = dr.GetString(15); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
                             try { gameinfo.MatchType = dr.GetString(25); } catch (Exception e) { Console.WriteLine(26 + ":" + e.Message); }
                         }
                         if (m.Game == "5")
                         {
                             gameinfo.Game = m.Game;
-                            gameinfo.GameStatue = "1";
-                            gameinfo.GameWinder = "N/A";
+                            gameinfo.GameStatus = "1";
+                            gameinfo.GameWinner = "N/A";
                             gameinfo.HongName = "";
                             gameinfo.HongNOC = "";
                             gameinfo.HongTeam = "";
@@ -258,13 +258,13 @@ namespace TKD_OP
                             try { gameinfo.HongNOC = dr.GetString(25); } catch (Exception e) { Console.WriteLine(21 + ":" + e.Message); }
                             try { gameinfo.HongTeam = dr.GetString(26); } catch (Exception e) { Console.WriteLine(22 + ":" + e.Message); }
                             try { gameinfo.GameTypeCode = dr.GetString(4); } catch (Exception e) { Console.WriteLine(5 + ":" + e.Message); }
-                            try { gameinfo.GameCatagoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
+                            try { gameinfo.GameCategoryCode = dr.GetString(6); } catch (Exception e) { Console.WriteLine(7 + ":" + e.Message); }
                             try { gameinfo.GameDivisionCode = dr.GetString(2); } catch (Exception e) { Console.WriteLine(3 + ":" + e.Message); }
-                            try { gameinfo.GamePhashCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
+                            try { gameinfo.GamePhaseCode = dr.GetInt32(8) + "" ?? ""; } catch (Exception e) { Console.WriteLine(9 + ":" + e.Message); }
                             try { gameinfo.TOUR_CODE = dr.GetString(0); } catch (Exception e) { Console.WriteLine(0 + ":" + e.Message); }
                             try { gameinfo.TOUR_CNT = dr.GetString(1); } catch (Exception e) { Console.WriteLine(1 + ":" + e.Message); }
                             try { gameinfo.StartPoomsae = dr.GetString(12); } catch (Exception e) { Console.WriteLine(12 + ":" + e.Message); }
-                            try { gameinfo.EndPoomsea = dr.GetString(16); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
+                            try { gameinfo.EndPoomsae = dr.GetString(16); } catch (Exception e) { Console.WriteLine(16 + ":" + e.Message); }
                             try { gameinfo.MatchType = dr.GetString(29); } catch (Exception e) { Console.WriteLine(31 + ":" + e.Message); }
                         }
                         // The row is added even if some of its columns failed to read, so the

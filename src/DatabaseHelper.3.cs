@@ -44,7 +44,7 @@ namespace TKD_OP
 
                     cmd.Parameters.Add("A_PART_CODE", OracleDbType.Varchar2); // Input Parameter
                     cmd.Parameters[i].Direction = ParameterDirection.Input;
-                    cmd.Parameters[i].Value = game.GameCatagoryCode;
+                    cmd.Parameters[i].Value = game.GameCategoryCode;
                     Console.WriteLine("A_PART_CODE = " + cmd.Parameters[i].Value?.ToString());
 
                     i++;
@@ -60,7 +60,7 @@ namespace TKD_OP
                     cmd.Parameters[i].Direction = ParameterDirection.Input;
                     // int.Parse throws on a null, non-numeric or out-of-range code. The catch
                     // below then turns that into an operator message before the procedure runs.
-                    cmd.Parameters[i].Value = int.Parse(game.GamePhashCode);
+                    cmd.Parameters[i].Value = int.Parse(game.GamePhaseCode);
                     Console.WriteLine("A_STAGE_CODE = " + cmd.Parameters[i].Value?.ToString());
 
                     i++;
@@ -166,9 +166,9 @@ namespace TKD_OP
                     // containing a later marker such as "#P3#" is itself replaced.
                     cmd.CommandText = CancelUpdateString(game.Game)
                         .Replace("#P1#", (game.GameTypeCode ?? "").Replace("'", "''"))
-                        .Replace("#P2#", (game.GameCatagoryCode ?? "").Replace("'", "''"))
+                        .Replace("#P2#", (game.GameCategoryCode ?? "").Replace("'", "''"))
                         .Replace("#P3#", (game.GameDivisionCode ?? "").Replace("'", "''"))
-                        .Replace("#P4#", (game.GamePhashCode ?? "").Replace("'", "''"))
+                        .Replace("#P4#", (game.GamePhaseCode ?? "").Replace("'", "''"))
                         .Replace("#P5#", (game.GameNo ?? "").Replace("'", "''"));
 
                     Console.WriteLine(cmd.CommandText);

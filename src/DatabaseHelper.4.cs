@@ -18,9 +18,9 @@ namespace TKD_OP
             GameInfo l_gameInfo = m.Data.SelectedGameInfo;
             string p_poomsaeCode = (m.InGameRound1) ? startCode : endCode;
             string p_gameType = m.Data.SelectedGameInfo.GameTypeCode;
-            string p_gameCatagory = m.Data.SelectedGameInfo.GameCatagoryCode;
+            string p_gameCatagory = m.Data.SelectedGameInfo.GameCategoryCode;
             string p_gameDivision = m.Data.SelectedGameInfo.GameDivisionCode;
-            string p_stageNo = m.Data.SelectedGameInfo.GamePhashCode;
+            string p_stageNo = m.Data.SelectedGameInfo.GamePhaseCode;
             string p_gameNo = m.Data.SelectedGameInfo.GameNo;
 
             string p_Round = ((m.InGameRound1) ? "1" : "2");
@@ -162,7 +162,7 @@ namespace TKD_OP
 
                     l_cmd.Parameters.Add("A_PART_CODE", OracleDbType.Varchar2);
                     l_cmd.Parameters[l_num].Direction = ParameterDirection.Input;
-                    l_cmd.Parameters[l_num].Value = l_gameInfo.GameCatagoryCode;
+                    l_cmd.Parameters[l_num].Value = l_gameInfo.GameCategoryCode;
                     Console.WriteLine("A_PART_CODE = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 
@@ -177,7 +177,7 @@ namespace TKD_OP
                     // int.Parse throws on a non-numeric stage or game code, and the method returns
                     // false. No transaction wraps the referee update above, so ODP.NET has already
                     // committed it and the panel stays written.
-                    l_cmd.Parameters[l_num].Value = int.Parse(l_gameInfo.GamePhashCode);
+                    l_cmd.Parameters[l_num].Value = int.Parse(l_gameInfo.GamePhaseCode);
                     Console.WriteLine("A_STAGE_CODE = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 

@@ -42,17 +42,17 @@ namespace TKD_OP
         /// <summary>
         /// Defaults until a result is set: status "1", winner "N/A".
         /// </summary>
-        public string GameStatue = "1";//경기 상태
-        public string GameWinder = "N/A";//승리자
+        public string GameStatus = "1";//경기 상태
+        public string GameWinner = "N/A";//승리자
 
         public string StartPoomsae;//품새 경기일때 시작동작
-        public string EndPoomsea;//품새 경기일때 종료 동작
+        public string EndPoomsae;//품새 경기일때 종료 동작
 
         public string MatchType;//경기종류
         public string GameTypeCode;
-        public string GameCatagoryCode;
+        public string GameCategoryCode;
         public string GameDivisionCode;
-        public string GamePhashCode;
+        public string GamePhaseCode;
         public string TOUR_CODE;//대회정보
         public string TOUR_CNT;//대회정보
 
@@ -93,23 +93,23 @@ namespace TKD_OP
             Console.Write("], \r\nHongTeam = [");
             Console.Write(HongTeam);
             Console.Write("], \r\nGameStatue = [");
-            Console.Write(GameStatue);
+            Console.Write(GameStatus);
             Console.Write("], \r\nGameWinder = [");
-            Console.Write(GameWinder);
+            Console.Write(GameWinner);
             Console.Write("], \r\nStartPoomsae = [");
             Console.Write(StartPoomsae);
             Console.Write("], \r\nEndPoomsea = [");
-            Console.Write(EndPoomsea);
+            Console.Write(EndPoomsae);
             Console.Write("], \r\nMatchType = [");
             Console.Write(MatchType);
             Console.Write("], \r\nGameTypeCode = [");
             Console.Write(GameTypeCode);
             Console.Write("], \r\nGameCatagoryCode = [");
-            Console.Write(GameCatagoryCode);
+            Console.Write(GameCategoryCode);
             Console.Write("], \r\nGameDivisionCode = [");
             Console.Write(GameDivisionCode);
             Console.Write("], \r\nGamePhashCode = [");
-            Console.Write(GamePhashCode);
+            Console.Write(GamePhaseCode);
             Console.Write("], \r\nTOUR_CODE = [");
             Console.Write(TOUR_CODE);
             Console.Write("], \r\nTOUR_CNT = [");

@@ -44,7 +44,7 @@ namespace TKD_OP {
             "고려", "금강", "태백", "평원", "십진", "지태", "천권", "한수", "일여" };
 
         public static string ServerIp = "";
-        public static bool SingelVersion = true;
+        public static bool SingleVersion = true;
         public string videoIp = "";
         public int videoPort = -1;
 

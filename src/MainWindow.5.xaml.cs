@@ -483,8 +483,8 @@ namespace TKD_OP
                 for (int i = 0; i < Data.GameInfos.Count; i++)
                 {
                     GameInfo gameInfo = Data.GameInfos[i];
-                    // Only games of the chosen type whose GameStatue is "1" or "2" are listed.
-                    if (gameInfo.Game == game && (gameInfo.GameStatue == "1" || gameInfo.GameStatue == "2"))
+                    // Only games of the chosen type whose GameStatus is "1" or "2" are listed.
+                    if (gameInfo.Game == game && (gameInfo.GameStatus == "1" || gameInfo.GameStatus == "2"))
                     {
                         TournamentsRow row = new TournamentsRow();
                         row.LoadGameInfo(gameInfo, this);
@@ -501,7 +501,7 @@ namespace TKD_OP
                 for (int i = 0; i < Data.GameInfos.Count; i++)
                 {
                     GameInfo gameInfo = Data.GameInfos[i];
-                    if (gameInfo.Game == game && (gameInfo.GameStatue == "1" || gameInfo.GameStatue == "2"))
+                    if (gameInfo.Game == game && (gameInfo.GameStatus == "1" || gameInfo.GameStatus == "2"))
                     {
                         CutoffRow row = new CutoffRow();
                         row.LoadGameInfo(gameInfo, this);

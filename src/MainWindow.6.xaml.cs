@@ -96,7 +96,7 @@ namespace TKD_OP
                 RoundComboBox1.SelectedIndex = -1;
                 RoundComboBox2.SelectedIndex = -1;
                 //단일버전에서는 라운드 버튼 설정을 하지 않도록 변경함
-                if (!SingelVersion)
+                if (!SingleVersion)
                 {   
                     // A GameRound of "1" ticks the skip box, which means the match is a single
                     // round.
@@ -114,7 +114,7 @@ namespace TKD_OP
                     else { skip = "2"; }
 
                     string startPoomsae = Data.SelectedGameInfo.StartPoomsae;
-                    string endPoomsea  = Data.SelectedGameInfo.EndPoomsea;
+                    string endPoomsea  = Data.SelectedGameInfo.EndPoomsae;
                     string matchType = Data.SelectedGameInfo.MatchType;
                     // One leading zero is removed, so "07" becomes "7", which parses to 7 and
                     // gives combo index 6.
@@ -146,7 +146,7 @@ namespace TKD_OP
                             RoundComboBox2.SelectedIndex = end;
                         }
                     }
-                } // if (this.SingelVersion == false)               
+                } // if (this.SingleVersion == false)               
             }
             // The monitors are refreshed last so they read the labels and button state already
             // set.
@@ -432,7 +432,7 @@ namespace TKD_OP
                 HongDisqualification.IsChecked = false;
 
                 SettingButton.IsEnabled = true;
-                NewGameButton.IsEnabled = SingelVersion;
+                NewGameButton.IsEnabled = SingleVersion;
                 UpdateGameButton.IsEnabled = false;
                 DeleteGameButton.IsEnabled = false;
                 DrawLotsButton.IsEnabled = true;
@@ -647,10 +647,10 @@ namespace TKD_OP
 
                 if (InGameState == GS_NOTHING)
                 {
-                    SettingButton.IsEnabled = SingelVersion;
-                    NewGameButton.IsEnabled = SingelVersion;
-                    UpdateGameButton.IsEnabled = SingelVersion;
-                    DeleteGameButton.IsEnabled = SingelVersion;
+                    SettingButton.IsEnabled = SingleVersion;
+                    NewGameButton.IsEnabled = SingleVersion;
+                    UpdateGameButton.IsEnabled = SingleVersion;
+                    DeleteGameButton.IsEnabled = SingleVersion;
                 }
                 else
                 {
@@ -841,7 +841,7 @@ namespace TKD_OP
         /// </summary>
         public string GetTotalTime()
         {
-            int timelimit = Data.GetcontestDuration();
+            int timelimit = Data.GetContestDuration();
             int m = timelimit / 60;
             int s = timelimit % 60;
             string sts = (s < 10 ? "0" : "") + s.ToString();

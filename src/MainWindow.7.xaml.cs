@@ -430,7 +430,7 @@ namespace TKD_OP {
             WindowState = WindowState.Minimized;
         }
 
-        private void PoomseaSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
+        private void PoomsaeSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
             SetButton(false);
         }
 
@@ -617,8 +617,8 @@ namespace TKD_OP {
             // The stored duration is in seconds and is split into minute and second indexes, so 90
             // gives 1 and 30. The save side uses the indexes directly as values, so combo item i
             // must mean i.
-            SettingContestDurationM.SelectedIndex = Data.GetcontestDuration() / 60;
-            SettingContestDurationS.SelectedIndex = Data.GetcontestDuration() % 60;
+            SettingContestDurationM.SelectedIndex = Data.GetContestDuration() / 60;
+            SettingContestDurationS.SelectedIndex = Data.GetContestDuration() % 60;
             SettingScoreDisplayDuration.SelectedIndex = Data.GetScoreDisplayDuration();
 
             SettingTournamentsOrder1.IsChecked = Data.GetTournamentOrder() == "1";

@@ -585,8 +585,8 @@ namespace TKD_OP
                 ChungWithdraw.IsChecked = false;
             }
             SetButton();
-            monitorWindow.SetDisplayDisqualificationw(this);
-            monitorWindow2.SetDisplayDisqualificationw(this);
+            monitorWindow.SetDisplayDisqualification(this);
+            monitorWindow2.SetDisplayDisqualification(this);
         }
         private void HongDisqualificationClicked(object sender, RoutedEventArgs e)
         {
@@ -597,8 +597,8 @@ namespace TKD_OP
                 ChungWithdraw.IsChecked = false;
             }
             SetButton();
-            monitorWindow.SetDisplayDisqualificationw(this);
-            monitorWindow2.SetDisplayDisqualificationw(this);
+            monitorWindow.SetDisplayDisqualification(this);
+            monitorWindow2.SetDisplayDisqualification(this);
         }
         /// <summary>
         /// Saves the freestyle panel for the true side only. As with the other panels, an existing

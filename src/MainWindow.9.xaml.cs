@@ -499,16 +499,16 @@ namespace TKD_OP {
 
         /// <summary>
         /// Once any game is loaded, the mode cannot change: the radio buttons are reset to match
-        /// SingelVersion. With an empty game list, GameOVR1 checked means standalone mode.
+        /// SingleVersion. With an empty game list, GameOVR1 checked means standalone mode.
         /// </summary>
         private void VersionRadioClicked(object sender, RoutedEventArgs e) {
             if (Data.GameInfos.Count > 0) {
-                GameOVR1.IsChecked = SingelVersion;
-                GameOVR2.IsChecked = !SingelVersion;
+                GameOVR1.IsChecked = SingleVersion;
+                GameOVR2.IsChecked = !SingleVersion;
             } else {
                 // IsChecked is read after WPF has already updated the radio buttons for this
                 // click, so the new choice is what gets stored.
-                SingelVersion = GameOVR1.IsChecked.Value;
+                SingleVersion = GameOVR1.IsChecked.Value;
                 SetForVersion();
             }
         }
@@ -519,7 +519,7 @@ namespace TKD_OP {
         /// then comes from the database.
         /// </summary>
         private void SetForVersion() {
-            if (SingelVersion) {
+            if (SingleVersion) {
                 UpdateList.IsEnabled = false;
                 ServerTextBox.IsEnabled = false;
                 ServerIpCheck.IsEnabled = false;
@@ -585,7 +585,7 @@ namespace TKD_OP {
         /// what fills ServerIp.
         /// </summary>
         public void UpdateClicked(object sender, RoutedEventArgs e) {
-            if (SingelVersion || ServerIp == "")
+            if (SingleVersion || ServerIp == "")
                 return;
 
             // A reload is refused while a game is selected, so the list is not replaced under a

@@ -113,7 +113,7 @@ namespace TKD_OP
             // Editing or deleting needs no running game, a selected game and a waiting status.
             if (!MainWindowHelper.CheckNotInGame(this)) return;
             if (!MainWindowHelper.CheckHaveSelectedGame(this)) return;
-            if (!MainWindowHelper.CheckGameStatueIsWaiting(this)) return;
+            if (!MainWindowHelper.CheckGameStatusIsWaiting(this)) return;
 
             // The stored game, court and round must be numeric 1-based strings. int.Parse throws
             // on anything else, and "0" clears the selection (index -1).
@@ -143,7 +143,7 @@ namespace TKD_OP
         {
             if (!MainWindowHelper.CheckNotInGame(this)) return;
             if (!MainWindowHelper.CheckHaveSelectedGame(this)) return;
-            if (!MainWindowHelper.CheckGameStatueIsWaiting(this)) return;
+            if (!MainWindowHelper.CheckGameStatusIsWaiting(this)) return;
 
             this.Data.GameInfos.Remove(this.Data.SelectedGameInfo);
             SelectGameInfo(null);
@@ -160,8 +160,8 @@ namespace TKD_OP
             }
 
             // In the single version the poomsae range comes from the two setting combos. Otherwise
-            // it comes from the selected game's StartPoomsae and EndPoomsea.
-            if (SingelVersion)
+            // it comes from the selected game's StartPoomsae and EndPoomsae.
+            if (SingleVersion)
             {
                 if (this.Data.SelectedGameInfo != null)
                 {
@@ -205,7 +205,7 @@ namespace TKD_OP
                 {
                     string skip_round = SkipRoundCheckBox.IsChecked == true ? "1" : "2";
                     string start_poomsae = this.Data.SelectedGameInfo.StartPoomsae;
-                    string end_poomsae = this.Data.SelectedGameInfo.EndPoomsea;
+                    string end_poomsae = this.Data.SelectedGameInfo.EndPoomsae;
                     string match_type = this.Data.SelectedGameInfo.MatchType;
 
                     // One leading zero is dropped and the number is made 0-based to match the
@@ -279,7 +279,7 @@ namespace TKD_OP
             // 경기시작
             if (this.InGameState == GS_NOTHING)
             {
-                if (!SingelVersion)
+                if (!SingleVersion)
                 {
                     int first_round = RoundComboBox1.SelectedIndex;
                     int second_round = RoundComboBox2.SelectedIndex;
@@ -314,8 +314,8 @@ namespace TKD_OP
                 {
                     this.InGameHong = false;
                 }
-                this.TotalGameTime = this.Data.GetcontestDuration();
-                this.Data.SelectedGameInfo.GameStatue = "2"; // Ready
+                this.TotalGameTime = this.Data.GetContestDuration();
+                this.Data.SelectedGameInfo.GameStatus = "2"; // Ready
 
                 ReloadGameList();
                 ReloadInGame();
@@ -329,7 +329,7 @@ namespace TKD_OP
             // Ready 상태에서 누르는 경우
             else if (this.InGameState == GS_READY)
             {
-                if (!SingelVersion)
+                if (!SingleVersion)
                 {
                     if (!DatabaseHelper.CancelUpdate(this.Data.SelectedGameInfo))
                     {
@@ -340,7 +340,7 @@ namespace TKD_OP
 
 
                 this.InGameState = GS_NOTHING;
-                this.Data.SelectedGameInfo.GameStatue = "1"; // Waiting
+                this.Data.SelectedGameInfo.GameStatus = "1"; // Waiting
 
                 ReloadGameList();
                 ReloadInGame();
@@ -359,7 +359,7 @@ namespace TKD_OP
                 MessageBoxResult result = MessageBox.Show(message, title, MessageBoxButton.YesNo);
                 if (result == MessageBoxResult.Yes)
                 {
-                    if (!SingelVersion)
+                    if (!SingleVersion)
                     {
                         if (!DatabaseHelper.CancelUpdate(this.Data.SelectedGameInfo))
                         {
@@ -374,8 +374,8 @@ namespace TKD_OP
                     this.CurrentGameTime = 0;
 
                     this.InGameState = GS_NOTHING;
-                    this.Data.SelectedGameInfo.GameStatue = "1"; // Waiting
-                    this.Data.SelectedGameInfo.GameWinder = "N/A"; // Winder
+                    this.Data.SelectedGameInfo.GameStatus = "1"; // Waiting
+                    this.Data.SelectedGameInfo.GameWinner = "N/A"; // Winder
 
                     // All four score sets are replaced, and each one is tagged with the game
                     // number so it matches the selected game.
@@ -454,7 +454,7 @@ namespace TKD_OP
             // before the display starts.
             if (this.InGameState == GS_SCORED)
             {
-                if (!SingelVersion)
+                if (!SingleVersion)
                 {
                     int first_round = RoundComboBox1.SelectedIndex;
                     int second_round = RoundComboBox2.SelectedIndex;
@@ -513,7 +513,7 @@ namespace TKD_OP
                     {
                         this.InGameState = GS_STOP;
                         this.InGameRound1 = false;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         this.StartGameTime = 0;
@@ -532,7 +532,7 @@ namespace TKD_OP
                     {
                         this.InGameState = GS_STOP;
                         this.InGameRound1 = false;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -548,7 +548,7 @@ namespace TKD_OP
                     {
                         this.InGameState = GS_STOP;
                         this.InGameRound1 = false;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -566,7 +566,7 @@ namespace TKD_OP
                         this.InGameRound1 = true;
                         this.InGameChung = false;
                         this.InGameHong = true;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -579,7 +579,7 @@ namespace TKD_OP
                     {
                         this.InGameState = GS_STOP;
                         this.InGameRound1 = false;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -593,7 +593,7 @@ namespace TKD_OP
                         this.InGameState = GS_STOP;
                         this.InGameChung = false;
                         this.InGameHong = true;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -610,7 +610,7 @@ namespace TKD_OP
                         this.InGameState = GS_STOP;
                         this.InGameChung = false;
                         this.InGameHong = true;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -627,7 +627,7 @@ namespace TKD_OP
                         this.InGameRound1 = false;
                         this.InGameChung = true;
                         this.InGameHong = false;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -641,7 +641,7 @@ namespace TKD_OP
                         this.InGameState = GS_STOP;
                         this.InGameChung = false;
                         this.InGameHong = true;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -655,7 +655,7 @@ namespace TKD_OP
                         this.InGameState = GS_STOP;
                         this.InGameChung = false;
                         this.InGameHong = true;
-                        this.TotalGameTime = this.Data.GetcontestDuration();
+                        this.TotalGameTime = this.Data.GetContestDuration();
                         this.UsedGameTime = 0;
                         this.CurrentGameTime = 0;
                         ReloadInGame();
@@ -682,7 +682,7 @@ namespace TKD_OP
         {
             if (!MainWindowHelper.CheckHaveSelectedGameNoAlert(this)) return;
 
-            if (!SingelVersion)
+            if (!SingleVersion)
             {
                 int first_round = RoundComboBox1.SelectedIndex;
                 int second_round = RoundComboBox2.SelectedIndex;
@@ -711,7 +711,7 @@ namespace TKD_OP
                     // checked. Otherwise the press falls through to the withdrawal checks.
                     if (!this.InGameRound1 || SkipRoundCheckBox.IsChecked.Value == true)
                     {
-                        this.Data.SelectedGameInfo.GameStatue = "3"; // Ended
+                        this.Data.SelectedGameInfo.GameStatus = "3"; // Ended
                         LogFile(this.Data.SelectedGameInfo);
                         SelectGameInfo(null);
                         ReloadGameList();
@@ -736,7 +736,7 @@ namespace TKD_OP
                         {
                             // In games "2" and "5" the status comes from Winner() instead of the
                             // fixed "3".
-                            this.Data.SelectedGameInfo.GameStatue = Winner(); // Win
+                            this.Data.SelectedGameInfo.GameStatus = Winner(); // Win
                             LogFile(this.Data.SelectedGameInfo);
                             SelectGameInfo(null);
                             ReloadGameList();
@@ -758,7 +758,7 @@ namespace TKD_OP
                         // performed.
                         if (this.InGameHong && (!this.InGameRound1 || SkipRoundCheckBox.IsChecked.Value == true))
                         {
-                            this.Data.SelectedGameInfo.GameStatue = Winner(); // Win
+                            this.Data.SelectedGameInfo.GameStatus = Winner(); // Win
                             LogFile(this.Data.SelectedGameInfo);
                             SelectGameInfo(null);
                             ReloadGameList();
@@ -781,7 +781,7 @@ namespace TKD_OP
             if (ChungWithdraw.IsChecked == true || ChungDisqualification.IsChecked == true)
             {
                 // Chung Withdraw | Chung Disqualification
-                this.Data.SelectedGameInfo.GameStatue = "4";
+                this.Data.SelectedGameInfo.GameStatus = "4";
                 LogFile(this.Data.SelectedGameInfo);
                 SelectGameInfo(null);
                 ReloadGameList();
@@ -796,7 +796,7 @@ namespace TKD_OP
             else if (HongWithdraw.IsChecked == true || HongDisqualification.IsChecked == true)
             {
                 // Hong Withdraw | Hong Disqualification
-                this.Data.SelectedGameInfo.GameStatue = "5";
+                this.Data.SelectedGameInfo.GameStatus = "5";
                 LogFile(this.Data.SelectedGameInfo);
                 SelectGameInfo(null);
                 ReloadGameList();

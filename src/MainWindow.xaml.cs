@@ -43,9 +43,9 @@ namespace TKD_OP {
 				// The detail row records startCode as pmse_code in round 1 and endCode in round 2.
 				string detCode = m.InGameRound1 ? startCode : endCode;
 				string gTyCode = m.Data.SelectedGameInfo.GameTypeCode;
-				string gCgCode = m.Data.SelectedGameInfo.GameCatagoryCode;
+				string gCgCode = m.Data.SelectedGameInfo.GameCategoryCode;
 				string gDvCode = m.Data.SelectedGameInfo.GameDivisionCode;
-				string gSgCode = m.Data.SelectedGameInfo.GamePhashCode;
+				string gSgCode = m.Data.SelectedGameInfo.GamePhaseCode;
 				string gCode = m.Data.SelectedGameInfo.GameNo;
 
 				// This value is used twice: as the game_round filter of the detail update and as
@@ -642,9 +642,9 @@ namespace TKD_OP {
 				// As in Game "1", the round picks which code is stored as pmse_code.
 				string detCode = m.InGameRound1 ? startCode : endCode;
 				string gTyCode = m.Data.SelectedGameInfo.GameTypeCode;
-				string gCgCode = m.Data.SelectedGameInfo.GameCatagoryCode;
+				string gCgCode = m.Data.SelectedGameInfo.GameCategoryCode;
 				string gDvCode = m.Data.SelectedGameInfo.GameDivisionCode;
-				string gSgCode = m.Data.SelectedGameInfo.GamePhashCode;
+				string gSgCode = m.Data.SelectedGameInfo.GamePhaseCode;
 				string gCode = m.Data.SelectedGameInfo.GameNo;
 
 				string ggRound = m.InGameRound1 ? "1" : "2";
@@ -1227,9 +1227,9 @@ namespace TKD_OP {
 				// Same round-dependent pmse_code as in the other branches.
 				string detCode = m.InGameRound1 ? startCode : endCode;
 				string gTyCode = m.Data.SelectedGameInfo.GameTypeCode;
-				string gCgCode = m.Data.SelectedGameInfo.GameCatagoryCode;
+				string gCgCode = m.Data.SelectedGameInfo.GameCategoryCode;
 				string gDvCode = m.Data.SelectedGameInfo.GameDivisionCode;
-				string gSgCode = m.Data.SelectedGameInfo.GamePhashCode;
+				string gSgCode = m.Data.SelectedGameInfo.GamePhaseCode;
 				string gCode = m.Data.SelectedGameInfo.GameNo;
 
 				string ggRound = m.InGameRound1 ? "1" : "2";
@@ -1807,9 +1807,9 @@ namespace TKD_OP {
 				// Round 1 stores startCode and round 2 stores endCode as pmse_code.
 				string detCode = m.InGameRound1 ? startCode : endCode;
 				string gTyCode = m.Data.SelectedGameInfo.GameTypeCode;
-				string gCgCode = m.Data.SelectedGameInfo.GameCatagoryCode;
+				string gCgCode = m.Data.SelectedGameInfo.GameCategoryCode;
 				string gDvCode = m.Data.SelectedGameInfo.GameDivisionCode;
-				string gSgCode = m.Data.SelectedGameInfo.GamePhashCode;
+				string gSgCode = m.Data.SelectedGameInfo.GamePhaseCode;
 				string gCode = m.Data.SelectedGameInfo.GameNo;
 
 				string ggRound = m.InGameRound1 ? "1" : "2";
@@ -2351,9 +2351,9 @@ namespace TKD_OP {
 				string strRecordTotal = null;
 				string detCode = m.InGameRound1 ? startCode : endCode;
 				string gTyCode = m.Data.SelectedGameInfo.GameTypeCode;
-				string gCgCode = m.Data.SelectedGameInfo.GameCatagoryCode;
+				string gCgCode = m.Data.SelectedGameInfo.GameCategoryCode;
 				string gDvCode = m.Data.SelectedGameInfo.GameDivisionCode;
-				string gSgCode = m.Data.SelectedGameInfo.GamePhashCode;
+				string gSgCode = m.Data.SelectedGameInfo.GamePhaseCode;
 				string gCode = m.Data.SelectedGameInfo.GameNo;
 
 				string ggRound = m.InGameRound1 ? "1" : "2";

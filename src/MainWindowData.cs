@@ -69,7 +69,7 @@ namespace TKD_OP
         public bool IsLanguageEn() { return Setting[0] == "1"; }
         public bool IsDisplayNocFlag() { return Setting[1] == "1"; }
         /// <summary>The contest duration in seconds.</summary>
-        public int GetcontestDuration() { return int.Parse(Setting[2]) * 60 + int.Parse(Setting[3]); }
+        public int GetContestDuration() { return int.Parse(Setting[2]) * 60 + int.Parse(Setting[3]); }
         public int GetScoreDisplayDuration() { return int.Parse(Setting[4]); }
         public string GetTournamentOrder() { return Setting[5]; }
         public bool IsAutoShowPoint() { return Setting[6] == "1"; }

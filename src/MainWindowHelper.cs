@@ -33,9 +33,9 @@ namespace TKD_OP
             return m.Data.SelectedGameInfo != null;
         }
 
-        public static bool CheckGameStatueIsWaiting(MainWindow m)
+        public static bool CheckGameStatusIsWaiting(MainWindow m)
         {
-            if (m.Data.SelectedGameInfo.GameStatue == "1") return true;
+            if (m.Data.SelectedGameInfo.GameStatus == "1") return true;
             return Warn(m, "The game is not waiting.", "대기중인 경기가 아닙니다.");
         }
 

@@ -201,7 +201,7 @@ namespace TKD_OP
                 m.Data.SelectedGameInfo.GameDivision + " / " +
                 m.Data.SelectedGameInfo.GamePhase;
 
-            if (MainWindow.SingelVersion)
+            if (MainWindow.SingleVersion)
             {
                 string sudir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "TKD_OP");
                 // There is one log file per program version and calendar day under the roaming

@@ -9,7 +9,7 @@ namespace TKD_OP {
         /// Withdrawal markers are always hidden first, so they never show alongside a
         /// disqualification marker.
         /// </summary>
-        public void SetDisplayDisqualificationw(MainWindow m) {
+        public void SetDisplayDisqualification(MainWindow m) {
             WidthdrawImage.Visibility = Visibility.Hidden;
             WidthdrawKrImage.Visibility = Visibility.Hidden;
             redWidthdrawImage.Visibility = Visibility.Hidden;

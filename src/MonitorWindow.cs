@@ -617,7 +617,7 @@ namespace TKD_OP
 
             // The disqualification markers come back first: that call also hides the withdraw
             // markers, which the blocks below then put back.
-            SetDisplayDisqualificationw(m);
+            SetDisplayDisqualification(m);
 
             // The single layouts check only Chung's withdraw box, since only one competitor
             // position exists. The overlay is only ever switched on here. Hiding it relies on the

@@ -211,7 +211,7 @@ namespace TKD_OP
 
             this.RankingTitle.Content = m.Data.SelectedGameInfo.GameType + " / " + m.Data.SelectedGameInfo.GameCategory + " / " + m.Data.SelectedGameInfo.GameDivision + " / " + m.Data.SelectedGameInfo.GamePhase;
 
-            if (MainWindow.SingelVersion == true)
+            if (MainWindow.SingleVersion == true)
             {
                 // 오늘 날짜의 로그 파일에 저장된 경기 결과를 읽어서 순위를 만든다.
                 string tpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\TKD_OP";

@@ -9,7 +9,7 @@ namespace TKD_OP
     /// </summary>
     public partial class MonitorWindow2 : Window
     {
-        public void SetDisplayDisqualificationw(MainWindow m)
+        public void SetDisplayDisqualification(MainWindow m)
         {
             // The withdrawal markers are always cleared first, so a disqualification marker never
             // shares the screen with a withdrawal image.

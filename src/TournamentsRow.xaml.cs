@@ -53,14 +53,14 @@ namespace TKD_OP {
 
             // Codes 4 and 7 both show H Win, and 5 and 6 both show C Win. A code outside 1 to 8
             // leaves the label empty.
-            if (gameInfo.GameStatue == "1") status = "Ready";
-            if (gameInfo.GameStatue == "2") status = "Gaming";
-            if (gameInfo.GameStatue == "3") status = "End";
-            if (gameInfo.GameStatue == "4") status = "H Win";
-            if (gameInfo.GameStatue == "5") status = "C Win";
-            if(gameInfo.GameStatue == "6") status = "C Win";
-            if(gameInfo.GameStatue == "7") status = "H Win";
-            if(gameInfo.GameStatue == "8") status = "Draw";
+            if (gameInfo.GameStatus == "1") status = "Ready";
+            if (gameInfo.GameStatus == "2") status = "Gaming";
+            if (gameInfo.GameStatus == "3") status = "End";
+            if (gameInfo.GameStatus == "4") status = "H Win";
+            if (gameInfo.GameStatus == "5") status = "C Win";
+            if(gameInfo.GameStatus == "6") status = "C Win";
+            if(gameInfo.GameStatus == "7") status = "H Win";
+            if(gameInfo.GameStatus == "8") status = "Draw";
 
             CutoffStatus.Content = status;
         }
@@ -109,7 +109,7 @@ namespace TKD_OP {
             if (!MainWindowHelper.CheckNotInGame(CutoffRowMainWindow))
                 return;
 
-            if (CutoffRowGameInfo.GameStatue == "1")
+            if (CutoffRowGameInfo.GameStatus == "1")
                 CutoffRowMainWindow.SelectGameInfo(CutoffRowGameInfo);
         }
     }

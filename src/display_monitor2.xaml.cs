@@ -663,7 +663,7 @@ namespace TKD_OP
 
             // The disqualification markers come back first: that call also hides the withdraw
             // markers, which the blocks below then put back.
-            SetDisplayDisqualificationw(m);
+            SetDisplayDisqualification(m);
 
             // 기권
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")

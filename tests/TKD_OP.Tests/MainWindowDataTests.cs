@@ -39,7 +39,7 @@ namespace TKD_OP.Tests
             again.Init();
             Assert.False(again.IsLanguageEn());
             Assert.False(again.IsDisplayNocFlag());
-            Assert.Equal(135, again.GetcontestDuration());
+            Assert.Equal(135, again.GetContestDuration());
             Assert.Equal(7, again.GetScoreDisplayDuration());
             Assert.Equal("3", again.GetTournamentOrder());
             Assert.False(again.IsAutoShowPoint());
@@ -61,7 +61,7 @@ namespace TKD_OP.Tests
 
             Assert.True(data.IsLanguageEn());
             Assert.True(data.IsDisplayNocFlag());
-            Assert.Equal(59, data.GetcontestDuration());
+            Assert.Equal(59, data.GetContestDuration());
             Assert.True(data.IsAutoShowPoint());
             Assert.Equal(1, data.GetJudgeCount());
             Assert.True(data.IsDeleteMaxMinByJudge());
