@@ -110,7 +110,7 @@ namespace TKD_OP {
 				// Stored as GAMJUM on the detail row.
 				int gamdeduction = jScores.Deducate;
 
-				// A slot's judge number stays -1 when JudgeNo_es has no usable entry for it.
+				// A slot's judge number stays -1 when JudgeNumbers has no usable entry for it.
 				// int.Parse throws on null or non-numeric text, and each slot's failure is caught
 				// separately, so one bad entry does not stop the others from being stored.
 				int ref1_no = -1;
@@ -121,37 +121,37 @@ namespace TKD_OP {
 				int ref6_no = -1;
 				int ref7_no = -1;
 				try {
-					ref1_no = int.Parse(m.JudgeNo_es[0]);
+					ref1_no = int.Parse(m.JudgeNumbers[0]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref2_no = int.Parse(m.JudgeNo_es[1]);
+					ref2_no = int.Parse(m.JudgeNumbers[1]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref3_no = int.Parse(m.JudgeNo_es[2]);
+					ref3_no = int.Parse(m.JudgeNumbers[2]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref4_no = int.Parse(m.JudgeNo_es[3]);
+					ref4_no = int.Parse(m.JudgeNumbers[3]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref5_no = int.Parse(m.JudgeNo_es[4]);
+					ref5_no = int.Parse(m.JudgeNumbers[4]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref6_no = int.Parse(m.JudgeNo_es[5]);
+					ref6_no = int.Parse(m.JudgeNumbers[5]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref7_no = int.Parse(m.JudgeNo_es[6]);
+					ref7_no = int.Parse(m.JudgeNumbers[6]);
 				}
 				catch (Exception) { }
 
@@ -699,7 +699,7 @@ namespace TKD_OP {
 
 					int gamdeduction = jScores.Deducate;
 
-					// -1 is kept for any slot whose entry in JudgeNo_es cannot be parsed.
+					// -1 is kept for any slot whose entry in JudgeNumbers cannot be parsed.
 					int ref1_no = -1;
 					int ref2_no = -1;
 					int ref3_no = -1;
@@ -708,37 +708,37 @@ namespace TKD_OP {
 					int ref6_no = -1;
 					int ref7_no = -1;
 					try {
-						ref1_no = int.Parse(m.JudgeNo_es[0]);
+						ref1_no = int.Parse(m.JudgeNumbers[0]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref2_no = int.Parse(m.JudgeNo_es[1]);
+						ref2_no = int.Parse(m.JudgeNumbers[1]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref3_no = int.Parse(m.JudgeNo_es[2]);
+						ref3_no = int.Parse(m.JudgeNumbers[2]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref4_no = int.Parse(m.JudgeNo_es[3]);
+						ref4_no = int.Parse(m.JudgeNumbers[3]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref5_no = int.Parse(m.JudgeNo_es[4]);
+						ref5_no = int.Parse(m.JudgeNumbers[4]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref6_no = int.Parse(m.JudgeNo_es[5]);
+						ref6_no = int.Parse(m.JudgeNumbers[5]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref7_no = int.Parse(m.JudgeNo_es[6]);
+						ref7_no = int.Parse(m.JudgeNumbers[6]);
 					}
 					catch (Exception) { }
 
@@ -951,7 +951,7 @@ namespace TKD_OP {
 
 					int gamdeduction = jScores.Deducate;
 
-					// Judge numbers are taken from the same JudgeNo_es as on the blue side, so
+					// Judge numbers are taken from the same JudgeNumbers as on the blue side, so
 					// both rows record the same panel.
 					int ref1_no = -1;
 					int ref2_no = -1;
@@ -961,37 +961,37 @@ namespace TKD_OP {
 					int ref6_no = -1;
 					int ref7_no = -1;
 					try {
-						ref1_no = int.Parse(m.JudgeNo_es[0]);
+						ref1_no = int.Parse(m.JudgeNumbers[0]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref2_no = int.Parse(m.JudgeNo_es[1]);
+						ref2_no = int.Parse(m.JudgeNumbers[1]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref3_no = int.Parse(m.JudgeNo_es[2]);
+						ref3_no = int.Parse(m.JudgeNumbers[2]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref4_no = int.Parse(m.JudgeNo_es[3]);
+						ref4_no = int.Parse(m.JudgeNumbers[3]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref5_no = int.Parse(m.JudgeNo_es[4]);
+						ref5_no = int.Parse(m.JudgeNumbers[4]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref6_no = int.Parse(m.JudgeNo_es[5]);
+						ref6_no = int.Parse(m.JudgeNumbers[5]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref7_no = int.Parse(m.JudgeNo_es[6]);
+						ref7_no = int.Parse(m.JudgeNumbers[6]);
 					}
 					catch (Exception) { }
 
@@ -1336,37 +1336,37 @@ namespace TKD_OP {
 				int ref6_no = -1;
 				int ref7_no = -1;
 				try {
-					ref1_no = int.Parse(m.JudgeNo_es[0]);
+					ref1_no = int.Parse(m.JudgeNumbers[0]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref2_no = int.Parse(m.JudgeNo_es[1]);
+					ref2_no = int.Parse(m.JudgeNumbers[1]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref3_no = int.Parse(m.JudgeNo_es[2]);
+					ref3_no = int.Parse(m.JudgeNumbers[2]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref4_no = int.Parse(m.JudgeNo_es[3]);
+					ref4_no = int.Parse(m.JudgeNumbers[3]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref5_no = int.Parse(m.JudgeNo_es[4]);
+					ref5_no = int.Parse(m.JudgeNumbers[4]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref6_no = int.Parse(m.JudgeNo_es[5]);
+					ref6_no = int.Parse(m.JudgeNumbers[5]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref7_no = int.Parse(m.JudgeNo_es[6]);
+					ref7_no = int.Parse(m.JudgeNumbers[6]);
 				}
 				catch (Exception) { }
 
@@ -1882,37 +1882,37 @@ namespace TKD_OP {
 				int ref6_no = -1;
 				int ref7_no = -1;
 				try {
-					ref1_no = int.Parse(m.JudgeNo_es[0]);
+					ref1_no = int.Parse(m.JudgeNumbers[0]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref2_no = int.Parse(m.JudgeNo_es[1]);
+					ref2_no = int.Parse(m.JudgeNumbers[1]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref3_no = int.Parse(m.JudgeNo_es[2]);
+					ref3_no = int.Parse(m.JudgeNumbers[2]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref4_no = int.Parse(m.JudgeNo_es[3]);
+					ref4_no = int.Parse(m.JudgeNumbers[3]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref5_no = int.Parse(m.JudgeNo_es[4]);
+					ref5_no = int.Parse(m.JudgeNumbers[4]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref6_no = int.Parse(m.JudgeNo_es[5]);
+					ref6_no = int.Parse(m.JudgeNumbers[5]);
 				}
 				catch (Exception) { }
 
 				try {
-					ref7_no = int.Parse(m.JudgeNo_es[6]);
+					ref7_no = int.Parse(m.JudgeNumbers[6]);
 				}
 				catch (Exception) { }
 
@@ -2424,37 +2424,37 @@ namespace TKD_OP {
 					int ref6_no = -1;
 					int ref7_no = -1;
 					try {
-						ref1_no = int.Parse(m.JudgeNo_es[0]);
+						ref1_no = int.Parse(m.JudgeNumbers[0]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref2_no = int.Parse(m.JudgeNo_es[1]);
+						ref2_no = int.Parse(m.JudgeNumbers[1]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref3_no = int.Parse(m.JudgeNo_es[2]);
+						ref3_no = int.Parse(m.JudgeNumbers[2]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref4_no = int.Parse(m.JudgeNo_es[3]);
+						ref4_no = int.Parse(m.JudgeNumbers[3]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref5_no = int.Parse(m.JudgeNo_es[4]);
+						ref5_no = int.Parse(m.JudgeNumbers[4]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref6_no = int.Parse(m.JudgeNo_es[5]);
+						ref6_no = int.Parse(m.JudgeNumbers[5]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref7_no = int.Parse(m.JudgeNo_es[6]);
+						ref7_no = int.Parse(m.JudgeNumbers[6]);
 					}
 					catch (Exception) { }
 
@@ -2683,37 +2683,37 @@ namespace TKD_OP {
 					int ref6_no = -1;
 					int ref7_no = -1;
 					try {
-						ref1_no = int.Parse(m.JudgeNo_es[0]);
+						ref1_no = int.Parse(m.JudgeNumbers[0]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref2_no = int.Parse(m.JudgeNo_es[1]);
+						ref2_no = int.Parse(m.JudgeNumbers[1]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref3_no = int.Parse(m.JudgeNo_es[2]);
+						ref3_no = int.Parse(m.JudgeNumbers[2]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref4_no = int.Parse(m.JudgeNo_es[3]);
+						ref4_no = int.Parse(m.JudgeNumbers[3]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref5_no = int.Parse(m.JudgeNo_es[4]);
+						ref5_no = int.Parse(m.JudgeNumbers[4]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref6_no = int.Parse(m.JudgeNo_es[5]);
+						ref6_no = int.Parse(m.JudgeNumbers[5]);
 					}
 					catch (Exception) { }
 
 					try {
-						ref7_no = int.Parse(m.JudgeNo_es[6]);
+						ref7_no = int.Parse(m.JudgeNumbers[6]);
 					}
 					catch (Exception) { }
 

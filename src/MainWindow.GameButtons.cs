@@ -167,8 +167,8 @@ namespace TKD_OP
                 {
                     string skip_round = SkipRoundCheckBox.IsChecked == true ? "1" : "2";
 
-                    int start_poomsae = SettingSingalPoomsae1.SelectedIndex;
-                    int end_poomsae = SettingSingalPoomsae2.SelectedIndex;
+                    int start_poomsae = SettingSinglePoomsae1.SelectedIndex;
+                    int end_poomsae = SettingSinglePoomsae2.SelectedIndex;
 
                     if (skip_round == "1")
                     {

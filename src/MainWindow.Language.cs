@@ -90,12 +90,12 @@ namespace TKD_OP {
                 }
 
                 // These loops relabel existing items in place instead of rebuilding them. Each
-                // SettingSingalPoomsae combo box must already hold at least 17 items, and each
+                // SettingSinglePoomsae combo box must already hold at least 17 items, and each
                 // name array must have at least 17 entries, or this throws. Because the items are
                 // kept, each box keeps the selection it already shows.
                 for (int i = 0; i < 17; i++) {
-                    ((ComboBoxItem)SettingSingalPoomsae1.Items[i]).Content = TKD_EN_NAME[i];
-                    ((ComboBoxItem)SettingSingalPoomsae2.Items[i]).Content = TKD_EN_NAME[i];
+                    ((ComboBoxItem)SettingSinglePoomsae1.Items[i]).Content = TKD_EN_NAME[i];
+                    ((ComboBoxItem)SettingSinglePoomsae2.Items[i]).Content = TKD_EN_NAME[i];
                 }
 
                 LabelACutoff.Content = "Accuracy";
@@ -219,7 +219,7 @@ namespace TKD_OP {
                 SettingScoringMethodTitle.Content = "Delete max and min Score";
                 SettingTournamentDisplayFirstTitle.Content = "Tournaments Display Player Order";
                 SettingTournamentDisplayChungScoreTitle.Content = "Tournaments Display Chung Score";
-                SettingSingalPoomsaeTitle.Content = "Singal OP Poomsae Setting";
+                SettingSinglePoomsaeTitle.Content = "Singal OP Poomsae Setting";
                 SendVideoCheckBox.Content = "Send to Video Server";
                 JudgeGroupLabel.Content = "Judge Group";
             } else {
@@ -295,8 +295,8 @@ namespace TKD_OP {
                 }
 
                 for (int i = 0; i < 17; i++) {
-                    ((ComboBoxItem)SettingSingalPoomsae1.Items[i]).Content = TKD_KR_NAME[i];
-                    ((ComboBoxItem)SettingSingalPoomsae2.Items[i]).Content = TKD_KR_NAME[i];
+                    ((ComboBoxItem)SettingSinglePoomsae1.Items[i]).Content = TKD_KR_NAME[i];
+                    ((ComboBoxItem)SettingSinglePoomsae2.Items[i]).Content = TKD_KR_NAME[i];
                 }
 
                 LabelACutoff.Content = "정확성";
@@ -418,7 +418,7 @@ namespace TKD_OP {
                 SettingScoringMethodTitle.Content = "최고/최저 점수 삭제";
                 SettingTournamentDisplayFirstTitle.Content = "토너먼트 전광판 청홍 순서";
                 SettingTournamentDisplayChungScoreTitle.Content = "토너먼트 1인경기 청점수 표출여부";
-                SettingSingalPoomsaeTitle.Content = "단독 OP 시작/끝 품새 설정";
+                SettingSinglePoomsaeTitle.Content = "단독 OP 시작/끝 품새 설정";
                 SendVideoCheckBox.Content = "비디오서버에 정보 보내기";
                 JudgeGroupLabel.Content = "심판그룹";
             }
@@ -486,7 +486,7 @@ namespace TKD_OP {
         /// through ToString with the current culture, so 9.5 may come out as "9,5". Anything else,
         /// including null, long, decimal and DateTime, yields "".
         /// </summary>
-        public string stringVaule(object o) {
+        public string StringValue(object o) {
             if (o is string)
                 return (string)o;
             else if(o is double)

@@ -104,22 +104,22 @@ namespace TKD_OP
 
                     // ------------------------------
                     // skip: '1' (1 round), '2' (2 rounds)
-                    // startPoomsae, endPoomsea: '01' ~ '17'
+                    // startPoomsae, endPoomsae: '01' ~ '17'
                     // matchType: 'H' (하프 경기)
                     // 1-Base: (matchType == "H" && skip == "1") startPoomsae~           RoundIndex1              ,  RoundIndex2 = empty
-                    // 2-Base: (matchType == "H" && skip != "1") startPoomsae~endPoomsea RoundIndex1+RoundIndex2
+                    // 2-Base: (matchType == "H" && skip != "1") startPoomsae~endPoomsae RoundIndex1+RoundIndex2
                     // ------------------------------
                     string skip;
                     if (this.SkipRoundCheckBox.IsChecked == true) { skip = "1"; }
                     else { skip = "2"; }
 
                     string startPoomsae = Data.SelectedGameInfo.StartPoomsae;
-                    string endPoomsea  = Data.SelectedGameInfo.EndPoomsae;
+                    string endPoomsae  = Data.SelectedGameInfo.EndPoomsae;
                     string matchType = Data.SelectedGameInfo.MatchType;
                     // One leading zero is removed, so "07" becomes "7", which parses to 7 and
                     // gives combo index 6.
                     if (startPoomsae.StartsWith("0")) startPoomsae = startPoomsae.Substring(1);
-                    if (endPoomsea.StartsWith("0")) endPoomsea = endPoomsea.Substring(1);
+                    if (endPoomsae.StartsWith("0")) endPoomsae = endPoomsae.Substring(1);
 
                     // The defaults 0 and 16 are kept when parsing fails, so the full range "01" to
                     // "17" maps to indexes 0 to 16. start is raised to 0 at least and end is
@@ -127,7 +127,7 @@ namespace TKD_OP
                     int start = 0;
                     int end = 16;
                     try { start = int.Parse(startPoomsae) - 1; } catch (Exception ex) { }
-                    try { end = int.Parse(endPoomsea) - 1; } catch (Exception ex) { }
+                    try { end = int.Parse(endPoomsae) - 1; } catch (Exception ex) { }
                     if (start < 0) start = 0; if (end > 16) end = 16;
 
 

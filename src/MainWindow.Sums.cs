@@ -441,7 +441,7 @@ namespace TKD_OP {
             dlg.Filter = "xls|*.xls|xlsx|*.xlsx|csv|*.csv|All|*.*";
             if (dlg.ShowDialog() == true) {
                 string path = dlg.FileName;
-                string extenstion = Path.GetExtension(path).ToLower();
+                string extension = Path.GetExtension(path).ToLower();
 
                 // FileShare.ReadWrite lets the file be read while a spreadsheet program still has
                 // it open.
@@ -451,11 +451,11 @@ namespace TKD_OP {
 
                     ExcelDataReader.IExcelDataReader excelReader = null;
 
-                    if (extenstion == ".xls") {
+                    if (extension == ".xls") {
                         excelReader = ExcelDataReader.ExcelReaderFactory.CreateBinaryReader(stream);
-                    } else if (extenstion == ".xlsx") {
+                    } else if (extension == ".xlsx") {
                         excelReader = ExcelDataReader.ExcelReaderFactory.CreateOpenXmlReader(stream);
-                    } else if (extenstion == ".csv") {
+                    } else if (extension == ".csv") {
                         excelReader = ExcelDataReader.ExcelReaderFactory.CreateCsvReader(stream);
                     }
 
@@ -483,22 +483,22 @@ namespace TKD_OP {
                         foreach (System.Data.DataRow row in dataset.Tables[0].Rows) {
                             Debug.WriteLine(row);
                             GameInfo GameInfo = new GameInfo();
-                            GameInfo.Game = stringVaule(row[0]);
-                            GameInfo.GameCourt = stringVaule(row[1]);
-                            GameInfo.GameNo = stringVaule(row[2]);
+                            GameInfo.Game = StringValue(row[0]);
+                            GameInfo.GameCourt = StringValue(row[1]);
+                            GameInfo.GameNo = StringValue(row[2]);
                             // GameNo and GameNo2 both start from column 2.
-                            GameInfo.GameNo2 = stringVaule(row[2]);
-                            GameInfo.GameRound = stringVaule(row[3]);
-                            GameInfo.GameType = stringVaule(row[4]);
-                            GameInfo.GameCategory = stringVaule(row[5]);
-                            GameInfo.GameDivision = stringVaule(row[6]);
-                            GameInfo.GamePhase = stringVaule(row[7]);
-                            GameInfo.ChungName = stringVaule(row[8]);
-                            GameInfo.ChungNOC = stringVaule(row[9]);
-                            GameInfo.ChungTeam = stringVaule(row[10]);
-                            GameInfo.HongName = stringVaule(row[11]);
-                            GameInfo.HongNOC = stringVaule(row[12]);
-                            GameInfo.HongTeam = stringVaule(row[13]);
+                            GameInfo.GameNo2 = StringValue(row[2]);
+                            GameInfo.GameRound = StringValue(row[3]);
+                            GameInfo.GameType = StringValue(row[4]);
+                            GameInfo.GameCategory = StringValue(row[5]);
+                            GameInfo.GameDivision = StringValue(row[6]);
+                            GameInfo.GamePhase = StringValue(row[7]);
+                            GameInfo.ChungName = StringValue(row[8]);
+                            GameInfo.ChungNOC = StringValue(row[9]);
+                            GameInfo.ChungTeam = StringValue(row[10]);
+                            GameInfo.HongName = StringValue(row[11]);
+                            GameInfo.HongNOC = StringValue(row[12]);
+                            GameInfo.HongTeam = StringValue(row[13]);
 
                             // A Game cell of "!END" or an empty one ends the import; rows below it
                             // are ignored even if filled.

@@ -431,7 +431,7 @@ namespace TKD_OP
         /// gives "12.3". Values below 10 are padded with a leading zero so there is always a digit
         /// before the point. Expects i to be zero or more.
         /// </summary>
-        public string floatoften(int i)
+        public string FormatTenths(int i)
         {
             string temp2 = "";
             if (i < 10) temp2 = "0" + i;

@@ -72,7 +72,7 @@ namespace TKD_OP {
 
         public long TickCount = 0;
 
-        public string[] JudgeNo_es = new string[] { "", "", "", "", "", "", "" };
+        public string[] JudgeNumbers = new string[] { "", "", "", "", "", "", "" };
 
         public MainWindow() {
             InitializeComponent();
@@ -113,7 +113,7 @@ namespace TKD_OP {
                     ReceiveResponse(judgeIndex, clientIp, received);
 
                     if (received.StartsWith("C")) {
-                        JudgeNo_es[judgeIndex] = received.Substring(1);
+                        JudgeNumbers[judgeIndex] = received.Substring(1);
                     }
 
                     client.BeginReceive(callback, null);
