@@ -11,8 +11,8 @@ namespace TKD_OP {
         /// Set by LoadGameInfo. GridClicked reads both fields, so a row must be loaded before it
         /// can be clicked.
         /// </summary>
-        public GameInfo CutoffRowGameInfo;
-        public MainWindow CutoffRowMainWindow;
+        public GameInfo TournamentsRowGameInfo;
+        public MainWindow TournamentsRowMainWindow;
 
         public TournamentsRow() {
             InitializeComponent();
@@ -20,23 +20,23 @@ namespace TKD_OP {
 
         public void LoadGameInfo(GameInfo gameInfo, MainWindow mainWindow) {
 
-            CutoffRowGameInfo = gameInfo;
-            CutoffRowMainWindow = mainWindow;
+            TournamentsRowGameInfo = gameInfo;
+            TournamentsRowMainWindow = mainWindow;
 
             // Shows GameNo2, where the cutoff row shows GameNo.
-            CutoffNumber.Content = gameInfo.GameNo2;
-            CutoffType.Content = gameInfo.GameType;
-            CutoffCategory.Content = gameInfo.GameCategory;
-            CutoffDivision.Content = gameInfo.GameDivision;
-            CutoffPhase.Content = gameInfo.GamePhase;
+            TournamentsNumber.Content = gameInfo.GameNo2;
+            TournamentsType.Content = gameInfo.GameType;
+            TournamentsCategory.Content = gameInfo.GameCategory;
+            TournamentsDivision.Content = gameInfo.GameDivision;
+            TournamentsPhase.Content = gameInfo.GamePhase;
             // A null, empty or whitespace-only name shows a placeholder in the language
             // mainWindow.Data reports. NOC and team are shown as given.
-            CutoffName.Content = gameInfo.ChungName == null || gameInfo.ChungName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ? "PLAYER(CHUNG)" : "청선수") : gameInfo.ChungName;
-            CutoffNoc.Content = gameInfo.ChungNOC;
-            CutoffTeam.Content = gameInfo.ChungTeam;
-            CutoffHongName.Content = gameInfo.HongName == null || gameInfo.HongName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ?"PLAYER(HONG)" : "홍선수") : gameInfo.HongName;
-            CutoffHongNoc.Content = gameInfo.HongNOC;
-            CutoffHongTeam.Content = gameInfo.HongTeam;
+            TournamentsName.Content = gameInfo.ChungName == null || gameInfo.ChungName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ? "PLAYER(CHUNG)" : "청선수") : gameInfo.ChungName;
+            TournamentsNoc.Content = gameInfo.ChungNOC;
+            TournamentsTeam.Content = gameInfo.ChungTeam;
+            TournamentsHongName.Content = gameInfo.HongName == null || gameInfo.HongName.Trim() == "" ? (mainWindow.Data.IsLanguageEn() ?"PLAYER(HONG)" : "홍선수") : gameInfo.HongName;
+            TournamentsHongNoc.Content = gameInfo.HongNOC;
+            TournamentsHongTeam.Content = gameInfo.HongTeam;
 
             string method = "";
 
@@ -46,7 +46,7 @@ namespace TKD_OP {
             if (gameInfo.Game == "3") method = "Freestyle";
             if(gameInfo.Game == "4") method = "Para Cutoff";
             if(gameInfo.Game == "5") method = "Para Tournaments";
-            CutoffMethod.Content = method;
+            TournamentsMethod.Content = method;
 
 
             string status = "";
@@ -62,7 +62,7 @@ namespace TKD_OP {
             if(gameInfo.GameStatus == "7") status = "H Win";
             if(gameInfo.GameStatus == "8") status = "Draw";
 
-            CutoffStatus.Content = status;
+            TournamentsStatus.Content = status;
         }
 
 
@@ -88,29 +88,29 @@ namespace TKD_OP {
 
             // Each label is painted separately, so a new column label needs its own line here or
             // it keeps its default background.
-            CutoffNumber.Background = brush;
-            CutoffType.Background = brush;
-            CutoffCategory.Background = brush;
-            CutoffDivision.Background = brush;
-            CutoffPhase.Background = brush;
-            CutoffName.Background = brush;
-            CutoffNoc.Background = brush;
-            CutoffTeam.Background = brush;
-            CutoffHongName.Background = brush;
-            CutoffHongNoc.Background = brush;
-            CutoffHongTeam.Background = brush;
-            CutoffStatus.Background = brush;
-            CutoffMethod.Background = brush;
+            TournamentsNumber.Background = brush;
+            TournamentsType.Background = brush;
+            TournamentsCategory.Background = brush;
+            TournamentsDivision.Background = brush;
+            TournamentsPhase.Background = brush;
+            TournamentsName.Background = brush;
+            TournamentsNoc.Background = brush;
+            TournamentsTeam.Background = brush;
+            TournamentsHongName.Background = brush;
+            TournamentsHongNoc.Background = brush;
+            TournamentsHongTeam.Background = brush;
+            TournamentsStatus.Background = brush;
+            TournamentsMethod.Background = brush;
         }
 
         private void GridClicked(object sender, MouseButtonEventArgs e) {
             // Clicks are ignored unless MainWindowHelper.CheckNotInGame passes. Only Ready rows
             // (status 1) are passed to SelectGameInfo.
-            if (!MainWindowHelper.CheckNotInGame(CutoffRowMainWindow))
+            if (!MainWindowHelper.CheckNotInGame(TournamentsRowMainWindow))
                 return;
 
-            if (CutoffRowGameInfo.GameStatus == "1")
-                CutoffRowMainWindow.SelectGameInfo(CutoffRowGameInfo);
+            if (TournamentsRowGameInfo.GameStatus == "1")
+                TournamentsRowMainWindow.SelectGameInfo(TournamentsRowGameInfo);
         }
     }
 }
