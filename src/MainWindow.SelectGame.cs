@@ -126,8 +126,8 @@ namespace TKD_OP
                     // capped at 16.
                     int start = 0;
                     int end = 16;
-                    try { start = int.Parse(startPoomsae) - 1; } catch (Exception ex) { }
-                    try { end = int.Parse(endPoomsae) - 1; } catch (Exception ex) { }
+                    try { start = int.Parse(startPoomsae) - 1; } catch (Exception) { }
+                    try { end = int.Parse(endPoomsae) - 1; } catch (Exception) { }
                     if (start < 0) start = 0; if (end > 16) end = 16;
 
 
