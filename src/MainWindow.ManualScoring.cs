@@ -347,7 +347,7 @@ namespace TKD_OP
         /// Both sides are saved together. Each side separately either updates its existing record
         /// or creates and stores a new one.
         /// </summary>
-        private void ScoreCutoffButton2OKClicked(object sender, RoutedEventArgs e)
+        private void ScoreCutoff2ButtonOKClicked(object sender, RoutedEventArgs e)
         {
             ScoreCutoff2.Visibility = Visibility.Hidden;
             var js = Data.SelectedGameInfo.GetJudgeScore(true, InGameRound1, SelectedJudgeIndex);
