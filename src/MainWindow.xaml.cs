@@ -49,7 +49,7 @@ namespace TKD_OP {
         public int videoPort = -1;
 
         public string Game = "1";
-        public string InGameState = "N";
+        public string InGameState = GS_NOTHING;
         public bool InGameRound1 = true;
         public bool InGameChung = true;
         public bool InGameHong = true;
