@@ -854,7 +854,7 @@ namespace TKD_OP
         public string Winner()
         {
             JudgeScores c = Data.SelectedGameInfo.GetJudgeScores(true, true);
-            JudgeScores d1 = Data.SelectedGameInfo.GetJudgeScores(true, false);
+            JudgeScores c1 = Data.SelectedGameInfo.GetJudgeScores(true, false);
             JudgeScores h = Data.SelectedGameInfo.GetJudgeScores(false, true);
             JudgeScores h1 = Data.SelectedGameInfo.GetJudgeScores(false, false);
 
@@ -865,7 +865,7 @@ namespace TKD_OP
             // complete, just the first set of scores is compared. Afterwards both sets are summed
             // and halved, e.g. FinalPoint 75 + 78 = 153, 153 / 2 = 76.5, which becomes "7.650", so
             // cfp = 7.65.
-            if (!d1.IsJudgeFinish(Data.GetJudgeCount()))
+            if (!c1.IsJudgeFinish(Data.GetJudgeCount()))
             {
                 cfp = c.FinalPoint; cpa = c.ArgA; cpp = c.ArgP; ct = c.TotalT;
                 hfp = h.FinalPoint; hpa = h.ArgA; hpp = h.ArgP; ht = h.TotalT;
@@ -881,7 +881,7 @@ namespace TKD_OP
             }
             else
             {
-                cfp = c.FinalPoint + d1.FinalPoint; cpa = c.ArgA + d1.ArgA; cpp = c.ArgP + d1.ArgP; ct = c.TotalT + d1.TotalT;
+                cfp = c.FinalPoint + c1.FinalPoint; cpa = c.ArgA + c1.ArgA; cpp = c.ArgP + c1.ArgP; ct = c.TotalT + c1.TotalT;
                 hfp = h.FinalPoint + h1.FinalPoint; hpa = h.ArgA + h1.ArgA; hpp = h.ArgP + h1.ArgP; ht = h.TotalT + h1.TotalT;
                 cfp = float.Parse(GetScoreString(cfp / 2));
                 cpa = float.Parse(GetScoreString(cpa / 2));
