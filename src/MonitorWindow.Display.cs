@@ -630,9 +630,9 @@ namespace TKD_OP
                 if ((v.GetValueOrDefault() == v2) && v.HasValue)
                 {
                     if (m.Data.IsLanguageEn())
-                        WidthdrawImage.Visibility = VS;
+                        WithdrawImage.Visibility = VS;
                     else
-                        WidthdrawKrImage.Visibility = VS;
+                        WithdrawKrImage.Visibility = VS;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -647,9 +647,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWidthdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = VS;
                         else
-                            blueWidthdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = VS;
                     }
                 }
                 else
@@ -659,9 +659,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWidthdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = VS;
                         else
-                            blueWidthdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = VS;
                     }
                 }
                 // The red position is the mirror of blue: Hong's box when Chung is first, Chung's
@@ -673,9 +673,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWidthdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = VS;
                         else 
-                            redWidthdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = VS;
                     }
                 } else
                 {
@@ -684,9 +684,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWidthdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = VS;
                         else
-                            redWidthdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = VS;
                     }
                 }
             }
@@ -720,19 +720,19 @@ namespace TKD_OP
                     // a language change while the overlay is up cannot leave both visible.
                     if (m.Data.IsLanguageEn())
                     {
-                        WidthdrawImage.Visibility = Visibility.Visible;
-                        WidthdrawKrImage.Visibility = Visibility.Hidden;
+                        WithdrawImage.Visibility = Visibility.Visible;
+                        WithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        WidthdrawImage.Visibility = Visibility.Hidden;
-                        WidthdrawKrImage.Visibility = Visibility.Visible;
+                        WithdrawImage.Visibility = Visibility.Hidden;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 else
                 {
-                    WidthdrawImage.Visibility = Visibility.Hidden;
-                    WidthdrawKrImage.Visibility = Visibility.Hidden;
+                    WithdrawImage.Visibility = Visibility.Hidden;
+                    WithdrawKrImage.Visibility = Visibility.Hidden;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -758,16 +758,16 @@ namespace TKD_OP
                 {
                     if (m.Data.IsLanguageEn())
                     {
-                        blueWidthdrawImage.Visibility = Visibility.Visible;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Visible;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        blueWidthdrawKrImage.Visibility = Visibility.Visible;
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Visible;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
                     }
-                    redWidthdrawImage.Visibility = Visibility.Hidden;
-                    redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                    redWithdrawImage.Visibility = Visibility.Hidden;
+                    redWithdrawKrImage.Visibility = Visibility.Hidden;
                 }
                 else
                 {
@@ -788,25 +788,25 @@ namespace TKD_OP
                     {
                         if (m.Data.IsLanguageEn())
                         {
-                            redWidthdrawImage.Visibility = Visibility.Visible;
-                            redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                            redWithdrawImage.Visibility = Visibility.Visible;
+                            redWithdrawKrImage.Visibility = Visibility.Hidden;
                         }
                         else
                         {
-                            redWidthdrawKrImage.Visibility = Visibility.Visible;
-                            redWidthdrawImage.Visibility = Visibility.Hidden;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
+                            redWithdrawImage.Visibility = Visibility.Hidden;
                         }
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
                         // When neither position has withdrawn, all four withdrawal images are
                         // cleared in both languages.
-                        redWidthdrawImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
-                        redWidthdrawKrImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        redWithdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
+                        redWithdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                 }
             }

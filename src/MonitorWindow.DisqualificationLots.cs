@@ -10,12 +10,12 @@ namespace TKD_OP {
         /// disqualification marker.
         /// </summary>
         public void SetDisplayDisqualification(MainWindow m) {
-            WidthdrawImage.Visibility = Visibility.Hidden;
-            WidthdrawKrImage.Visibility = Visibility.Hidden;
-            redWidthdrawImage.Visibility = Visibility.Hidden;
-            blueWidthdrawImage.Visibility = Visibility.Hidden;
-            redWidthdrawKrImage.Visibility = Visibility.Hidden;
-            blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+            WithdrawImage.Visibility = Visibility.Hidden;
+            WithdrawKrImage.Visibility = Visibility.Hidden;
+            redWithdrawImage.Visibility = Visibility.Hidden;
+            blueWithdrawImage.Visibility = Visibility.Hidden;
+            redWithdrawKrImage.Visibility = Visibility.Hidden;
+            blueWithdrawKrImage.Visibility = Visibility.Hidden;
 
             // The single-athlete games 1, 3 and 4 use the single marker; 2 and 5 use the blue and
             // red markers below.

@@ -674,9 +674,9 @@ namespace TKD_OP
                 if (m.ChungWithdraw.IsChecked == true)
                 {
                     if (m.Data.IsLanguageEn())
-                        WidthdrawImage.Visibility = vVisible;
+                        WithdrawImage.Visibility = vVisible;
                     else
-                        WidthdrawKrImage.Visibility = vVisible;
+                        WithdrawKrImage.Visibility = vVisible;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -687,16 +687,16 @@ namespace TKD_OP
                 if ((MainWindow.sData.IsChungFirst() && m.ChungWithdraw.IsChecked == true) || (!MainWindow.sData.IsChungFirst() && m.HongWithdraw.IsChecked == true))
                 {
                     if (m.Data.IsLanguageEn())
-                        blueWidthdrawImage.Visibility = vVisible;
+                        blueWithdrawImage.Visibility = vVisible;
                     else
-                        blueWidthdrawKrImage.Visibility = vVisible;
+                        blueWithdrawKrImage.Visibility = vVisible;
                 }
                 if ((MainWindow.sData.IsChungFirst() && m.HongWithdraw.IsChecked == true) || (!MainWindow.sData.IsChungFirst() && m.ChungWithdraw.IsChecked == true))
                 {
                     if (m.Data.IsLanguageEn())
-                        redWidthdrawImage.Visibility = vVisible;
+                        redWithdrawImage.Visibility = vVisible;
                     else
-                        redWidthdrawKrImage.Visibility = vVisible;
+                        redWithdrawKrImage.Visibility = vVisible;
                 }
             }
         }
@@ -724,19 +724,19 @@ namespace TKD_OP
                 {
                     if (m.Data.IsLanguageEn())
                     {
-                        WidthdrawImage.Visibility = Visibility.Visible;
-                        WidthdrawKrImage.Visibility = Visibility.Hidden;
+                        WithdrawImage.Visibility = Visibility.Visible;
+                        WithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        WidthdrawImage.Visibility = Visibility.Hidden;
-                        WidthdrawKrImage.Visibility = Visibility.Visible;
+                        WithdrawImage.Visibility = Visibility.Hidden;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 else
                 {
-                    WidthdrawImage.Visibility = Visibility.Hidden;
-                    WidthdrawKrImage.Visibility = Visibility.Hidden;
+                    WithdrawImage.Visibility = Visibility.Hidden;
+                    WithdrawKrImage.Visibility = Visibility.Hidden;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -747,39 +747,39 @@ namespace TKD_OP
                 {
                     if (m.Data.IsLanguageEn())
                     {
-                        blueWidthdrawImage.Visibility = Visibility.Visible;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Visible;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        blueWidthdrawKrImage.Visibility = Visibility.Visible;
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Visible;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
                     }
-                    redWidthdrawImage.Visibility = Visibility.Hidden;
-                    redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                    redWithdrawImage.Visibility = Visibility.Hidden;
+                    redWithdrawKrImage.Visibility = Visibility.Hidden;
                 }
                 else if ((m.ChungWithdraw.IsChecked == true && !m.Data.IsChungFirst()) || (m.HongWithdraw.IsChecked == true && m.Data.IsChungFirst()))
                 {
                     if (m.Data.IsLanguageEn())
                     {
-                        redWidthdrawImage.Visibility = Visibility.Visible;
-                        redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        redWithdrawImage.Visibility = Visibility.Visible;
+                        redWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        redWidthdrawKrImage.Visibility = Visibility.Visible;
-                        redWidthdrawImage.Visibility = Visibility.Hidden;
+                        redWithdrawKrImage.Visibility = Visibility.Visible;
+                        redWithdrawImage.Visibility = Visibility.Hidden;
                     }
-                    blueWidthdrawImage.Visibility = Visibility.Hidden;
-                    blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                    blueWithdrawImage.Visibility = Visibility.Hidden;
+                    blueWithdrawKrImage.Visibility = Visibility.Hidden;
                 }
                 else
                 {
                     // Neither box applies, so all four head-to-head marks are cleared.
-                    redWidthdrawImage.Visibility = Visibility.Hidden;
-                    blueWidthdrawImage.Visibility = Visibility.Hidden;
-                    redWidthdrawKrImage.Visibility = Visibility.Hidden;
-                    blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                    redWithdrawImage.Visibility = Visibility.Hidden;
+                    blueWithdrawImage.Visibility = Visibility.Hidden;
+                    redWithdrawKrImage.Visibility = Visibility.Hidden;
+                    blueWithdrawKrImage.Visibility = Visibility.Hidden;
                 }
             }
         }

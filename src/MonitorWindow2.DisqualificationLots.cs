@@ -13,12 +13,12 @@ namespace TKD_OP
         {
             // The withdrawal markers are always cleared first, so a disqualification marker never
             // shares the screen with a withdrawal image.
-            WidthdrawImage.Visibility = Visibility.Collapsed;
-            WidthdrawKrImage.Visibility = Visibility.Collapsed;
-            redWidthdrawImage.Visibility = Visibility.Collapsed;
-            blueWidthdrawImage.Visibility = Visibility.Collapsed;
-            redWidthdrawKrImage.Visibility = Visibility.Collapsed;
-            blueWidthdrawKrImage.Visibility = Visibility.Collapsed;
+            WithdrawImage.Visibility = Visibility.Collapsed;
+            WithdrawKrImage.Visibility = Visibility.Collapsed;
+            redWithdrawImage.Visibility = Visibility.Collapsed;
+            blueWithdrawImage.Visibility = Visibility.Collapsed;
+            redWithdrawKrImage.Visibility = Visibility.Collapsed;
+            blueWithdrawKrImage.Visibility = Visibility.Collapsed;
 
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {

@@ -158,7 +158,7 @@ namespace TKD_OP {
         internal Image aRoundImage;
         internal Label aRound1Back, aRound2Back, aRound1, aRound2;
         internal Image redWinEnImage, redWinKrImage, blueWinEnImage, blueWinKrImage, drawKrImage, drawEnImage;
-        internal Image blueWidthdrawImage, redWidthdrawImage, WidthdrawImage, blueWidthdrawKrImage, redWidthdrawKrImage, WidthdrawKrImage;
+        internal Image blueWithdrawImage, redWithdrawImage, WithdrawImage, blueWithdrawKrImage, redWithdrawKrImage, WithdrawKrImage;
         internal Image blueDisqualificationImage, redDisqualificationImage, DisqualificationImage;
         internal Image blueDisqualificationKrImage, redDisqualificationKrImage, DisqualificationKrImage;
         internal Image RankingImage;
@@ -831,12 +831,12 @@ namespace TKD_OP {
             blueWinKrImage = AddImage("blueWinKrImage", 30, 890, 290, 60);
             drawKrImage = AddImage("drawKrImage", 650, 890, 290, 60);
             drawEnImage = AddImage("drawEnImage", 650, 890, 290, 60);
-            blueWidthdrawImage = AddImage("blueWidthdrawImage", 340, 890, 290, 60);
-            redWidthdrawImage = AddImage("redWidthdrawImage", 1270, 890, 290, 60);
-            WidthdrawImage = AddImage("WidthdrawImage", 960, 890, 290, 60);
-            blueWidthdrawKrImage = AddImage("blueWidthdrawKrImage", 340, 890, 290, 60);
-            redWidthdrawKrImage = AddImage("redWidthdrawKrImage", 1270, 890, 290, 60);
-            WidthdrawKrImage = AddImage("WidthdrawKrImage", 960, 890, 290, 60);
+            blueWithdrawImage = AddImage("blueWithdrawImage", 340, 890, 290, 60);
+            redWithdrawImage = AddImage("redWithdrawImage", 1270, 890, 290, 60);
+            WithdrawImage = AddImage("WithdrawImage", 960, 890, 290, 60);
+            blueWithdrawKrImage = AddImage("blueWithdrawKrImage", 340, 890, 290, 60);
+            redWithdrawKrImage = AddImage("redWithdrawKrImage", 1270, 890, 290, 60);
+            WithdrawKrImage = AddImage("WithdrawKrImage", 960, 890, 290, 60);
             blueDisqualificationImage = AddImage("blueDisqualificationImage", 340, 890, 290, 60);
             redDisqualificationImage = AddImage("redDisqualificationImage", 1270, 890, 290, 60);
             DisqualificationImage = AddImage("DisqualificationImage", 960, 890, 290, 60);
