@@ -27,8 +27,6 @@ namespace TKD_OP
             labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
             clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
             clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
-            Visibility VS = Visibility.Visible;
-            Visibility VSH = Visibility.Hidden;
             // The judge panels are refreshed for every game code and every state, before any
             // layout branch runs.
             SetDisplayJudge(m);
@@ -41,7 +39,7 @@ namespace TKD_OP
             bool v2;
             if (m.Game == "1" || m.Game == "4")
             {
-                CBackImage.Visibility = VS;
+                CBackImage.Visibility = Visibility.Visible;
                 // With no selected game, only the background is shown. Names, flags and labels
                 // keep whatever an earlier call left in them.
                 if (m.Data.SelectedGameInfo == null)
@@ -132,10 +130,10 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         } else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -146,11 +144,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -159,11 +157,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
 
@@ -174,11 +172,11 @@ namespace TKD_OP
                             setDisplayCutoff1(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 2)
@@ -186,11 +184,11 @@ namespace TKD_OP
                             setDisplayCutoff2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 3)
@@ -205,12 +203,12 @@ namespace TKD_OP
                 }
                 // The marker images double as the record of which round is active. When neither is
                 // visible, both labels keep the white set at the top.
-                if (clabelRound1Image.Visibility == VS)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == VS)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -221,9 +219,9 @@ namespace TKD_OP
                 // IsChungFirst picks one of two backgrounds. It also decides which competitor
                 // fills the "chung" and "hong" controls below.
                 if (MainWindow.sData.IsChungFirst())
-                    TBackImage.Visibility = VS;
+                    TBackImage.Visibility = Visibility.Visible;
                 else 
-                    TBackImage_2.Visibility = VS;
+                    TBackImage_2.Visibility = Visibility.Visible;
                 if (m.Data.SelectedGameInfo == null)
                 {
                 }
@@ -366,13 +364,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             {
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -384,13 +382,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             { 
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -402,13 +400,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             {
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -432,11 +430,11 @@ namespace TKD_OP
                                 setDisplayTournaments1(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = VS;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = VS;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
                             if (m.InDisplayScoringCount == 2)
@@ -444,11 +442,11 @@ namespace TKD_OP
                                 setDisplayTournaments2(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = VS;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = VS;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
                             if (m.InDisplayScoringCount == 3)
@@ -462,12 +460,12 @@ namespace TKD_OP
                 }
                 // This highlight rule matches the single layout, applied to the head-to-head round
                 // controls.
-                if (labelRound1Image.Visibility == VS)
+                if (labelRound1Image.Visibility == Visibility.Visible)
                 {
                     labelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (labelRound2Image.Visibility == VS)
+                if (labelRound2Image.Visibility == Visibility.Visible)
                 {
                     labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -476,7 +474,7 @@ namespace TKD_OP
             // Freestyle reuses the single-competitor controls and background.
             if (m.Game == "3")
             {
-                CBackImage.Visibility = VS;
+                CBackImage.Visibility = Visibility.Visible;
                 if (m.Data.SelectedGameInfo == null)
                 {
                 }
@@ -537,10 +535,10 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         } else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -549,11 +547,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -562,11 +560,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
 
@@ -585,11 +583,11 @@ namespace TKD_OP
                             setDisplayFreestyle2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 3)
@@ -603,12 +601,12 @@ namespace TKD_OP
                         }
                     }
                 }
-                if (clabelRound1Image.Visibility == VS)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == VS)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -630,9 +628,9 @@ namespace TKD_OP
                 if ((v.GetValueOrDefault() == v2) && v.HasValue)
                 {
                     if (m.Data.IsLanguageEn())
-                        WithdrawImage.Visibility = VS;
+                        WithdrawImage.Visibility = Visibility.Visible;
                     else
-                        WithdrawKrImage.Visibility = VS;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -647,9 +645,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWithdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            blueWithdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 else
@@ -659,9 +657,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWithdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            blueWithdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 // The red position is the mirror of blue: Hong's box when Chung is first, Chung's
@@ -673,9 +671,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWithdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = Visibility.Visible;
                         else 
-                            redWithdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 } else
                 {
@@ -684,9 +682,9 @@ namespace TKD_OP
                     if ((v.GetValueOrDefault() == v2) && v.HasValue)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWithdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            redWithdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
             }

@@ -33,9 +33,6 @@ namespace TKD_OP
             clabelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
             clabelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
 
-            Visibility vVisible = Visibility.Visible;
-            Visibility vHidden = Visibility.Hidden;
-
             // Judge panels are drawn in every mode and after HiddenAll, so their visibility is not
             // wiped by the reset.
             SetDisplayJudge(m);
@@ -46,7 +43,7 @@ namespace TKD_OP
             // 겨루기
             if (m.Game == "1" || m.Game == "4")
             {
-                CBackImage.Visibility = vVisible;
+                CBackImage.Visibility = Visibility.Visible;
                 // With no selected game, only the background shows. The highlight step below still
                 // runs and leaves both labels white.
                 if (m.Data.SelectedGameInfo != null)
@@ -136,11 +133,11 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -153,11 +150,11 @@ namespace TKD_OP
                         clabelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -168,11 +165,11 @@ namespace TKD_OP
                         clabelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_DISPLAYED_SCORE)
@@ -183,11 +180,11 @@ namespace TKD_OP
                             setDisplayCutoff1(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = vVisible;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = vVisible;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
 
@@ -197,11 +194,11 @@ namespace TKD_OP
                             setDisplayCutoff2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = vVisible;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = vVisible;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
 
@@ -222,12 +219,12 @@ namespace TKD_OP
                 // The round highlight is taken from whichever round marker became visible during
                 // this call. If neither did, both labels keep the white set at the top. If both
                 // did, round 2 wins because its check runs last.
-                if (clabelRound1Image.Visibility == vVisible)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == vVisible)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
@@ -240,11 +237,11 @@ namespace TKD_OP
                 // The head-to-head background variant also follows which athlete goes first.
                 if (MainWindow.sData.IsChungFirst())
                 {
-                    TBackImage.Visibility = vVisible;
+                    TBackImage.Visibility = Visibility.Visible;
                 }
                 else
                 {
-                    TBackImage_2.Visibility = vVisible;
+                    TBackImage_2.Visibility = Visibility.Visible;
                 }
                 if (m.Data.SelectedGameInfo != null)
                 {
@@ -403,11 +400,11 @@ namespace TKD_OP
                         labelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            labelRound1Image.Visibility = vVisible;
+                            labelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            labelRound2Image.Visibility = vVisible;
+                            labelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -420,11 +417,11 @@ namespace TKD_OP
                         labelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            labelRound1Image.Visibility = vVisible;
+                            labelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            labelRound2Image.Visibility = vVisible;
+                            labelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -437,11 +434,11 @@ namespace TKD_OP
                         labelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            labelRound1Image.Visibility = vVisible;
+                            labelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            labelRound2Image.Visibility = vVisible;
+                            labelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_DISPLAYED_SCORE)
@@ -467,11 +464,11 @@ namespace TKD_OP
                                 setDisplayTournaments1(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = vVisible;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = vVisible;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
 
@@ -481,11 +478,11 @@ namespace TKD_OP
                                 setDisplayTournaments2(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = vVisible;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = vVisible;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
 
@@ -497,12 +494,12 @@ namespace TKD_OP
                         }
                     }
                 }
-                if (labelRound1Image.Visibility == vVisible)
+                if (labelRound1Image.Visibility == Visibility.Visible)
                 {
                     labelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (labelRound2Image.Visibility == vVisible)
+                if (labelRound2Image.Visibility == Visibility.Visible)
                 {
                     labelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
@@ -512,7 +509,7 @@ namespace TKD_OP
             // 자유품새
             if (m.Game == "3")
             {
-                CBackImage.Visibility = vVisible;
+                CBackImage.Visibility = Visibility.Visible;
                 if (m.Data.SelectedGameInfo != null)
                 {
                     if (m.InGameState == MainWindow.GS_NOTHING)
@@ -576,11 +573,11 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -590,11 +587,11 @@ namespace TKD_OP
                         clabelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -604,11 +601,11 @@ namespace TKD_OP
                         clabelTime.Background = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = vVisible;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = vVisible;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_DISPLAYED_SCORE)
@@ -628,11 +625,11 @@ namespace TKD_OP
                             setDisplayFreestyle2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = vVisible;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = vVisible;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
 
@@ -649,12 +646,12 @@ namespace TKD_OP
                         }
                     }
                 }
-                if (clabelRound1Image.Visibility == vVisible)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == vVisible)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffffffff");
@@ -674,9 +671,9 @@ namespace TKD_OP
                 if (m.ChungWithdraw.IsChecked == true)
                 {
                     if (m.Data.IsLanguageEn())
-                        WithdrawImage.Visibility = vVisible;
+                        WithdrawImage.Visibility = Visibility.Visible;
                     else
-                        WithdrawKrImage.Visibility = vVisible;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -687,16 +684,16 @@ namespace TKD_OP
                 if ((MainWindow.sData.IsChungFirst() && m.ChungWithdraw.IsChecked == true) || (!MainWindow.sData.IsChungFirst() && m.HongWithdraw.IsChecked == true))
                 {
                     if (m.Data.IsLanguageEn())
-                        blueWithdrawImage.Visibility = vVisible;
+                        blueWithdrawImage.Visibility = Visibility.Visible;
                     else
-                        blueWithdrawKrImage.Visibility = vVisible;
+                        blueWithdrawKrImage.Visibility = Visibility.Visible;
                 }
                 if ((MainWindow.sData.IsChungFirst() && m.HongWithdraw.IsChecked == true) || (!MainWindow.sData.IsChungFirst() && m.ChungWithdraw.IsChecked == true))
                 {
                     if (m.Data.IsLanguageEn())
-                        redWithdrawImage.Visibility = vVisible;
+                        redWithdrawImage.Visibility = Visibility.Visible;
                     else
-                        redWithdrawKrImage.Visibility = vVisible;
+                        redWithdrawKrImage.Visibility = Visibility.Visible;
                 }
             }
         }
