@@ -338,33 +338,30 @@ namespace TKD_OP
 
         public void SetDisplayJudge(MainWindow m)
         {
-            Visibility visible = Visibility.Visible;
-            Visibility hidden = Visibility.Hidden;
-
             // Game codes 1, 3 and 4 use the c-prefixed labels, and codes 2 and 5 use the plain
             // ones. Any other code leaves both sets unchanged.
             if (m.Game == "1" || m.Game == "3" || m.Game =="4")
             {
-                clabelJudge1.Visibility = visible;
+                clabelJudge1.Visibility = Visibility.Visible;
                 // Judge 1 is always shown. Judges beyond the judge count are Hidden, so they still
                 // hold their place in the layout.
-                clabelJudge2.Visibility = m.Data.GetJudgeCount() >= 2 ? visible : hidden;
-                clabelJudge3.Visibility = m.Data.GetJudgeCount() >= 3 ? visible : hidden;
-                clabelJudge4.Visibility = m.Data.GetJudgeCount() >= 4 ? visible : hidden;
-                clabelJudge5.Visibility = m.Data.GetJudgeCount() >= 5 ? visible : hidden;
-                clabelJudge6.Visibility = m.Data.GetJudgeCount() >= 6 ? visible : hidden;
-                clabelJudge7.Visibility = m.Data.GetJudgeCount() >= 7 ? visible : hidden;
+                clabelJudge2.Visibility = m.Data.GetJudgeCount() >= 2 ? Visibility.Visible : Visibility.Hidden;
+                clabelJudge3.Visibility = m.Data.GetJudgeCount() >= 3 ? Visibility.Visible : Visibility.Hidden;
+                clabelJudge4.Visibility = m.Data.GetJudgeCount() >= 4 ? Visibility.Visible : Visibility.Hidden;
+                clabelJudge5.Visibility = m.Data.GetJudgeCount() >= 5 ? Visibility.Visible : Visibility.Hidden;
+                clabelJudge6.Visibility = m.Data.GetJudgeCount() >= 6 ? Visibility.Visible : Visibility.Hidden;
+                clabelJudge7.Visibility = m.Data.GetJudgeCount() >= 7 ? Visibility.Visible : Visibility.Hidden;
             }
 
             if (m.Game == "2" || m.Game =="5")
             {
-                labelJudge1.Visibility = visible;
-                labelJudge2.Visibility = m.Data.GetJudgeCount() >= 2 ? visible : hidden;
-                labelJudge3.Visibility = m.Data.GetJudgeCount() >= 3 ? visible : hidden;
-                labelJudge4.Visibility = m.Data.GetJudgeCount() >= 4 ? visible : hidden;
-                labelJudge5.Visibility = m.Data.GetJudgeCount() >= 5 ? visible : hidden;
-                labelJudge6.Visibility = m.Data.GetJudgeCount() >= 6 ? visible : hidden;
-                labelJudge7.Visibility = m.Data.GetJudgeCount() >= 7 ? visible : hidden;
+                labelJudge1.Visibility = Visibility.Visible;
+                labelJudge2.Visibility = m.Data.GetJudgeCount() >= 2 ? Visibility.Visible : Visibility.Hidden;
+                labelJudge3.Visibility = m.Data.GetJudgeCount() >= 3 ? Visibility.Visible : Visibility.Hidden;
+                labelJudge4.Visibility = m.Data.GetJudgeCount() >= 4 ? Visibility.Visible : Visibility.Hidden;
+                labelJudge5.Visibility = m.Data.GetJudgeCount() >= 5 ? Visibility.Visible : Visibility.Hidden;
+                labelJudge6.Visibility = m.Data.GetJudgeCount() >= 6 ? Visibility.Visible : Visibility.Hidden;
+                labelJudge7.Visibility = m.Data.GetJudgeCount() >= 7 ? Visibility.Visible : Visibility.Hidden;
             }
 
         }
@@ -491,26 +488,25 @@ namespace TKD_OP
 
         public void setDisplayCutoffBack(MainWindow m)
         {
-            Visibility visible = Visibility.Visible;
-            clabelGameNumber.Visibility= visible;
-            clabelGameInfo.Visibility= visible;
-            clabelTime.Visibility= visible;
-            clabelRound1.Visibility= visible;
-            clabelRound2.Visibility= visible;
+            clabelGameNumber.Visibility= Visibility.Visible;
+            clabelGameInfo.Visibility= Visibility.Visible;
+            clabelTime.Visibility= Visibility.Visible;
+            clabelRound1.Visibility= Visibility.Visible;
+            clabelRound2.Visibility= Visibility.Visible;
 
             // Only the NOC or the team field is made visible here. Neither is hidden, so a field
             // shown earlier stays as it was.
             if (m.Data.IsDisplayNocFlag())
             {
-                cNocImage.Visibility= visible;
-                cNoc.Visibility= visible;
+                cNocImage.Visibility= Visibility.Visible;
+                cNoc.Visibility= Visibility.Visible;
             }
             else
             {
-                cTeam.Visibility= visible;
+                cTeam.Visibility= Visibility.Visible;
             }
 
-            cName.Visibility = visible;
+            cName.Visibility = Visibility.Visible;
         }
 
     }
