@@ -17,49 +17,48 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayCutoff1(MainWindow m)
         {
-            Visibility v = Visibility.Visible;
             // The header labels are the same controls that setDisplayCutoff2 shows; only the
             // background image differs between the two views.
-            CBackDetailImage.Visibility = v;
-            clabelGameNumber.Visibility = v;
-            clabelGameInfo.Visibility = v;
-            clabelTime.Visibility = v;
-            clabelRound1.Visibility = v;
-            clabelRound2.Visibility = v;
+            CBackDetailImage.Visibility = Visibility.Visible;
+            clabelGameNumber.Visibility = Visibility.Visible;
+            clabelGameInfo.Visibility = Visibility.Visible;
+            clabelTime.Visibility = Visibility.Visible;
+            clabelRound1.Visibility = Visibility.Visible;
+            clabelRound2.Visibility = Visibility.Visible;
 
             // When the NOC flag is set, the flag image and NOC label are shown; otherwise the team
             // label is shown. The element not chosen is left as it was.
             if (m.Data.IsDisplayNocFlag())
             {
-                cNocImageDetail.Visibility = v;
-                cNocDetail.Visibility = v;
+                cNocImageDetail.Visibility = Visibility.Visible;
+                cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                cTeamDetail.Visibility = v;
+                cTeamDetail.Visibility = Visibility.Visible;
             }
-            cNameDetail.Visibility = v;
+            cNameDetail.Visibility = Visibility.Visible;
 
             // Game is compared as the string "4". Any other value, including null, takes the else
             // branch.
             if (m.Game == "4") // 품새
             {
-                pNoDetail.Visibility = v;
-                pA1Detail.Visibility = v;
-                pA2Detail.Visibility = v;
-                pP1Detail.Visibility = v;
-                pP2Detail.Visibility = v;
-                pP3Detail.Visibility = v;
+                pNoDetail.Visibility = Visibility.Visible;
+                pA1Detail.Visibility = Visibility.Visible;
+                pA2Detail.Visibility = Visibility.Visible;
+                pP1Detail.Visibility = Visibility.Visible;
+                pP2Detail.Visibility = Visibility.Visible;
+                pP3Detail.Visibility = Visibility.Visible;
 
                 // Judge 1's row is filled without checking the judge count. Judges 2 to 7 depend
                 // on GetJudgeCount(), so at most seven rows are ever filled.
                 int judgeCount = 1;
-                pNo1Detail.Visibility = v;
-                pA11Detail.Visibility = v;
-                pA21Detail.Visibility = v;
-                pP11Detail.Visibility = v;
-                pP21Detail.Visibility = v;
-                pP31Detail.Visibility = v;
+                pNo1Detail.Visibility = Visibility.Visible;
+                pA11Detail.Visibility = Visibility.Visible;
+                pA21Detail.Visibility = Visibility.Visible;
+                pP11Detail.Visibility = Visibility.Visible;
+                pP21Detail.Visibility = Visibility.Visible;
+                pP31Detail.Visibility = Visibility.Visible;
                 // judgeCount is the 1-based judge number passed to GetJudgeScore. The last digit
                 // of each cell name matches it: pA11Detail is column A1 for judge 1, and
                 // pA12Detail is column A1 for judge 2.
@@ -73,12 +72,12 @@ namespace TKD_OP
                 judgeCount = 2;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo2Detail.Visibility = v;
-                    pA12Detail.Visibility = v;
-                    pA22Detail.Visibility = v;
-                    pP12Detail.Visibility = v;
-                    pP22Detail.Visibility = v;
-                    pP32Detail.Visibility = v;
+                    pNo2Detail.Visibility = Visibility.Visible;
+                    pA12Detail.Visibility = Visibility.Visible;
+                    pA22Detail.Visibility = Visibility.Visible;
+                    pP12Detail.Visibility = Visibility.Visible;
+                    pP22Detail.Visibility = Visibility.Visible;
+                    pP32Detail.Visibility = Visibility.Visible;
                     JudgeScore j2 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA12Detail.Content = MainWindow.GetScoreString(j2.CA1_R1);
                     pA22Detail.Content = MainWindow.GetScoreString(j2.CA2_R1);
@@ -89,12 +88,12 @@ namespace TKD_OP
                 judgeCount = 3;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo3Detail.Visibility = v;
-                    pA13Detail.Visibility = v;
-                    pA23Detail.Visibility = v;
-                    pP13Detail.Visibility = v;
-                    pP23Detail.Visibility = v;
-                    pP33Detail.Visibility = v;
+                    pNo3Detail.Visibility = Visibility.Visible;
+                    pA13Detail.Visibility = Visibility.Visible;
+                    pA23Detail.Visibility = Visibility.Visible;
+                    pP13Detail.Visibility = Visibility.Visible;
+                    pP23Detail.Visibility = Visibility.Visible;
+                    pP33Detail.Visibility = Visibility.Visible;
                     JudgeScore j3 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA13Detail.Content = MainWindow.GetScoreString(j3.CA1_R1);
                     pA23Detail.Content = MainWindow.GetScoreString(j3.CA2_R1);
@@ -105,12 +104,12 @@ namespace TKD_OP
                 judgeCount = 4;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo4Detail.Visibility = v;
-                    pA14Detail.Visibility = v;
-                    pA24Detail.Visibility = v;
-                    pP14Detail.Visibility = v;
-                    pP24Detail.Visibility = v;
-                    pP34Detail.Visibility = v;
+                    pNo4Detail.Visibility = Visibility.Visible;
+                    pA14Detail.Visibility = Visibility.Visible;
+                    pA24Detail.Visibility = Visibility.Visible;
+                    pP14Detail.Visibility = Visibility.Visible;
+                    pP24Detail.Visibility = Visibility.Visible;
+                    pP34Detail.Visibility = Visibility.Visible;
                     JudgeScore j4 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA14Detail.Content = MainWindow.GetScoreString(j4.CA1_R1);
                     pA24Detail.Content = MainWindow.GetScoreString(j4.CA2_R1);
@@ -121,12 +120,12 @@ namespace TKD_OP
                 judgeCount = 5;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo5Detail.Visibility = v;
-                    pA15Detail.Visibility = v;
-                    pA25Detail.Visibility = v;
-                    pP15Detail.Visibility = v;
-                    pP25Detail.Visibility = v;
-                    pP35Detail.Visibility = v;
+                    pNo5Detail.Visibility = Visibility.Visible;
+                    pA15Detail.Visibility = Visibility.Visible;
+                    pA25Detail.Visibility = Visibility.Visible;
+                    pP15Detail.Visibility = Visibility.Visible;
+                    pP25Detail.Visibility = Visibility.Visible;
+                    pP35Detail.Visibility = Visibility.Visible;
                     JudgeScore j5 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA15Detail.Content = MainWindow.GetScoreString(j5.CA1_R1);
                     pA25Detail.Content = MainWindow.GetScoreString(j5.CA2_R1);
@@ -137,12 +136,12 @@ namespace TKD_OP
                 judgeCount = 6;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo6Detail.Visibility = v;
-                    pA16Detail.Visibility = v;
-                    pA26Detail.Visibility = v;
-                    pP16Detail.Visibility = v;
-                    pP26Detail.Visibility = v;
-                    pP36Detail.Visibility = v;
+                    pNo6Detail.Visibility = Visibility.Visible;
+                    pA16Detail.Visibility = Visibility.Visible;
+                    pA26Detail.Visibility = Visibility.Visible;
+                    pP16Detail.Visibility = Visibility.Visible;
+                    pP26Detail.Visibility = Visibility.Visible;
+                    pP36Detail.Visibility = Visibility.Visible;
                     JudgeScore j6 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA16Detail.Content = MainWindow.GetScoreString(j6.CA1_R1);
                     pA26Detail.Content = MainWindow.GetScoreString(j6.CA2_R1);
@@ -153,12 +152,12 @@ namespace TKD_OP
                 judgeCount = 7;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    pNo7Detail.Visibility = v;
-                    pA17Detail.Visibility = v;
-                    pA27Detail.Visibility = v;
-                    pP17Detail.Visibility = v;
-                    pP27Detail.Visibility = v;
-                    pP37Detail.Visibility = v;
+                    pNo7Detail.Visibility = Visibility.Visible;
+                    pA17Detail.Visibility = Visibility.Visible;
+                    pA27Detail.Visibility = Visibility.Visible;
+                    pP17Detail.Visibility = Visibility.Visible;
+                    pP27Detail.Visibility = Visibility.Visible;
+                    pP37Detail.Visibility = Visibility.Visible;
                     JudgeScore j7 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     pA17Detail.Content = MainWindow.GetScoreString(j7.CA1_R1);
                     pA27Detail.Content = MainWindow.GetScoreString(j7.CA2_R1);
@@ -297,18 +296,18 @@ namespace TKD_OP
             {
                 // This branch has no A2 column. Each judge has one A column and three P columns,
                 // read from CA1_R1 and CP1_R1 to CP3_R1.
-                cNoDetail.Visibility = v;
-                cA1Detail.Visibility = v;
-                cP1Detail.Visibility = v;
-                cP2Detail.Visibility = v;
-                cP3Detail.Visibility = v;
+                cNoDetail.Visibility = Visibility.Visible;
+                cA1Detail.Visibility = Visibility.Visible;
+                cP1Detail.Visibility = Visibility.Visible;
+                cP2Detail.Visibility = Visibility.Visible;
+                cP3Detail.Visibility = Visibility.Visible;
 
                 int judgeCount = 1;
-                cNo1Detail.Visibility = v;
-                cA11Detail.Visibility = v;
-                cP11Detail.Visibility = v;
-                cP21Detail.Visibility = v;
-                cP31Detail.Visibility = v;
+                cNo1Detail.Visibility = Visibility.Visible;
+                cA11Detail.Visibility = Visibility.Visible;
+                cP11Detail.Visibility = Visibility.Visible;
+                cP21Detail.Visibility = Visibility.Visible;
+                cP31Detail.Visibility = Visibility.Visible;
                 JudgeScore j1 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                 cA11Detail.Content = MainWindow.GetScoreString(j1.CA1_R1);
                 cP11Detail.Content = MainWindow.GetScoreString(j1.CP1_R1);
@@ -318,11 +317,11 @@ namespace TKD_OP
                 judgeCount = 2;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo2Detail.Visibility = v;
-                    cA12Detail.Visibility = v;
-                    cP12Detail.Visibility = v;
-                    cP22Detail.Visibility = v;
-                    cP32Detail.Visibility = v;
+                    cNo2Detail.Visibility = Visibility.Visible;
+                    cA12Detail.Visibility = Visibility.Visible;
+                    cP12Detail.Visibility = Visibility.Visible;
+                    cP22Detail.Visibility = Visibility.Visible;
+                    cP32Detail.Visibility = Visibility.Visible;
                     JudgeScore j2 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA12Detail.Content = MainWindow.GetScoreString(j2.CA1_R1);
                     cP12Detail.Content = MainWindow.GetScoreString(j2.CP1_R1);
@@ -332,11 +331,11 @@ namespace TKD_OP
                 judgeCount = 3;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo3Detail.Visibility = v;
-                    cA13Detail.Visibility = v;
-                    cP13Detail.Visibility = v;
-                    cP23Detail.Visibility = v;
-                    cP33Detail.Visibility = v;
+                    cNo3Detail.Visibility = Visibility.Visible;
+                    cA13Detail.Visibility = Visibility.Visible;
+                    cP13Detail.Visibility = Visibility.Visible;
+                    cP23Detail.Visibility = Visibility.Visible;
+                    cP33Detail.Visibility = Visibility.Visible;
                     JudgeScore j3 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA13Detail.Content = MainWindow.GetScoreString(j3.CA1_R1);
                     cP13Detail.Content = MainWindow.GetScoreString(j3.CP1_R1);
@@ -346,11 +345,11 @@ namespace TKD_OP
                 judgeCount = 4;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo4Detail.Visibility = v;
-                    cA14Detail.Visibility = v;
-                    cP14Detail.Visibility = v;
-                    cP24Detail.Visibility = v;
-                    cP34Detail.Visibility = v;
+                    cNo4Detail.Visibility = Visibility.Visible;
+                    cA14Detail.Visibility = Visibility.Visible;
+                    cP14Detail.Visibility = Visibility.Visible;
+                    cP24Detail.Visibility = Visibility.Visible;
+                    cP34Detail.Visibility = Visibility.Visible;
                     JudgeScore j4 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA14Detail.Content = MainWindow.GetScoreString(j4.CA1_R1);
                     cP14Detail.Content = MainWindow.GetScoreString(j4.CP1_R1);
@@ -360,11 +359,11 @@ namespace TKD_OP
                 judgeCount = 5;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo5Detail.Visibility = v;
-                    cA15Detail.Visibility = v;
-                    cP15Detail.Visibility = v;
-                    cP25Detail.Visibility = v;
-                    cP35Detail.Visibility = v;
+                    cNo5Detail.Visibility = Visibility.Visible;
+                    cA15Detail.Visibility = Visibility.Visible;
+                    cP15Detail.Visibility = Visibility.Visible;
+                    cP25Detail.Visibility = Visibility.Visible;
+                    cP35Detail.Visibility = Visibility.Visible;
                     JudgeScore j5 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA15Detail.Content = MainWindow.GetScoreString(j5.CA1_R1);
                     cP15Detail.Content = MainWindow.GetScoreString(j5.CP1_R1);
@@ -374,11 +373,11 @@ namespace TKD_OP
                 judgeCount = 6;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo6Detail.Visibility = v;
-                    cA16Detail.Visibility = v;
-                    cP16Detail.Visibility = v;
-                    cP26Detail.Visibility = v;
-                    cP36Detail.Visibility = v;
+                    cNo6Detail.Visibility = Visibility.Visible;
+                    cA16Detail.Visibility = Visibility.Visible;
+                    cP16Detail.Visibility = Visibility.Visible;
+                    cP26Detail.Visibility = Visibility.Visible;
+                    cP36Detail.Visibility = Visibility.Visible;
                     JudgeScore j6 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA16Detail.Content = MainWindow.GetScoreString(j6.CA1_R1);
                     cP16Detail.Content = MainWindow.GetScoreString(j6.CP1_R1);
@@ -388,11 +387,11 @@ namespace TKD_OP
                 judgeCount = 7;
                 if (m.Data.GetJudgeCount() >= judgeCount)
                 {
-                    cNo7Detail.Visibility = v;
-                    cA17Detail.Visibility = v;
-                    cP17Detail.Visibility = v;
-                    cP27Detail.Visibility = v;
-                    cP37Detail.Visibility = v;
+                    cNo7Detail.Visibility = Visibility.Visible;
+                    cA17Detail.Visibility = Visibility.Visible;
+                    cP17Detail.Visibility = Visibility.Visible;
+                    cP27Detail.Visibility = Visibility.Visible;
+                    cP37Detail.Visibility = Visibility.Visible;
                     JudgeScore j7 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, judgeCount);
                     cA17Detail.Content = MainWindow.GetScoreString(j7.CA1_R1);
                     cP17Detail.Content = MainWindow.GetScoreString(j7.CP1_R1);
@@ -500,26 +499,25 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayCutoff2(MainWindow m)
         {
-            Visibility v = Visibility.Visible;
-            CBackScoreImage.Visibility = v;
-            clabelGameNumber.Visibility = v;
-            clabelGameInfo.Visibility = v;
-            clabelTime.Visibility = v;
-            clabelRound1.Visibility = v;
-            clabelRound2.Visibility = v;
+            CBackScoreImage.Visibility = Visibility.Visible;
+            clabelGameNumber.Visibility = Visibility.Visible;
+            clabelGameInfo.Visibility = Visibility.Visible;
+            clabelTime.Visibility = Visibility.Visible;
+            clabelRound1.Visibility = Visibility.Visible;
+            clabelRound2.Visibility = Visibility.Visible;
 
             // The header follows the same NOC/team rule as setDisplayCutoff1, and here too the
             // element not chosen is not hidden.
             if (m.Data.IsDisplayNocFlag())
             {
-                cNocImageDetail.Visibility = v;
-                cNocDetail.Visibility = v;
+                cNocImageDetail.Visibility = Visibility.Visible;
+                cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                cTeamDetail.Visibility = v;
+                cTeamDetail.Visibility = Visibility.Visible;
             }
-            cNameDetail.Visibility = v;
+            cNameDetail.Visibility = Visibility.Visible;
             // The scores are fetched for the same round, m.InGameRound1, that the detail view
             // shows.
             JudgeScores j = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
@@ -529,10 +527,10 @@ namespace TKD_OP
             if (j.IsJudgeFinish(m.Data.GetJudgeCount()))
                 j.CalculateFinish(m.Data.GetJudgeCount());
 
-            cAScore.Visibility = v;
-            cPScore.Visibility = v;
-            cTScore.Visibility = v;
-            cTTScore.Visibility = v;
+            cAScore.Visibility = Visibility.Visible;
+            cPScore.Visibility = Visibility.Visible;
+            cTScore.Visibility = Visibility.Visible;
+            cTTScore.Visibility = Visibility.Visible;
             // The averages and final point are formatted with GetScoreString2. The total uses
             // GetScoreString, the same formatter as the per-judge cells.
             cAScore.Content = MainWindow.GetScoreString2(j.ArgA);

@@ -15,47 +15,46 @@ namespace TKD_OP
             // This method only switches elements to Visible and fills them in. Nothing is
             // collapsed here, so rows above the current judge count and the unused NOC or team
             // label stay as they were.
-            Visibility v1 = Visibility.Visible;
-            CBackDetailImage.Visibility = v1;     // canvas display
+            CBackDetailImage.Visibility = Visibility.Visible;     // canvas display
 
-            clabelGameNumber.Visibility = v1;
-            clabelGameInfo.Visibility = v1;
-            clabelTime.Visibility = v1;
-            clabelRound1.Visibility = v1;
-            clabelRound2.Visibility = v1;
+            clabelGameNumber.Visibility = Visibility.Visible;
+            clabelGameInfo.Visibility = Visibility.Visible;
+            clabelTime.Visibility = Visibility.Visible;
+            clabelRound1.Visibility = Visibility.Visible;
+            clabelRound2.Visibility = Visibility.Visible;
 
             // The NOC flag chooses between the NOC image with its NOC label and the team label.
             // Only the chosen one is made visible.
             if (m.Data.IsDisplayNocFlag())
             {
-                cNocImageDetail.Visibility = v1;
-                cNocDetail.Visibility = v1;
+                cNocImageDetail.Visibility = Visibility.Visible;
+                cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                cTeamDetail.Visibility = v1;
+                cTeamDetail.Visibility = Visibility.Visible;
             }
 
-            cNameDetail.Visibility = v1;
+            cNameDetail.Visibility = Visibility.Visible;
             // When m.Game is "4", the p grid with two A columns (A1, A2) is used; any other value
             // uses the c grid with a single A column. A null m.Game falls to the c grid without
             // throwing, because the literal is the receiver of Equals.
             if ("4".Equals(m.Game))
             {
-                pNoDetail.Visibility = v1;
-                pA1Detail.Visibility = v1;
-                pA2Detail.Visibility = v1;
-                pP1Detail.Visibility = v1;
-                pP2Detail.Visibility = v1;
-                pP3Detail.Visibility = v1;
+                pNoDetail.Visibility = Visibility.Visible;
+                pA1Detail.Visibility = Visibility.Visible;
+                pA2Detail.Visibility = Visibility.Visible;
+                pP1Detail.Visibility = Visibility.Visible;
+                pP2Detail.Visibility = Visibility.Visible;
+                pP3Detail.Visibility = Visibility.Visible;
 
                 int i = 1;
-                pNo1Detail.Visibility = v1;
-                pA11Detail.Visibility = v1;
-                pA21Detail.Visibility = v1;
-                pP11Detail.Visibility = v1;
-                pP21Detail.Visibility = v1;
-                pP31Detail.Visibility = v1;
+                pNo1Detail.Visibility = Visibility.Visible;
+                pA11Detail.Visibility = Visibility.Visible;
+                pA21Detail.Visibility = Visibility.Visible;
+                pP11Detail.Visibility = Visibility.Visible;
+                pP21Detail.Visibility = Visibility.Visible;
+                pP31Detail.Visibility = Visibility.Visible;
                 // Judge 1 is read and shown with no count check, so this assumes at least one
                 // judge.
                 JudgeScore j1 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
@@ -72,12 +71,12 @@ namespace TKD_OP
                 // The same pattern repeats for every row up to 7.
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo2Detail.Visibility = v1;
-                    pA12Detail.Visibility = v1;
-                    pA22Detail.Visibility = v1;
-                    pP12Detail.Visibility = v1;
-                    pP22Detail.Visibility = v1;
-                    pP32Detail.Visibility = v1;
+                    pNo2Detail.Visibility = Visibility.Visible;
+                    pA12Detail.Visibility = Visibility.Visible;
+                    pA22Detail.Visibility = Visibility.Visible;
+                    pP12Detail.Visibility = Visibility.Visible;
+                    pP22Detail.Visibility = Visibility.Visible;
+                    pP32Detail.Visibility = Visibility.Visible;
                     JudgeScore j2 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA12Detail.Content = MainWindow.GetScoreString(j2.CA1_R1);
                     pA22Detail.Content = MainWindow.GetScoreString(j2.CA2_R1);
@@ -89,12 +88,12 @@ namespace TKD_OP
                 i = 3;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo3Detail.Visibility = v1;
-                    pA13Detail.Visibility = v1;
-                    pA23Detail.Visibility = v1;
-                    pP13Detail.Visibility = v1;
-                    pP23Detail.Visibility = v1;
-                    pP33Detail.Visibility = v1;
+                    pNo3Detail.Visibility = Visibility.Visible;
+                    pA13Detail.Visibility = Visibility.Visible;
+                    pA23Detail.Visibility = Visibility.Visible;
+                    pP13Detail.Visibility = Visibility.Visible;
+                    pP23Detail.Visibility = Visibility.Visible;
+                    pP33Detail.Visibility = Visibility.Visible;
                     JudgeScore j3 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA13Detail.Content = MainWindow.GetScoreString(j3.CA1_R1);
                     pA23Detail.Content = MainWindow.GetScoreString(j3.CA2_R1);
@@ -106,12 +105,12 @@ namespace TKD_OP
                 i = 4;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo4Detail.Visibility = v1;
-                    pA14Detail.Visibility = v1;
-                    pA24Detail.Visibility = v1;
-                    pP14Detail.Visibility = v1;
-                    pP24Detail.Visibility = v1;
-                    pP34Detail.Visibility = v1;
+                    pNo4Detail.Visibility = Visibility.Visible;
+                    pA14Detail.Visibility = Visibility.Visible;
+                    pA24Detail.Visibility = Visibility.Visible;
+                    pP14Detail.Visibility = Visibility.Visible;
+                    pP24Detail.Visibility = Visibility.Visible;
+                    pP34Detail.Visibility = Visibility.Visible;
                     JudgeScore j4 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA14Detail.Content = MainWindow.GetScoreString(j4.CA1_R1);
                     pA24Detail.Content = MainWindow.GetScoreString(j4.CA2_R1);
@@ -123,12 +122,12 @@ namespace TKD_OP
                 i = 5;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo5Detail.Visibility = v1;
-                    pA15Detail.Visibility = v1;
-                    pA25Detail.Visibility = v1;
-                    pP15Detail.Visibility = v1;
-                    pP25Detail.Visibility = v1;
-                    pP35Detail.Visibility = v1;
+                    pNo5Detail.Visibility = Visibility.Visible;
+                    pA15Detail.Visibility = Visibility.Visible;
+                    pA25Detail.Visibility = Visibility.Visible;
+                    pP15Detail.Visibility = Visibility.Visible;
+                    pP25Detail.Visibility = Visibility.Visible;
+                    pP35Detail.Visibility = Visibility.Visible;
                     JudgeScore j5 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA15Detail.Content = MainWindow.GetScoreString(j5.CA1_R1);
                     pA25Detail.Content = MainWindow.GetScoreString(j5.CA2_R1);
@@ -140,12 +139,12 @@ namespace TKD_OP
                 i = 6;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo6Detail.Visibility = v1;
-                    pA16Detail.Visibility = v1;
-                    pA26Detail.Visibility = v1;
-                    pP16Detail.Visibility = v1;
-                    pP26Detail.Visibility = v1;
-                    pP36Detail.Visibility = v1;
+                    pNo6Detail.Visibility = Visibility.Visible;
+                    pA16Detail.Visibility = Visibility.Visible;
+                    pA26Detail.Visibility = Visibility.Visible;
+                    pP16Detail.Visibility = Visibility.Visible;
+                    pP26Detail.Visibility = Visibility.Visible;
+                    pP36Detail.Visibility = Visibility.Visible;
                     JudgeScore j6 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA16Detail.Content = MainWindow.GetScoreString(j6.CA1_R1);
                     pA26Detail.Content = MainWindow.GetScoreString(j6.CA2_R1);
@@ -159,12 +158,12 @@ namespace TKD_OP
                 i = 7;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    pNo7Detail.Visibility = v1;
-                    pA17Detail.Visibility = v1;
-                    pA27Detail.Visibility = v1;
-                    pP17Detail.Visibility = v1;
-                    pP27Detail.Visibility = v1;
-                    pP37Detail.Visibility = v1;
+                    pNo7Detail.Visibility = Visibility.Visible;
+                    pA17Detail.Visibility = Visibility.Visible;
+                    pA27Detail.Visibility = Visibility.Visible;
+                    pP17Detail.Visibility = Visibility.Visible;
+                    pP27Detail.Visibility = Visibility.Visible;
+                    pP37Detail.Visibility = Visibility.Visible;
                     JudgeScore j7 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     pA17Detail.Content = MainWindow.GetScoreString(j7.CA1_R1);
                     pA27Detail.Content = MainWindow.GetScoreString(j7.CA2_R1);
@@ -260,18 +259,18 @@ namespace TKD_OP
             {
                 // The c layout has no A2 column, so the CA2 values are neither shown nor used for
                 // shading in this branch.
-                cNoDetail.Visibility = v1;
-                cA1Detail.Visibility = v1;
-                cP1Detail.Visibility = v1;
-                cP2Detail.Visibility = v1;
-                cP3Detail.Visibility = v1;
+                cNoDetail.Visibility = Visibility.Visible;
+                cA1Detail.Visibility = Visibility.Visible;
+                cP1Detail.Visibility = Visibility.Visible;
+                cP2Detail.Visibility = Visibility.Visible;
+                cP3Detail.Visibility = Visibility.Visible;
 
                 int i = 1;
-                cNo1Detail.Visibility = v1;
-                cA11Detail.Visibility = v1;
-                cP11Detail.Visibility = v1;
-                cP21Detail.Visibility = v1;
-                cP31Detail.Visibility = v1;
+                cNo1Detail.Visibility = Visibility.Visible;
+                cA11Detail.Visibility = Visibility.Visible;
+                cP11Detail.Visibility = Visibility.Visible;
+                cP21Detail.Visibility = Visibility.Visible;
+                cP31Detail.Visibility = Visibility.Visible;
                 JudgeScore j1 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                 cA11Detail.Content = MainWindow.GetScoreString(j1.CA1_R1);
                 cP11Detail.Content = MainWindow.GetScoreString(j1.CP1_R1);
@@ -281,11 +280,11 @@ namespace TKD_OP
                 i = 2;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo2Detail.Visibility = v1;
-                    cA12Detail.Visibility = v1;
-                    cP12Detail.Visibility = v1;
-                    cP22Detail.Visibility = v1;
-                    cP32Detail.Visibility = v1;
+                    cNo2Detail.Visibility = Visibility.Visible;
+                    cA12Detail.Visibility = Visibility.Visible;
+                    cP12Detail.Visibility = Visibility.Visible;
+                    cP22Detail.Visibility = Visibility.Visible;
+                    cP32Detail.Visibility = Visibility.Visible;
                     JudgeScore j2 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA12Detail.Content = MainWindow.GetScoreString(j2.CA1_R1);
                     cP12Detail.Content = MainWindow.GetScoreString(j2.CP1_R1);
@@ -296,11 +295,11 @@ namespace TKD_OP
                 i = 3;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo3Detail.Visibility = v1;
-                    cA13Detail.Visibility = v1;
-                    cP13Detail.Visibility = v1;
-                    cP23Detail.Visibility = v1;
-                    cP33Detail.Visibility = v1;
+                    cNo3Detail.Visibility = Visibility.Visible;
+                    cA13Detail.Visibility = Visibility.Visible;
+                    cP13Detail.Visibility = Visibility.Visible;
+                    cP23Detail.Visibility = Visibility.Visible;
+                    cP33Detail.Visibility = Visibility.Visible;
                     JudgeScore j3 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA13Detail.Content = MainWindow.GetScoreString(j3.CA1_R1);
                     cP13Detail.Content = MainWindow.GetScoreString(j3.CP1_R1);
@@ -311,11 +310,11 @@ namespace TKD_OP
                 i = 4;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo4Detail.Visibility = v1;
-                    cA14Detail.Visibility = v1;
-                    cP14Detail.Visibility = v1;
-                    cP24Detail.Visibility = v1;
-                    cP34Detail.Visibility = v1;
+                    cNo4Detail.Visibility = Visibility.Visible;
+                    cA14Detail.Visibility = Visibility.Visible;
+                    cP14Detail.Visibility = Visibility.Visible;
+                    cP24Detail.Visibility = Visibility.Visible;
+                    cP34Detail.Visibility = Visibility.Visible;
                     JudgeScore j4 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA14Detail.Content = MainWindow.GetScoreString(j4.CA1_R1);
                     cP14Detail.Content = MainWindow.GetScoreString(j4.CP1_R1);
@@ -326,11 +325,11 @@ namespace TKD_OP
                 i = 5;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo5Detail.Visibility = v1;
-                    cA15Detail.Visibility = v1;
-                    cP15Detail.Visibility = v1;
-                    cP25Detail.Visibility = v1;
-                    cP35Detail.Visibility = v1;
+                    cNo5Detail.Visibility = Visibility.Visible;
+                    cA15Detail.Visibility = Visibility.Visible;
+                    cP15Detail.Visibility = Visibility.Visible;
+                    cP25Detail.Visibility = Visibility.Visible;
+                    cP35Detail.Visibility = Visibility.Visible;
                     JudgeScore j5 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA15Detail.Content = MainWindow.GetScoreString(j5.CA1_R1);
                     cP15Detail.Content = MainWindow.GetScoreString(j5.CP1_R1);
@@ -341,11 +340,11 @@ namespace TKD_OP
                 i = 6;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo6Detail.Visibility = v1;
-                    cA16Detail.Visibility = v1;
-                    cP16Detail.Visibility = v1;
-                    cP26Detail.Visibility = v1;
-                    cP36Detail.Visibility = v1;
+                    cNo6Detail.Visibility = Visibility.Visible;
+                    cA16Detail.Visibility = Visibility.Visible;
+                    cP16Detail.Visibility = Visibility.Visible;
+                    cP26Detail.Visibility = Visibility.Visible;
+                    cP36Detail.Visibility = Visibility.Visible;
                     JudgeScore j6 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA16Detail.Content = MainWindow.GetScoreString(j6.CA1_R1);
                     cP16Detail.Content = MainWindow.GetScoreString(j6.CP1_R1);
@@ -356,11 +355,11 @@ namespace TKD_OP
                 i = 7;
                 if (m.Data.GetJudgeCount() >= i)
                 {
-                    cNo7Detail.Visibility = v1;
-                    cA17Detail.Visibility = v1;
-                    cP17Detail.Visibility = v1;
-                    cP27Detail.Visibility = v1;
-                    cP37Detail.Visibility = v1;
+                    cNo7Detail.Visibility = Visibility.Visible;
+                    cA17Detail.Visibility = Visibility.Visible;
+                    cP17Detail.Visibility = Visibility.Visible;
+                    cP27Detail.Visibility = Visibility.Visible;
+                    cP37Detail.Visibility = Visibility.Visible;
                     JudgeScore j7 = m.Data.SelectedGameInfo.GetJudgeScore(true, m.InGameRound1, i);
                     cA17Detail.Content = MainWindow.GetScoreString(j7.CA1_R1);
                     cP17Detail.Content = MainWindow.GetScoreString(j7.CP1_R1);
@@ -441,25 +440,24 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayCutoff2(MainWindow m)
         {
-            Visibility v1 = Visibility.Visible;
-            CBackScoreImage.Visibility = v1;     // canvas display
-            clabelGameNumber.Visibility = v1;
-            clabelGameInfo.Visibility = v1;
-            clabelTime.Visibility = v1;
-            clabelRound1.Visibility = v1;
-            clabelRound2.Visibility = v1;
+            CBackScoreImage.Visibility = Visibility.Visible;     // canvas display
+            clabelGameNumber.Visibility = Visibility.Visible;
+            clabelGameInfo.Visibility = Visibility.Visible;
+            clabelTime.Visibility = Visibility.Visible;
+            clabelRound1.Visibility = Visibility.Visible;
+            clabelRound2.Visibility = Visibility.Visible;
 
             if (m.Data.IsDisplayNocFlag())
             {
-                cNocImageDetail.Visibility = v1;
-                cNocDetail.Visibility = v1;
+                cNocImageDetail.Visibility = Visibility.Visible;
+                cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                cTeamDetail.Visibility = v1;
+                cTeamDetail.Visibility = Visibility.Visible;
             }
 
-            cNameDetail.Visibility = v1;
+            cNameDetail.Visibility = Visibility.Visible;
 
             // Every total shown below is read from this one JudgeScores object for the current
             // round.
@@ -468,10 +466,10 @@ namespace TKD_OP
             // for the current judge count. Otherwise the values already held in j are shown as
             // they are.
             if (j.IsJudgeFinish(m.Data.GetJudgeCount())) j.CalculateFinish(m.Data.GetJudgeCount());
-            cAScore.Visibility = v1;
-            cPScore.Visibility = v1;
-            cTScore.Visibility = v1;
-            cTTScore.Visibility = v1;
+            cAScore.Visibility = Visibility.Visible;
+            cPScore.Visibility = Visibility.Visible;
+            cTScore.Visibility = Visibility.Visible;
+            cTTScore.Visibility = Visibility.Visible;
             // The averages and final point go through GetScoreString2, while TotalT below goes
             // through GetScoreString, so the two kinds of value can be formatted differently.
             cAScore.Content = MainWindow.GetScoreString2(j.ArgA);
