@@ -17,31 +17,30 @@ namespace TKD_OP
             bool isNowChungFirst = MainWindow.sData.IsChungFirst();
 
             // This method only makes controls visible and never hides any.
-            Visibility visible = Visibility.Visible;
 
             // 표시
-            labelGameNumber.Visibility = visible;
-            labelGameInfo.Visibility = visible;
-            labelTime.Visibility = visible;
+            labelGameNumber.Visibility = Visibility.Visible;
+            labelGameInfo.Visibility = Visibility.Visible;
+            labelTime.Visibility = Visibility.Visible;
 
-            labelRound1.Visibility = visible;
-            labelRound2.Visibility = visible;
+            labelRound1.Visibility = Visibility.Visible;
+            labelRound2.Visibility = Visibility.Visible;
             // NOC flag and image are shown when the NOC option is on; otherwise the team name is
             // shown in their place.
             if (m.Data.IsDisplayNocFlag())
             {
-                chungNocImageDetail.Visibility = visible;
-                chungNocDetail.Visibility = visible;
-                hongNocImageDetail.Visibility = visible;
-                hongNocDetail.Visibility = visible;
+                chungNocImageDetail.Visibility = Visibility.Visible;
+                chungNocDetail.Visibility = Visibility.Visible;
+                hongNocImageDetail.Visibility = Visibility.Visible;
+                hongNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                chungTeamDetail.Visibility = visible;
-                hongTeamDetail.Visibility = visible;
+                chungTeamDetail.Visibility = Visibility.Visible;
+                hongTeamDetail.Visibility = Visibility.Visible;
             }
-            chungNameDetail.Visibility = visible;
-            hongNameDetail.Visibility = visible;
+            chungNameDetail.Visibility = Visibility.Visible;
+            hongNameDetail.Visibility = Visibility.Visible;
 
             // 청
             JudgeScores scores = m.Data.SelectedGameInfo.GetJudgeScores(isNowChungFirst, m.InGameRound1);
@@ -51,14 +50,14 @@ namespace TKD_OP
             // either way, so before that they show the scores as they stand.
             if (scores.IsJudgeFinish(m.Data.GetJudgeCount()))
                 scores.CalculateFinish(m.Data.GetJudgeCount());
-            labelChungTScore.Visibility = visible;
-            labelChungTTScore.Visibility = visible;
-            labelChungAScore.Visibility = visible;
-            labelChungPScore.Visibility = visible;
-            labelHongTScore.Visibility = visible;
-            labelHongTTScore.Visibility = visible;
-            labelHongAScore.Visibility = visible;
-            labelHongPScore.Visibility = visible;
+            labelChungTScore.Visibility = Visibility.Visible;
+            labelChungTTScore.Visibility = Visibility.Visible;
+            labelChungAScore.Visibility = Visibility.Visible;
+            labelChungPScore.Visibility = Visibility.Visible;
+            labelHongTScore.Visibility = Visibility.Visible;
+            labelHongTTScore.Visibility = Visibility.Visible;
+            labelHongAScore.Visibility = Visibility.Visible;
+            labelHongPScore.Visibility = Visibility.Visible;
             labelChungAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
             labelChungPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
             labelChungTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
@@ -90,7 +89,6 @@ namespace TKD_OP
         public void setDisplayTournaments3(MainWindow m)
         {
             bool isNowChungFirst = MainWindow.sData.IsChungFirst();
-            Visibility visible = Visibility.Visible;
 
             // Only "6", "7" and "8" raise a banner, giving blue win, red win and draw. Any other
             // result leaves every banner as it was.
@@ -104,47 +102,47 @@ namespace TKD_OP
             // score columns.
             if (MainWindow.sData.IsChungFirst() == true)
             {
-                TBackFinalImage.Visibility = visible;
+                TBackFinalImage.Visibility = Visibility.Visible;
             }
             else
             {
-                TBackFinalImage_2.Visibility = visible;
+                TBackFinalImage_2.Visibility = Visibility.Visible;
             }
 
             // 표시
-            labelGameNumber.Visibility = visible;
-            labelGameInfo.Visibility = visible;
+            labelGameNumber.Visibility = Visibility.Visible;
+            labelGameInfo.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                chungNocImageDetail.Visibility = visible;
-                chungNocDetail.Visibility = visible;
-                hongNocImageDetail.Visibility = visible;
-                hongNocDetail.Visibility = visible;
+                chungNocImageDetail.Visibility = Visibility.Visible;
+                chungNocDetail.Visibility = Visibility.Visible;
+                hongNocImageDetail.Visibility = Visibility.Visible;
+                hongNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                chungTeamDetail.Visibility = visible;
-                hongTeamDetail.Visibility = visible;
+                chungTeamDetail.Visibility = Visibility.Visible;
+                hongTeamDetail.Visibility = Visibility.Visible;
             }
-            chungNameDetail.Visibility = visible;
-            hongNameDetail.Visibility = visible;
+            chungNameDetail.Visibility = Visibility.Visible;
+            hongNameDetail.Visibility = Visibility.Visible;
 
 
-            labelChung1Final.Visibility = visible;
-            labelChung2Final.Visibility = visible;
-            labelChung3Final.Visibility = visible;
-            labelHong1Final.Visibility = visible;
-            labelHong2Final.Visibility = visible;
-            labelHong3Final.Visibility = visible;
+            labelChung1Final.Visibility = Visibility.Visible;
+            labelChung2Final.Visibility = Visibility.Visible;
+            labelChung3Final.Visibility = Visibility.Visible;
+            labelHong1Final.Visibility = Visibility.Visible;
+            labelHong2Final.Visibility = Visibility.Visible;
+            labelHong3Final.Visibility = Visibility.Visible;
 
-            labelChungNO1Final.Visibility = visible;
-            labelChungA1Final.Visibility = visible;
-            labelChungP1Final.Visibility = visible;
-            labelChungT1Final.Visibility = visible;
-            labelHongNO1Final.Visibility = visible;
-            labelHongA1Final.Visibility = visible;
-            labelHongP1Final.Visibility = visible;
-            labelHongT1Final.Visibility = visible;
+            labelChungNO1Final.Visibility = Visibility.Visible;
+            labelChungA1Final.Visibility = Visibility.Visible;
+            labelChungP1Final.Visibility = Visibility.Visible;
+            labelChungT1Final.Visibility = Visibility.Visible;
+            labelHongNO1Final.Visibility = Visibility.Visible;
+            labelHongA1Final.Visibility = Visibility.Visible;
+            labelHongP1Final.Visibility = Visibility.Visible;
+            labelHongT1Final.Visibility = Visibility.Visible;
 
             // The total T labels are reset to white on every call, so any other colour set before
             // this does not carry into the final view.
@@ -176,14 +174,14 @@ namespace TKD_OP
             if (skipCheck == skipFlag)
             {
                 // 2라운드
-                labelChungNO2Final.Visibility = visible;
-                labelChungA2Final.Visibility = visible;
-                labelChungP2Final.Visibility = visible;
-                labelChungT2Final.Visibility = visible;
-                labelHongNO2Final.Visibility = visible;
-                labelHongA2Final.Visibility = visible;
-                labelHongP2Final.Visibility = visible;
-                labelHongT2Final.Visibility = visible;
+                labelChungNO2Final.Visibility = Visibility.Visible;
+                labelChungA2Final.Visibility = Visibility.Visible;
+                labelChungP2Final.Visibility = Visibility.Visible;
+                labelChungT2Final.Visibility = Visibility.Visible;
+                labelHongNO2Final.Visibility = Visibility.Visible;
+                labelHongA2Final.Visibility = Visibility.Visible;
+                labelHongP2Final.Visibility = Visibility.Visible;
+                labelHongT2Final.Visibility = Visibility.Visible;
 
 
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(isNowChungFirst, false);
@@ -227,27 +225,27 @@ namespace TKD_OP
             // Korean or English version.
             if(w == true && m.Data.IsLanguageEn() == true)
             {
-                blueWinEnImage.Visibility = visible;
+                blueWinEnImage.Visibility = Visibility.Visible;
             }
             else if (w == true && m.Data.IsLanguageEn() == false)
             {
-                blueWinKrImage.Visibility = visible;
+                blueWinKrImage.Visibility = Visibility.Visible;
             }
             else if (r == true && m.Data.IsLanguageEn() == true)
             {
-                redWinEnImage.Visibility = visible;
+                redWinEnImage.Visibility = Visibility.Visible;
             }
             else if (r == true && m.Data.IsLanguageEn() == false)
             {
-                redWinKrImage.Visibility = visible;
+                redWinKrImage.Visibility = Visibility.Visible;
             }
             else if (d == true && m.Data.IsLanguageEn() == true)
             {
-                drawEnImage.Visibility = visible;
+                drawEnImage.Visibility = Visibility.Visible;
             }
             else if (d == true && m.Data.IsLanguageEn() == false)
             {
-                drawKrImage.Visibility = visible;
+                drawKrImage.Visibility = Visibility.Visible;
             }
 
             // The worker is started only when TaskCount is zero, so a repeated call while a task

@@ -21,30 +21,29 @@ namespace TKD_OP
             // receive the opposite side.
             bool isChung = MainWindow.sData.IsChungFirst();
 
-            Visibility visible = Visibility.Visible;
-            labelGameNumber.Visibility = visible;
-            labelGameInfo.Visibility = visible;
-            labelTime.Visibility = visible;
-            labelRound1.Visibility = visible;
-            labelRound2.Visibility = visible;
+            labelGameNumber.Visibility = Visibility.Visible;
+            labelGameInfo.Visibility = Visibility.Visible;
+            labelTime.Visibility = Visibility.Visible;
+            labelRound1.Visibility = Visibility.Visible;
+            labelRound2.Visibility = Visibility.Visible;
 
             // Shows either the NOC flag and detail or the team detail. The other set is not hidden
             // here, so it keeps its earlier visibility.
             if (m.Data.IsDisplayNocFlag())
             {
-                chungNocImageDetail.Visibility = visible;
-                chungNocDetail.Visibility = visible;
-                hongNocImageDetail.Visibility = visible;
-                hongNocDetail.Visibility = visible;
+                chungNocImageDetail.Visibility = Visibility.Visible;
+                chungNocDetail.Visibility = Visibility.Visible;
+                hongNocImageDetail.Visibility = Visibility.Visible;
+                hongNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                chungTeamDetail.Visibility = visible;
-                hongTeamDetail.Visibility = visible;
+                chungTeamDetail.Visibility = Visibility.Visible;
+                hongTeamDetail.Visibility = Visibility.Visible;
             }
 
-            chungNameDetail.Visibility = visible;
-            hongNameDetail.Visibility = visible;
+            chungNameDetail.Visibility = Visibility.Visible;
+            hongNameDetail.Visibility = Visibility.Visible;
 
             // CalculateFinish runs only once all GetJudgeCount judges have scored. Before that,
             // the labels show whatever ArgA, ArgP and FinalPoint already hold.
@@ -52,14 +51,14 @@ namespace TKD_OP
             if (c.IsJudgeFinish(m.Data.GetJudgeCount()))
                 c.CalculateFinish(m.Data.GetJudgeCount());
 
-            labelChungTScore.Visibility = visible;
-            labelChungTTScore.Visibility = visible;
-            labelChungAScore.Visibility = visible;
-            labelChungPScore.Visibility = visible;
-            labelHongTScore.Visibility = visible;
-            labelHongTTScore.Visibility = visible;
-            labelHongAScore.Visibility = visible;
-            labelHongPScore.Visibility = visible;
+            labelChungTScore.Visibility = Visibility.Visible;
+            labelChungTTScore.Visibility = Visibility.Visible;
+            labelChungAScore.Visibility = Visibility.Visible;
+            labelChungPScore.Visibility = Visibility.Visible;
+            labelHongTScore.Visibility = Visibility.Visible;
+            labelHongTTScore.Visibility = Visibility.Visible;
+            labelHongAScore.Visibility = Visibility.Visible;
+            labelHongPScore.Visibility = Visibility.Visible;
             labelChungAScore.Content = MainWindow.GetScoreString2(c.ArgA);
             labelChungPScore.Content = MainWindow.GetScoreString2(c.ArgP);
             labelChungTScore.Content = MainWindow.GetScoreString2(c.FinalPoint);
@@ -93,7 +92,6 @@ namespace TKD_OP
         {
             bool isChung = MainWindow.sData.IsChungFirst();
 
-            Visibility visible = Visibility.Visible;
 
             // The winner string is matched against "6", "7" and "8" for blue win, red win and
             // draw.
@@ -103,44 +101,44 @@ namespace TKD_OP
             bool isDraw = winner == "8";
 
             if (MainWindow.sData.IsChungFirst())
-                TBackFinalImage.Visibility = visible;
+                TBackFinalImage.Visibility = Visibility.Visible;
             else
-                TBackFinalImage_2.Visibility = visible;
+                TBackFinalImage_2.Visibility = Visibility.Visible;
 
-            labelGameNumber.Visibility = visible;
-            labelGameInfo.Visibility = visible;
+            labelGameNumber.Visibility = Visibility.Visible;
+            labelGameInfo.Visibility = Visibility.Visible;
 
             if (m.Data.IsDisplayNocFlag())
             {
-                chungNocImageDetail.Visibility = visible;
-                chungNocDetail.Visibility = visible;
-                hongNocImageDetail.Visibility = visible;
-                hongNocDetail.Visibility = visible;
+                chungNocImageDetail.Visibility = Visibility.Visible;
+                chungNocDetail.Visibility = Visibility.Visible;
+                hongNocImageDetail.Visibility = Visibility.Visible;
+                hongNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                chungTeamDetail.Visibility = visible;
-                hongTeamDetail.Visibility = visible;
+                chungTeamDetail.Visibility = Visibility.Visible;
+                hongTeamDetail.Visibility = Visibility.Visible;
             }
-            chungNameDetail.Visibility = visible;
-            hongNameDetail.Visibility = visible;
+            chungNameDetail.Visibility = Visibility.Visible;
+            hongNameDetail.Visibility = Visibility.Visible;
 
-            labelChung1Final.Visibility = visible;
-            labelChung2Final.Visibility = visible;
-            labelChung3Final.Visibility = visible;
-            labelHong1Final.Visibility = visible;
-            labelHong2Final.Visibility = visible;
-            labelHong3Final.Visibility = visible;
+            labelChung1Final.Visibility = Visibility.Visible;
+            labelChung2Final.Visibility = Visibility.Visible;
+            labelChung3Final.Visibility = Visibility.Visible;
+            labelHong1Final.Visibility = Visibility.Visible;
+            labelHong2Final.Visibility = Visibility.Visible;
+            labelHong3Final.Visibility = Visibility.Visible;
 
-            labelChungNO1Final.Visibility = visible;
-            labelChungA1Final.Visibility = visible;
-            labelChungP1Final.Visibility = visible;
-            labelChungT1Final.Visibility = visible;
+            labelChungNO1Final.Visibility = Visibility.Visible;
+            labelChungA1Final.Visibility = Visibility.Visible;
+            labelChungP1Final.Visibility = Visibility.Visible;
+            labelChungT1Final.Visibility = Visibility.Visible;
 
-            labelHongNO1Final.Visibility = visible;
-            labelHongA1Final.Visibility = visible;
-            labelHongP1Final.Visibility = visible;
-            labelHongT1Final.Visibility = visible;
+            labelHongNO1Final.Visibility = Visibility.Visible;
+            labelHongA1Final.Visibility = Visibility.Visible;
+            labelHongP1Final.Visibility = Visibility.Visible;
+            labelHongT1Final.Visibility = Visibility.Visible;
 
             labelChung3Final.Foreground = new BrushConverter().ConvertFrom("#FFFFFFFF") as SolidColorBrush;
             labelHong3Final.Foreground = new BrushConverter().ConvertFrom("#FFFFFFFF") as SolidColorBrush;
@@ -165,15 +163,15 @@ namespace TKD_OP
             // null state falls to the single-round branch, the same as a checked box.
             if (m.SkipRoundCheckBox.IsChecked == false)
             {
-                labelChungNO2Final.Visibility = visible;
-                labelChungA2Final.Visibility = visible;
-                labelChungP2Final.Visibility = visible;
-                labelChungT2Final.Visibility = visible;
+                labelChungNO2Final.Visibility = Visibility.Visible;
+                labelChungA2Final.Visibility = Visibility.Visible;
+                labelChungP2Final.Visibility = Visibility.Visible;
+                labelChungT2Final.Visibility = Visibility.Visible;
 
-                labelHongNO2Final.Visibility = visible;
-                labelHongA2Final.Visibility = visible;
-                labelHongP2Final.Visibility = visible;
-                labelHongT2Final.Visibility = visible;
+                labelHongNO2Final.Visibility = Visibility.Visible;
+                labelHongA2Final.Visibility = Visibility.Visible;
+                labelHongP2Final.Visibility = Visibility.Visible;
+                labelHongT2Final.Visibility = Visibility.Visible;
 
                 JudgeScores c2 = m.Data.SelectedGameInfo.GetJudgeScores(isChung, false);
                 if (c2.IsJudgeFinish(m.Data.GetJudgeCount()))
@@ -215,27 +213,27 @@ namespace TKD_OP
             // none. This method only shows banners and never hides one.
             if (isBlueWin && m.Data.IsLanguageEn())
             {
-                blueWinEnImage.Visibility = visible;
+                blueWinEnImage.Visibility = Visibility.Visible;
             }
             else if (isBlueWin && !m.Data.IsLanguageEn())
             {
-                blueWinKrImage.Visibility = visible;
+                blueWinKrImage.Visibility = Visibility.Visible;
             }
             else if (isRedWin && m.Data.IsLanguageEn())
             {
-                redWinEnImage.Visibility = visible;
+                redWinEnImage.Visibility = Visibility.Visible;
             }
             else if (isRedWin && !m.Data.IsLanguageEn())
             {
-                redWinKrImage.Visibility = visible;
+                redWinKrImage.Visibility = Visibility.Visible;
             }
             else if (isDraw && m.Data.IsLanguageEn())
             {
-                drawEnImage.Visibility = visible;
+                drawEnImage.Visibility = Visibility.Visible;
             }
             else if (isDraw && !m.Data.IsLanguageEn())
             {
-                drawKrImage.Visibility = visible;
+                drawKrImage.Visibility = Visibility.Visible;
             }
             // Worker is started only when TaskCount is zero, so a call while a task is counted
             // does not start it again.
