@@ -17,30 +17,28 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayCutoff3(MainWindow m)
         {
-            Visibility show = Visibility.Visible;
-
-            this.CBackFinalImage.Visibility = show;
-            this.clabelGameNumber.Visibility = show;
-            this.clabelGameInfo.Visibility = show;
+            this.CBackFinalImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
 
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = show;
-                this.cNocDetail.Visibility = show;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = show;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = show;
+            this.cNameDetail.Visibility = Visibility.Visible;
 
-            this.cNo1Final.Visibility = show;
-            this.cA1Final.Visibility = show;
-            this.cP1Final.Visibility = show;
-            this.cT1Final.Visibility = show;
-            this.c1Final.Visibility = show;
-            this.c2Final.Visibility = show;
-            this.c3Final.Visibility = show;
+            this.cNo1Final.Visibility = Visibility.Visible;
+            this.cA1Final.Visibility = Visibility.Visible;
+            this.cP1Final.Visibility = Visibility.Visible;
+            this.cT1Final.Visibility = Visibility.Visible;
+            this.c1Final.Visibility = Visibility.Visible;
+            this.c2Final.Visibility = Visibility.Visible;
+            this.c3Final.Visibility = Visibility.Visible;
             // 시간을 영어 버전에서 색변경
             if (m.Data.IsLanguageEn())
             {
@@ -66,10 +64,10 @@ namespace TKD_OP
             // state counts as skipped.
             if (m.SkipRoundCheckBox.IsChecked == false)
             {
-                this.cNo2Final.Visibility = show;
-                this.cA2Final.Visibility = show;
-                this.cP2Final.Visibility = show;
-                this.cT2Final.Visibility = show;
+                this.cNo2Final.Visibility = Visibility.Visible;
+                this.cA2Final.Visibility = Visibility.Visible;
+                this.cP2Final.Visibility = Visibility.Visible;
+                this.cT2Final.Visibility = Visibility.Visible;
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (scores2.IsJudgeFinish(m.Data.GetJudgeCount())) scores2.CalculateFinish(m.Data.GetJudgeCount());
                 this.cA2Final.Content = MainWindow.GetScoreString2(scores2.ArgA);
@@ -152,49 +150,48 @@ namespace TKD_OP
             this.RankingScore9.Content = "";
             this.RankingScore10.Content = "";
 
-            Visibility show = Visibility.Visible;
-            this.RankingImage.Visibility = show;
-            this.RankingTitle.Visibility = show;
-            this.RankingNo1.Visibility = show;
-            this.RankingNo2.Visibility = show;
-            this.RankingNo3.Visibility = show;
-            this.RankingNo4.Visibility = show;
-            this.RankingNo5.Visibility = show;
-            this.RankingNo6.Visibility = show;
-            this.RankingNo7.Visibility = show;
-            this.RankingNo8.Visibility = show;
-            this.RankingNo9.Visibility = show;
-            this.RankingNo10.Visibility = show;
-            this.RankingName1.Visibility = show;
-            this.RankingName2.Visibility = show;
-            this.RankingName3.Visibility = show;
-            this.RankingName4.Visibility = show;
-            this.RankingName5.Visibility = show;
-            this.RankingName6.Visibility = show;
-            this.RankingName7.Visibility = show;
-            this.RankingName8.Visibility = show;
-            this.RankingName9.Visibility = show;
-            this.RankingName10.Visibility = show;
-            this.RankingTeam1.Visibility = show;
-            this.RankingTeam2.Visibility = show;
-            this.RankingTeam3.Visibility = show;
-            this.RankingTeam4.Visibility = show;
-            this.RankingTeam5.Visibility = show;
-            this.RankingTeam6.Visibility = show;
-            this.RankingTeam7.Visibility = show;
-            this.RankingTeam8.Visibility = show;
-            this.RankingTeam9.Visibility = show;
-            this.RankingTeam10.Visibility = show;
-            this.RankingScore1.Visibility = show;
-            this.RankingScore2.Visibility = show;
-            this.RankingScore3.Visibility = show;
-            this.RankingScore4.Visibility = show;
-            this.RankingScore5.Visibility = show;
-            this.RankingScore6.Visibility = show;
-            this.RankingScore7.Visibility = show;
-            this.RankingScore8.Visibility = show;
-            this.RankingScore9.Visibility = show;
-            this.RankingScore10.Visibility = show;
+            this.RankingImage.Visibility = Visibility.Visible;
+            this.RankingTitle.Visibility = Visibility.Visible;
+            this.RankingNo1.Visibility = Visibility.Visible;
+            this.RankingNo2.Visibility = Visibility.Visible;
+            this.RankingNo3.Visibility = Visibility.Visible;
+            this.RankingNo4.Visibility = Visibility.Visible;
+            this.RankingNo5.Visibility = Visibility.Visible;
+            this.RankingNo6.Visibility = Visibility.Visible;
+            this.RankingNo7.Visibility = Visibility.Visible;
+            this.RankingNo8.Visibility = Visibility.Visible;
+            this.RankingNo9.Visibility = Visibility.Visible;
+            this.RankingNo10.Visibility = Visibility.Visible;
+            this.RankingName1.Visibility = Visibility.Visible;
+            this.RankingName2.Visibility = Visibility.Visible;
+            this.RankingName3.Visibility = Visibility.Visible;
+            this.RankingName4.Visibility = Visibility.Visible;
+            this.RankingName5.Visibility = Visibility.Visible;
+            this.RankingName6.Visibility = Visibility.Visible;
+            this.RankingName7.Visibility = Visibility.Visible;
+            this.RankingName8.Visibility = Visibility.Visible;
+            this.RankingName9.Visibility = Visibility.Visible;
+            this.RankingName10.Visibility = Visibility.Visible;
+            this.RankingTeam1.Visibility = Visibility.Visible;
+            this.RankingTeam2.Visibility = Visibility.Visible;
+            this.RankingTeam3.Visibility = Visibility.Visible;
+            this.RankingTeam4.Visibility = Visibility.Visible;
+            this.RankingTeam5.Visibility = Visibility.Visible;
+            this.RankingTeam6.Visibility = Visibility.Visible;
+            this.RankingTeam7.Visibility = Visibility.Visible;
+            this.RankingTeam8.Visibility = Visibility.Visible;
+            this.RankingTeam9.Visibility = Visibility.Visible;
+            this.RankingTeam10.Visibility = Visibility.Visible;
+            this.RankingScore1.Visibility = Visibility.Visible;
+            this.RankingScore2.Visibility = Visibility.Visible;
+            this.RankingScore3.Visibility = Visibility.Visible;
+            this.RankingScore4.Visibility = Visibility.Visible;
+            this.RankingScore5.Visibility = Visibility.Visible;
+            this.RankingScore6.Visibility = Visibility.Visible;
+            this.RankingScore7.Visibility = Visibility.Visible;
+            this.RankingScore8.Visibility = Visibility.Visible;
+            this.RankingScore9.Visibility = Visibility.Visible;
+            this.RankingScore10.Visibility = Visibility.Visible;
             // The title reads "type / category / division / phase".
             this.RankingTitle.Content = m.Data.SelectedGameInfo.GameType + " / " +
                 m.Data.SelectedGameInfo.GameCategory + " / " +
@@ -561,63 +558,62 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayFreestyle2(MainWindow m)
         {
-            Visibility show = Visibility.Visible;
-            this.FBackScoreImage.Visibility = show;
-            this.clabelGameNumber.Visibility = show;
-            this.clabelGameInfo.Visibility = show;
-            this.clabelTime.Visibility = show;
-            this.clabelRound1.Visibility = show;
-            this.clabelRound2.Visibility = show;
+            this.FBackScoreImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
+            this.clabelTime.Visibility = Visibility.Visible;
+            this.clabelRound1.Visibility = Visibility.Visible;
+            this.clabelRound2.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = show;
-                this.cNocDetail.Visibility = show;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = show;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = show;
+            this.cNameDetail.Visibility = Visibility.Visible;
 
             JudgeScores scores = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
             // Totals are recalculated only once all judges on the panel have scored.
             if (scores.IsJudgeFinish(m.Data.GetJudgeCount())) scores.CalculateFinish(m.Data.GetJudgeCount());
-            fAScore.Visibility = show;
-            fPScore.Visibility = show;
-            fTScore.Visibility = show;
-            fTTScore.Visibility = show;
+            fAScore.Visibility = Visibility.Visible;
+            fPScore.Visibility = Visibility.Visible;
+            fTScore.Visibility = Visibility.Visible;
+            fTTScore.Visibility = Visibility.Visible;
             fAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
             fPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
             fTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
             fTTScore.Content = MainWindow.GetScoreString(scores.TotalT);
 
-            fNo1Score.Visibility = show;
-            fA1Score.Visibility = show;
-            fP1Score.Visibility = show;
+            fNo1Score.Visibility = Visibility.Visible;
+            fA1Score.Visibility = Visibility.Visible;
+            fP1Score.Visibility = Visibility.Visible;
 
-            fNo2Score.Visibility = show;
-            fA2Score.Visibility = show;
-            fP2Score.Visibility = show;
+            fNo2Score.Visibility = Visibility.Visible;
+            fA2Score.Visibility = Visibility.Visible;
+            fP2Score.Visibility = Visibility.Visible;
 
-            fNo3Score.Visibility = show;
-            fA3Score.Visibility = show;
-            fP3Score.Visibility = show;
+            fNo3Score.Visibility = Visibility.Visible;
+            fA3Score.Visibility = Visibility.Visible;
+            fP3Score.Visibility = Visibility.Visible;
 
-            fNo4Score.Visibility = show;
-            fA4Score.Visibility = show;
-            fP4Score.Visibility = show;
+            fNo4Score.Visibility = Visibility.Visible;
+            fA4Score.Visibility = Visibility.Visible;
+            fP4Score.Visibility = Visibility.Visible;
 
-            fNo5Score.Visibility = show;
-            fA5Score.Visibility = show;
-            fP5Score.Visibility = show;
+            fNo5Score.Visibility = Visibility.Visible;
+            fA5Score.Visibility = Visibility.Visible;
+            fP5Score.Visibility = Visibility.Visible;
 
-            fNo6Score.Visibility = show;
-            fA6Score.Visibility = show;
-            fP6Score.Visibility = show;
+            fNo6Score.Visibility = Visibility.Visible;
+            fA6Score.Visibility = Visibility.Visible;
+            fP6Score.Visibility = Visibility.Visible;
 
-            fNo7Score.Visibility = show;
-            fA7Score.Visibility = show;
-            fP7Score.Visibility = show;
+            fNo7Score.Visibility = Visibility.Visible;
+            fA7Score.Visibility = Visibility.Visible;
+            fP7Score.Visibility = Visibility.Visible;
 
             // Judge indices start at 1. Judge 1 is always filled, and judges 2 to 7 only up to the
             // panel size. There are only seven rows, so judges beyond seven are not shown.
@@ -713,28 +709,27 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayFreestyle3(MainWindow m)
         {
-            Visibility show = Visibility.Visible;
-            this.CBackFinalImage.Visibility = show;
-            this.clabelGameNumber.Visibility = show;
-            this.clabelGameInfo.Visibility = show;
+            this.CBackFinalImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = show;
-                this.cNocDetail.Visibility = show;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = show;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = show;
+            this.cNameDetail.Visibility = Visibility.Visible;
 
-            this.cNo1Final.Visibility = show;
-            this.cA1Final.Visibility = show;
-            this.cP1Final.Visibility = show;
-            this.cT1Final.Visibility = show;
-            this.c1Final.Visibility = show;
-            this.c2Final.Visibility = show;
-            this.c3Final.Visibility = show;
+            this.cNo1Final.Visibility = Visibility.Visible;
+            this.cA1Final.Visibility = Visibility.Visible;
+            this.cP1Final.Visibility = Visibility.Visible;
+            this.cT1Final.Visibility = Visibility.Visible;
+            this.c1Final.Visibility = Visibility.Visible;
+            this.c2Final.Visibility = Visibility.Visible;
+            this.c3Final.Visibility = Visibility.Visible;
             // 시간을 영어 버전에서 색변경
             if (m.Data.IsLanguageEn())
             {
@@ -753,10 +748,10 @@ namespace TKD_OP
 
             if (m.SkipRoundCheckBox.IsChecked == false)
             {
-                this.cNo2Final.Visibility = show;
-                this.cA2Final.Visibility = show;
-                this.cP2Final.Visibility = show;
-                this.cT2Final.Visibility = show;
+                this.cNo2Final.Visibility = Visibility.Visible;
+                this.cA2Final.Visibility = Visibility.Visible;
+                this.cP2Final.Visibility = Visibility.Visible;
+                this.cT2Final.Visibility = Visibility.Visible;
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (scores2.IsJudgeFinish(m.Data.GetJudgeCount())) scores2.CalculateFinish(m.Data.GetJudgeCount());
                 this.cA2Final.Content = MainWindow.GetScoreString2(scores2.ArgA);
@@ -794,26 +789,25 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayTournamentsBack(MainWindow m)
         {
-            Visibility show = Visibility.Visible;
-            this.labelGameNumber.Visibility = show;
-            this.labelGameInfo.Visibility = show;
-            this.labelTime.Visibility = show;
-            this.labelRound1.Visibility = show;
-            this.labelRound2.Visibility = show;
+            this.labelGameNumber.Visibility = Visibility.Visible;
+            this.labelGameInfo.Visibility = Visibility.Visible;
+            this.labelTime.Visibility = Visibility.Visible;
+            this.labelRound1.Visibility = Visibility.Visible;
+            this.labelRound2.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.chungNocImage.Visibility = show;
-                this.chungNoc.Visibility = show;
-                this.hongNocImage.Visibility = show;
-                this.hongNoc.Visibility = show;
+                this.chungNocImage.Visibility = Visibility.Visible;
+                this.chungNoc.Visibility = Visibility.Visible;
+                this.hongNocImage.Visibility = Visibility.Visible;
+                this.hongNoc.Visibility = Visibility.Visible;
             }
             else
             {
-                this.chungTeam.Visibility = show;
-                this.hongTeam.Visibility = show;
+                this.chungTeam.Visibility = Visibility.Visible;
+                this.hongTeam.Visibility = Visibility.Visible;
             }
-            this.chungName.Visibility = show;
-            this.hongName.Visibility = show;
+            this.chungName.Visibility = Visibility.Visible;
+            this.hongName.Visibility = Visibility.Visible;
         }
     }
 }

@@ -20,31 +20,30 @@ namespace TKD_OP
             // Shows the final (cutoff) result panel: round 1 on row 1, round 2 on row 2 unless the
             // round is skipped, and the combined figures in c1, c2 and c3. It only sets Visible
             // and never hides anything.
-            Visibility v = Visibility.Visible;
 
             // 컨텐츠를 화면 가운데 보여줄 것
-            this.CBackFinalImage.Visibility = v;
-            this.clabelGameNumber.Visibility = v;
-            this.clabelGameInfo.Visibility = v;
+            this.CBackFinalImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
             // With the NOC flag on, the flag image and NOC code replace the team label. The two
             // never show together.
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = v;
-                this.cNocDetail.Visibility = v;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = v;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = v;
-            this.cNo1Final.Visibility = v;
-            this.cA1Final.Visibility = v;
-            this.cP1Final.Visibility = v;
-            this.cT1Final.Visibility = v;
-            this.c1Final.Visibility = v;
-            this.c2Final.Visibility = v;
-            this.c3Final.Visibility = v;
+            this.cNameDetail.Visibility = Visibility.Visible;
+            this.cNo1Final.Visibility = Visibility.Visible;
+            this.cA1Final.Visibility = Visibility.Visible;
+            this.cP1Final.Visibility = Visibility.Visible;
+            this.cT1Final.Visibility = Visibility.Visible;
+            this.c1Final.Visibility = Visibility.Visible;
+            this.c2Final.Visibility = Visibility.Visible;
+            this.c3Final.Visibility = Visibility.Visible;
             // The c3 colour follows the language because c3 holds a different figure in each case:
             // average accuracy in English, otherwise the summed TotalT.
             if (m.Data.IsLanguageEn())
@@ -69,10 +68,10 @@ namespace TKD_OP
             // the skip-round branch, just like a checked box.
             if (m.SkipRoundCheckBox.IsChecked == false)
             {
-                this.cNo2Final.Visibility = v;
-                this.cA2Final.Visibility = v;
-                this.cP2Final.Visibility = v;
-                this.cT2Final.Visibility = v;
+                this.cNo2Final.Visibility = Visibility.Visible;
+                this.cA2Final.Visibility = Visibility.Visible;
+                this.cP2Final.Visibility = Visibility.Visible;
+                this.cT2Final.Visibility = Visibility.Visible;
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
@@ -165,49 +164,48 @@ namespace TKD_OP
             this.RankingScore10.Content = "";
 
             // 채워진것 보여주기
-            Visibility v = Visibility.Visible;
-            this.RankingImage.Visibility = v;
-            this.RankingTitle.Visibility = v;
-            this.RankingNo1.Visibility = v;
-            this.RankingNo2.Visibility = v;
-            this.RankingNo3.Visibility = v;
-            this.RankingNo4.Visibility = v;
-            this.RankingNo5.Visibility = v;
-            this.RankingNo6.Visibility = v;
-            this.RankingNo7.Visibility = v;
-            this.RankingNo8.Visibility = v;
-            this.RankingNo9.Visibility = v;
-            this.RankingNo10.Visibility = v;
-            this.RankingName1.Visibility = v;
-            this.RankingName2.Visibility = v;
-            this.RankingName3.Visibility = v;
-            this.RankingName4.Visibility = v;
-            this.RankingName5.Visibility = v;
-            this.RankingName6.Visibility = v;
-            this.RankingName7.Visibility = v;
-            this.RankingName8.Visibility = v;
-            this.RankingName9.Visibility = v;
-            this.RankingName10.Visibility = v;
-            this.RankingTeam1.Visibility = v;
-            this.RankingTeam2.Visibility = v;
-            this.RankingTeam3.Visibility = v;
-            this.RankingTeam4.Visibility = v;
-            this.RankingTeam5.Visibility = v;
-            this.RankingTeam6.Visibility = v;
-            this.RankingTeam7.Visibility = v;
-            this.RankingTeam8.Visibility = v;
-            this.RankingTeam9.Visibility = v;
-            this.RankingTeam10.Visibility = v;
-            this.RankingScore1.Visibility = v;
-            this.RankingScore2.Visibility = v;
-            this.RankingScore3.Visibility = v;
-            this.RankingScore4.Visibility = v;
-            this.RankingScore5.Visibility = v;
-            this.RankingScore6.Visibility = v;
-            this.RankingScore7.Visibility = v;
-            this.RankingScore8.Visibility = v;
-            this.RankingScore9.Visibility = v;
-            this.RankingScore10.Visibility = v;
+            this.RankingImage.Visibility = Visibility.Visible;
+            this.RankingTitle.Visibility = Visibility.Visible;
+            this.RankingNo1.Visibility = Visibility.Visible;
+            this.RankingNo2.Visibility = Visibility.Visible;
+            this.RankingNo3.Visibility = Visibility.Visible;
+            this.RankingNo4.Visibility = Visibility.Visible;
+            this.RankingNo5.Visibility = Visibility.Visible;
+            this.RankingNo6.Visibility = Visibility.Visible;
+            this.RankingNo7.Visibility = Visibility.Visible;
+            this.RankingNo8.Visibility = Visibility.Visible;
+            this.RankingNo9.Visibility = Visibility.Visible;
+            this.RankingNo10.Visibility = Visibility.Visible;
+            this.RankingName1.Visibility = Visibility.Visible;
+            this.RankingName2.Visibility = Visibility.Visible;
+            this.RankingName3.Visibility = Visibility.Visible;
+            this.RankingName4.Visibility = Visibility.Visible;
+            this.RankingName5.Visibility = Visibility.Visible;
+            this.RankingName6.Visibility = Visibility.Visible;
+            this.RankingName7.Visibility = Visibility.Visible;
+            this.RankingName8.Visibility = Visibility.Visible;
+            this.RankingName9.Visibility = Visibility.Visible;
+            this.RankingName10.Visibility = Visibility.Visible;
+            this.RankingTeam1.Visibility = Visibility.Visible;
+            this.RankingTeam2.Visibility = Visibility.Visible;
+            this.RankingTeam3.Visibility = Visibility.Visible;
+            this.RankingTeam4.Visibility = Visibility.Visible;
+            this.RankingTeam5.Visibility = Visibility.Visible;
+            this.RankingTeam6.Visibility = Visibility.Visible;
+            this.RankingTeam7.Visibility = Visibility.Visible;
+            this.RankingTeam8.Visibility = Visibility.Visible;
+            this.RankingTeam9.Visibility = Visibility.Visible;
+            this.RankingTeam10.Visibility = Visibility.Visible;
+            this.RankingScore1.Visibility = Visibility.Visible;
+            this.RankingScore2.Visibility = Visibility.Visible;
+            this.RankingScore3.Visibility = Visibility.Visible;
+            this.RankingScore4.Visibility = Visibility.Visible;
+            this.RankingScore5.Visibility = Visibility.Visible;
+            this.RankingScore6.Visibility = Visibility.Visible;
+            this.RankingScore7.Visibility = Visibility.Visible;
+            this.RankingScore8.Visibility = Visibility.Visible;
+            this.RankingScore9.Visibility = Visibility.Visible;
+            this.RankingScore10.Visibility = Visibility.Visible;
 
             this.RankingTitle.Content = m.Data.SelectedGameInfo.GameType + " / " + m.Data.SelectedGameInfo.GameCategory + " / " + m.Data.SelectedGameInfo.GameDivision + " / " + m.Data.SelectedGameInfo.GamePhase;
 
@@ -551,31 +549,29 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayFreestyle2(MainWindow m)
         {
-            Visibility v = Visibility.Visible;
-
-            this.FBackScoreImage.Visibility = v;
-            this.clabelGameNumber.Visibility = v;
-            this.clabelGameInfo.Visibility = v;
-            this.clabelTime.Visibility = v;
-            this.clabelRound1.Visibility = v;
-            this.clabelRound2.Visibility = v;
+            this.FBackScoreImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
+            this.clabelTime.Visibility = Visibility.Visible;
+            this.clabelRound1.Visibility = Visibility.Visible;
+            this.clabelRound2.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = v;
-                this.cNocDetail.Visibility = v;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = v;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = v;
+            this.cNameDetail.Visibility = Visibility.Visible;
 
             JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
             if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
-            this.fAScore.Visibility = v;
-            this.fPScore.Visibility = v;
-            this.fTScore.Visibility = v;
-            this.fTTScore.Visibility = v;
+            this.fAScore.Visibility = Visibility.Visible;
+            this.fPScore.Visibility = Visibility.Visible;
+            this.fTScore.Visibility = Visibility.Visible;
+            this.fTTScore.Visibility = Visibility.Visible;
             this.fAScore.Content = MainWindow.GetScoreString2(newjudge.ArgA);
             this.fPScore.Content = MainWindow.GetScoreString2(newjudge.ArgP);
             this.fTScore.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
@@ -583,27 +579,27 @@ namespace TKD_OP
             this.fTTScore.Content = MainWindow.GetScoreString(newjudge.TotalT);
 
             //세부점수 출력
-            this.fNo1Score.Visibility = v;
-            this.fA1Score.Visibility = v;
-            this.fP1Score.Visibility = v;
-            this.fNo2Score.Visibility = v;
-            this.fA2Score.Visibility = v;
-            this.fP2Score.Visibility = v;
-            this.fNo3Score.Visibility = v;
-            this.fA3Score.Visibility = v;
-            this.fP3Score.Visibility = v;
-            this.fNo4Score.Visibility = v;
-            this.fA4Score.Visibility = v;
-            this.fP4Score.Visibility = v;
-            this.fNo5Score.Visibility = v;
-            this.fA5Score.Visibility = v;
-            this.fP5Score.Visibility = v;
-            this.fNo6Score.Visibility = v;
-            this.fA6Score.Visibility = v;
-            this.fP6Score.Visibility = v;
-            this.fNo7Score.Visibility = v;
-            this.fA7Score.Visibility = v;
-            this.fP7Score.Visibility = v;
+            this.fNo1Score.Visibility = Visibility.Visible;
+            this.fA1Score.Visibility = Visibility.Visible;
+            this.fP1Score.Visibility = Visibility.Visible;
+            this.fNo2Score.Visibility = Visibility.Visible;
+            this.fA2Score.Visibility = Visibility.Visible;
+            this.fP2Score.Visibility = Visibility.Visible;
+            this.fNo3Score.Visibility = Visibility.Visible;
+            this.fA3Score.Visibility = Visibility.Visible;
+            this.fP3Score.Visibility = Visibility.Visible;
+            this.fNo4Score.Visibility = Visibility.Visible;
+            this.fA4Score.Visibility = Visibility.Visible;
+            this.fP4Score.Visibility = Visibility.Visible;
+            this.fNo5Score.Visibility = Visibility.Visible;
+            this.fA5Score.Visibility = Visibility.Visible;
+            this.fP5Score.Visibility = Visibility.Visible;
+            this.fNo6Score.Visibility = Visibility.Visible;
+            this.fA6Score.Visibility = Visibility.Visible;
+            this.fP6Score.Visibility = Visibility.Visible;
+            this.fNo7Score.Visibility = Visibility.Visible;
+            this.fA7Score.Visibility = Visibility.Visible;
+            this.fP7Score.Visibility = Visibility.Visible;
 
             // 심판 수 만큼만 점수를 넣는다.
             int i = 1;
@@ -707,29 +703,27 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayFreestyle3(MainWindow m)
         {
-            Visibility v = Visibility.Visible;
-
             // 컨텐츠를 화면 가운데 보여줄 것
-            this.CBackFinalImage.Visibility = v;
-            this.clabelGameNumber.Visibility = v;
-            this.clabelGameInfo.Visibility = v;
+            this.CBackFinalImage.Visibility = Visibility.Visible;
+            this.clabelGameNumber.Visibility = Visibility.Visible;
+            this.clabelGameInfo.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.cNocImageDetail.Visibility = v;
-                this.cNocDetail.Visibility = v;
+                this.cNocImageDetail.Visibility = Visibility.Visible;
+                this.cNocDetail.Visibility = Visibility.Visible;
             }
             else
             {
-                this.cTeamDetail.Visibility = v;
+                this.cTeamDetail.Visibility = Visibility.Visible;
             }
-            this.cNameDetail.Visibility = v;
-            this.cNo1Final.Visibility = v;
-            this.cA1Final.Visibility = v;
-            this.cP1Final.Visibility = v;
-            this.cT1Final.Visibility = v;
-            this.c1Final.Visibility = v;
-            this.c2Final.Visibility = v;
-            this.c3Final.Visibility = v;
+            this.cNameDetail.Visibility = Visibility.Visible;
+            this.cNo1Final.Visibility = Visibility.Visible;
+            this.cA1Final.Visibility = Visibility.Visible;
+            this.cP1Final.Visibility = Visibility.Visible;
+            this.cT1Final.Visibility = Visibility.Visible;
+            this.c1Final.Visibility = Visibility.Visible;
+            this.c2Final.Visibility = Visibility.Visible;
+            this.c3Final.Visibility = Visibility.Visible;
             if (m.Data.IsLanguageEn())
             {
                 this.c3Final.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFF03D11");
@@ -747,10 +741,10 @@ namespace TKD_OP
             // As in setDisplayCutoff3, a null check state also counts as skipped.
             if (m.SkipRoundCheckBox.IsChecked == false)
             {
-                this.cNo2Final.Visibility = v;
-                this.cA2Final.Visibility = v;
-                this.cP2Final.Visibility = v;
-                this.cT2Final.Visibility = v;
+                this.cNo2Final.Visibility = Visibility.Visible;
+                this.cA2Final.Visibility = Visibility.Visible;
+                this.cP2Final.Visibility = Visibility.Visible;
+                this.cT2Final.Visibility = Visibility.Visible;
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
@@ -794,28 +788,26 @@ namespace TKD_OP
         /// </summary>
         public void setDisplayTournamentsBack(MainWindow m)
         {
-            Visibility v = Visibility.Visible;
-
-            this.labelGameNumber.Visibility = v;
-            this.labelGameInfo.Visibility = v;
-            this.labelTime.Visibility = v;
-            this.labelRound1.Visibility = v;
-            this.labelRound2.Visibility = v;
+            this.labelGameNumber.Visibility = Visibility.Visible;
+            this.labelGameInfo.Visibility = Visibility.Visible;
+            this.labelTime.Visibility = Visibility.Visible;
+            this.labelRound1.Visibility = Visibility.Visible;
+            this.labelRound2.Visibility = Visibility.Visible;
             if (m.Data.IsDisplayNocFlag())
             {
-                this.chungNocImage.Visibility = v;
-                this.chungNoc.Visibility = v;
-                this.hongNocImage.Visibility = v;
-                this.hongNoc.Visibility = v;
+                this.chungNocImage.Visibility = Visibility.Visible;
+                this.chungNoc.Visibility = Visibility.Visible;
+                this.hongNocImage.Visibility = Visibility.Visible;
+                this.hongNoc.Visibility = Visibility.Visible;
             }
             else
             {
-                this.chungTeam.Visibility = v;
-                this.hongTeam.Visibility = v;
+                this.chungTeam.Visibility = Visibility.Visible;
+                this.hongTeam.Visibility = Visibility.Visible;
             }
 
-            this.chungName.Visibility = v;
-            this.hongName.Visibility = v;
+            this.chungName.Visibility = Visibility.Visible;
+            this.hongName.Visibility = Visibility.Visible;
         }
         #endregion 품세경기 출력
 
