@@ -267,7 +267,7 @@ namespace TKD_OP
                 // category, division, phase, name, team, NOC, display score, sort key. It goes
                 // into the list first so its position can be tracked while log lines are merged
                 // in.
-                string TartgetGameRankingInfoStr = m.Data.SelectedGameInfo.GameType.Replace("`", "")
+                string TargetGameRankingInfoStr = m.Data.SelectedGameInfo.GameType.Replace("`", "")
                     + "`" + m.Data.SelectedGameInfo.GameCategory.Replace("`", "")
                     + "`" + m.Data.SelectedGameInfo.GameDivision.Replace("`", "")
                     + "`" + m.Data.SelectedGameInfo.GamePhase.Replace("`", "")
@@ -277,7 +277,7 @@ namespace TKD_OP
                     + "`" + scorestring;
 
                 List<String> gameRankingList = new List<String>();
-                gameRankingList.Add(TartgetGameRankingInfoStr);
+                gameRankingList.Add(TargetGameRankingInfoStr);
                 int nowRank = 0;
 
                 if (File.Exists(SSAlogfilename))
