@@ -56,15 +56,15 @@ namespace TKD_OP
                         // GameInfos, StartTime and PreIndex are reset only in the nothing state.
                         // Redrawing during the ready, running or scoring states leaves them
                         // untouched.
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
                         // The four parts are joined with two spaces, e.g. "A", "B", "C", "D" gives
                         // "A  B  C  D".
-                        clabelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        clabelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         clabelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         // The flag path comes from the NOC code, e.g. "KOR" gives
@@ -235,13 +235,13 @@ namespace TKD_OP
                         // ready, start, stop and scored states call
                         // setDisplayTournamentsBackAlpha.
                         setDisplayTournamentsBackAlpha2(m);
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
-                        labelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        labelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         labelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         // The chung* and hong* controls are screen positions, not fixed
@@ -484,13 +484,13 @@ namespace TKD_OP
                     if (m.InGameState == MainWindow.GS_NOTHING)
                     {
                         setDisplayCutoffBack(m);
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
-                        clabelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        clabelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         clabelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         url = "/images/NOC/" + m.Data.SelectedGameInfo.ChungNOC + ".jpg";

@@ -154,8 +154,8 @@ namespace TKD_OP
           }
         }
 
-        clabelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
-        labelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+        clabelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
+        labelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
       }
     }
 
