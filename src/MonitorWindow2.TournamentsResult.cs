@@ -66,14 +66,14 @@ namespace TKD_OP
 
             // The second-listed side's labels stay blank until every judge has scored, while the
             // first side's labels above are filled whether or not its judges have finished.
-            JudgeScores jferger = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, m.InGameRound1);
-            if (jferger.IsJudgeFinish(m.Data.GetJudgeCount()))
+            JudgeScores hongScores = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, m.InGameRound1);
+            if (hongScores.IsJudgeFinish(m.Data.GetJudgeCount()))
             {
-                jferger.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongAScore.Content = MainWindow.GetScoreString2(jferger.ArgA);
-                labelHongPScore.Content = MainWindow.GetScoreString2(jferger.ArgP);
-                labelHongTScore.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
-                labelHongTTScore.Content = MainWindow.GetScoreString(jferger.TotalT);
+                hongScores.CalculateFinish(m.Data.GetJudgeCount());
+                labelHongAScore.Content = MainWindow.GetScoreString2(hongScores.ArgA);
+                labelHongPScore.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+                labelHongTScore.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
+                labelHongTTScore.Content = MainWindow.GetScoreString(hongScores.TotalT);
             }
             else
             {
@@ -152,12 +152,12 @@ namespace TKD_OP
             labelChungP1Final.Content = MainWindow.GetScoreString2(c.ArgP);
             labelChungT1Final.Content = MainWindow.GetScoreString2(c.FinalPoint);
 
-            JudgeScores jferger = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, true);
-            if (jferger.IsJudgeFinish(m.Data.GetJudgeCount()))
-                jferger.CalculateFinish(m.Data.GetJudgeCount());
-            labelHongA1Final.Content = MainWindow.GetScoreString2(jferger.ArgA);
-            labelHongP1Final.Content = MainWindow.GetScoreString2(jferger.ArgP);
-            labelHongT1Final.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
+            JudgeScores hongScores = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, true);
+            if (hongScores.IsJudgeFinish(m.Data.GetJudgeCount()))
+                hongScores.CalculateFinish(m.Data.GetJudgeCount());
+            labelHongA1Final.Content = MainWindow.GetScoreString2(hongScores.ArgA);
+            labelHongP1Final.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+            labelHongT1Final.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
 
             // IsChecked is a nullable bool, so only an explicit false shows the second round. A
             // null state falls to the single-round branch, the same as a checked box.
@@ -194,9 +194,9 @@ namespace TKD_OP
                 labelHongP2Final.Content = MainWindow.GetScoreString2(jferger2.ArgP);
                 labelHongT2Final.Content = MainWindow.GetScoreString2(jferger2.FinalPoint);
 
-                labelHong1Final.Content = MainWindow.GetScoreString2((jferger2.FinalPoint + jferger.FinalPoint) / 2.0f);
-                labelHong2Final.Content = MainWindow.GetScoreString2((jferger2.ArgP + jferger.ArgP) / 2.0f);
-                labelHong3Final.Content = MainWindow.GetScoreString(jferger2.TotalT + jferger.TotalT);
+                labelHong1Final.Content = MainWindow.GetScoreString2((jferger2.FinalPoint + hongScores.FinalPoint) / 2.0f);
+                labelHong2Final.Content = MainWindow.GetScoreString2((jferger2.ArgP + hongScores.ArgP) / 2.0f);
+                labelHong3Final.Content = MainWindow.GetScoreString(jferger2.TotalT + hongScores.TotalT);
             }
             else
             {
@@ -205,9 +205,9 @@ namespace TKD_OP
                 labelChung2Final.Content = MainWindow.GetScoreString2(c.ArgP);
                 labelChung3Final.Content = MainWindow.GetScoreString(c.TotalT);
 
-                labelHong1Final.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
-                labelHong2Final.Content = MainWindow.GetScoreString2(jferger.ArgP);
-                labelHong3Final.Content = MainWindow.GetScoreString(jferger.TotalT);
+                labelHong1Final.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
+                labelHong2Final.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+                labelHong3Final.Content = MainWindow.GetScoreString(hongScores.TotalT);
             }
             // At most one banner is made visible, and a winner value outside the three codes shows
             // none. This method only shows banners and never hides one.
