@@ -58,11 +58,11 @@ namespace TKD_OP
             // The arguments (true, true) select round 1 and (true, false) select round 2. Averages
             // are recomputed only once every judge has scored. Before that, the panel shows
             // whatever the JudgeScores fields already hold.
-            JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
-            if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
-            this.cT1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
+            JudgeScores round1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
+            if (round1.IsJudgeFinish(m.Data.GetJudgeCount())) round1.CalculateFinish(m.Data.GetJudgeCount());
+            this.cA1Final.Content = MainWindow.GetScoreString2(round1.ArgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+            this.cT1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
 
             // Comparing a nullable bool to false means an indeterminate (null) check state takes
             // the skip-round branch, just like a checked box.
@@ -80,33 +80,33 @@ namespace TKD_OP
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
-                this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + newjudge.FinalPoint) / 2);
+                this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + round1.FinalPoint) / 2);
                 // Two-round figures are plain averages of the round values. For example, finals of
                 // 7.20 and 7.60 show 7.40.
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + newjudge.ArgP) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + round1.ArgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + newjudge.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + round1.ArgA) / 2);
                 }
                 else
                 {
                     // Outside English, c3 is the sum of both rounds' TotalT and uses
                     // GetScoreString rather than the two-decimal GetScoreString2.
-                    this.c3Final.Content = MainWindow.GetScoreString(round2.TotalT + newjudge.TotalT);
+                    this.c3Final.Content = MainWindow.GetScoreString(round2.TotalT + round1.TotalT);
                 }
             }
             else
             {
                 // 합계
-                this.c1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+                this.c1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
+                this.c2Final.Content = MainWindow.GetScoreString2(round1.ArgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(round1.ArgA);
                 }
                 else
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString(newjudge.TotalT);
+                    this.c3Final.Content = MainWindow.GetScoreString(round1.TotalT);
                 }
             }
         }
@@ -566,17 +566,17 @@ namespace TKD_OP
             }
             this.cNameDetail.Visibility = Visibility.Visible;
 
-            JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
-            if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
+            JudgeScores scores = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
+            if (scores.IsJudgeFinish(m.Data.GetJudgeCount())) scores.CalculateFinish(m.Data.GetJudgeCount());
             this.fAScore.Visibility = Visibility.Visible;
             this.fPScore.Visibility = Visibility.Visible;
             this.fTScore.Visibility = Visibility.Visible;
             this.fTTScore.Visibility = Visibility.Visible;
-            this.fAScore.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.fPScore.Content = MainWindow.GetScoreString2(newjudge.ArgP);
-            this.fTScore.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
+            this.fAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
+            this.fPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
+            this.fTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
             // TotalT uses GetScoreString while the three averages use GetScoreString2.
-            this.fTTScore.Content = MainWindow.GetScoreString(newjudge.TotalT);
+            this.fTTScore.Content = MainWindow.GetScoreString(scores.TotalT);
 
             //세부점수 출력
             this.fNo1Score.Visibility = Visibility.Visible;
@@ -732,11 +732,11 @@ namespace TKD_OP
             {
                 this.c3Final.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFFFFFFF");
             }
-            JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
-            if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
-            this.cT1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
+            JudgeScores round1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
+            if (round1.IsJudgeFinish(m.Data.GetJudgeCount())) round1.CalculateFinish(m.Data.GetJudgeCount());
+            this.cA1Final.Content = MainWindow.GetScoreString2(round1.ArgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+            this.cT1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
 
             // As in setDisplayCutoff3, a null check state also counts as skipped.
             if (m.SkipRoundCheckBox.IsChecked == false)
@@ -753,29 +753,29 @@ namespace TKD_OP
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
-                this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + newjudge.FinalPoint) / 2);
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + newjudge.ArgP) / 2);
+                this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + round1.FinalPoint) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + round1.ArgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + newjudge.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + round1.ArgA) / 2);
                 }
                 else
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString(round2.TotalT + newjudge.TotalT);
+                    this.c3Final.Content = MainWindow.GetScoreString(round2.TotalT + round1.TotalT);
                 }
             }
             else
             {
                 // 합계
-                this.c1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+                this.c1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
+                this.c2Final.Content = MainWindow.GetScoreString2(round1.ArgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(round1.ArgA);
                 }
                 else
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString(newjudge.TotalT);
+                    this.c3Final.Content = MainWindow.GetScoreString(round1.TotalT);
                 }
             }
         }
