@@ -205,7 +205,7 @@ namespace TKD_OP
                 // application data folder. The ranking therefore covers only lines in today's file
                 // for this version.
                 string SSAlogfilename = sudir + "\\log." + MainWindow.VERSION_STRING + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".txt";
-                JudgeScores scores10 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
+                JudgeScores scores1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 float calFinalPoint, calFinalAvg, calFinalA, calFinalP;
                 int calFinalT;
@@ -215,18 +215,18 @@ namespace TKD_OP
                 // score.
                 if (!scores2.IsJudgeFinish(m.Data.GetJudgeCount()))
                 {
-                    calFinalPoint = scores10.FinalPoint;
-                    calFinalA = scores10.ArgA;
-                    calFinalP = scores10.ArgP;
-                    calFinalT = scores10.TotalT;
+                    calFinalPoint = scores1.FinalPoint;
+                    calFinalA = scores1.ArgA;
+                    calFinalP = scores1.ArgP;
+                    calFinalT = scores1.TotalT;
                     calFinalAvg = calFinalPoint;
                 }
                 else
                 {
-                    calFinalPoint = scores10.FinalPoint + scores2.FinalPoint;
-                    calFinalA = scores10.ArgA + scores2.ArgA;
-                    calFinalP = scores10.ArgP + scores2.ArgP;
-                    calFinalT = scores10.TotalT + scores2.TotalT;
+                    calFinalPoint = scores1.FinalPoint + scores2.FinalPoint;
+                    calFinalA = scores1.ArgA + scores2.ArgA;
+                    calFinalP = scores1.ArgP + scores2.ArgP;
+                    calFinalT = scores1.TotalT + scores2.TotalT;
                     calFinalAvg = calFinalPoint / 2.0f;
                 }
 
