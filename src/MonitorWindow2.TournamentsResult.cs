@@ -187,16 +187,16 @@ namespace TKD_OP
                 labelChung2Final.Content = MainWindow.GetScoreString2((c2.ArgP + c.ArgP) / 2.0f);
                 labelChung3Final.Content = MainWindow.GetScoreString(c2.TotalT + c.TotalT);
 
-                JudgeScores jferger2 = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, false);
-                if (jferger2.IsJudgeFinish(m.Data.GetJudgeCount()))
-                    jferger2.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongA2Final.Content = MainWindow.GetScoreString2(jferger2.ArgA);
-                labelHongP2Final.Content = MainWindow.GetScoreString2(jferger2.ArgP);
-                labelHongT2Final.Content = MainWindow.GetScoreString2(jferger2.FinalPoint);
+                JudgeScores hongScores2 = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, false);
+                if (hongScores2.IsJudgeFinish(m.Data.GetJudgeCount()))
+                    hongScores2.CalculateFinish(m.Data.GetJudgeCount());
+                labelHongA2Final.Content = MainWindow.GetScoreString2(hongScores2.ArgA);
+                labelHongP2Final.Content = MainWindow.GetScoreString2(hongScores2.ArgP);
+                labelHongT2Final.Content = MainWindow.GetScoreString2(hongScores2.FinalPoint);
 
-                labelHong1Final.Content = MainWindow.GetScoreString2((jferger2.FinalPoint + hongScores.FinalPoint) / 2.0f);
-                labelHong2Final.Content = MainWindow.GetScoreString2((jferger2.ArgP + hongScores.ArgP) / 2.0f);
-                labelHong3Final.Content = MainWindow.GetScoreString(jferger2.TotalT + hongScores.TotalT);
+                labelHong1Final.Content = MainWindow.GetScoreString2((hongScores2.FinalPoint + hongScores.FinalPoint) / 2.0f);
+                labelHong2Final.Content = MainWindow.GetScoreString2((hongScores2.ArgP + hongScores.ArgP) / 2.0f);
+                labelHong3Final.Content = MainWindow.GetScoreString(hongScores2.TotalT + hongScores.TotalT);
             }
             else
             {
