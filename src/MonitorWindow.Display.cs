@@ -33,10 +33,8 @@ namespace TKD_OP
             SetDisplayJudgeScored(m);
             SetDisplayJudgeConnect(m);
 
-            // These locals are shared by all branches and are reassigned before each use.
+            // This local is shared by all branches and is reassigned before each use.
             string url;
-            bool? v;
-            bool v2;
             if (m.Game == "1" || m.Game == "4")
             {
                 CBackImage.Visibility = Visibility.Visible;
@@ -115,9 +113,7 @@ namespace TKD_OP
                         // A nullable bool that holds false only when the box is plainly unchecked.
                         // A checked or indeterminate (null) box both leave the round 2 label
                         // unfilled.
-                        v = m.SkipRoundCheckBox.IsChecked;
-                        v2 = false;
-                        if ((v.GetValueOrDefault() == v2) && v.HasValue && m.RoundComboBox2.SelectedIndex >= 0)
+                        if (m.SkipRoundCheckBox.IsChecked == false && m.RoundComboBox2.SelectedIndex >= 0)
                         {
                             clabelRound2.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox2.SelectedItem).Content;
                         }
@@ -346,11 +342,9 @@ namespace TKD_OP
                         {
                             labelRound1.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox1.SelectedItem).Content;
                         }
-                        v = m.SkipRoundCheckBox.IsChecked;
-                        v2 = false;
                         // The same rule as the single layout applies: round 2 is labelled only
                         // when the skip box is exactly unchecked.
-                        if ((v.GetValueOrDefault() == v2) && v.HasValue && m.RoundComboBox2.SelectedIndex >= 0)
+                        if (m.SkipRoundCheckBox.IsChecked == false && m.RoundComboBox2.SelectedIndex >= 0)
                         {
                             labelRound2.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox2.SelectedItem).Content;
                         }
@@ -622,10 +616,8 @@ namespace TKD_OP
             // reset at the top.
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
-                v = m.ChungWithdraw.IsChecked;
-                v2 = true;
                 // Only an explicit check counts. An indeterminate (null) box shows no overlay.
-                if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                if (m.ChungWithdraw.IsChecked == true)
                 {
                     if (m.Data.IsLanguageEn())
                         WithdrawImage.Visibility = Visibility.Visible;
@@ -640,9 +632,7 @@ namespace TKD_OP
                 // at once.
                 if (MainWindow.sData.IsChungFirst())
                 {
-                    v = m.ChungWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.ChungWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
                             blueWithdrawImage.Visibility = Visibility.Visible;
@@ -652,9 +642,7 @@ namespace TKD_OP
                 }
                 else
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.HongWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
                             blueWithdrawImage.Visibility = Visibility.Visible;
@@ -666,9 +654,7 @@ namespace TKD_OP
                 // otherwise.
                 if (MainWindow.sData.IsChungFirst())
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.HongWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
                             redWithdrawImage.Visibility = Visibility.Visible;
@@ -677,9 +663,7 @@ namespace TKD_OP
                     }
                 } else
                 {
-                    v = m.ChungWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.ChungWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
                             redWithdrawImage.Visibility = Visibility.Visible;
@@ -710,9 +694,7 @@ namespace TKD_OP
             // For the codes listed here, the single withdrawal overlay follows Chung's box alone.
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
-                var v = m.ChungWithdraw.IsChecked;
-                var v2 = true;
-                if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                if (m.ChungWithdraw.IsChecked == true)
                 {
                     // Exactly one language version is shown and the other is hidden explicitly, so
                     // a language change while the overlay is up cannot leave both visible.
@@ -735,20 +717,17 @@ namespace TKD_OP
             }
             if (m.Game == "2" || m.Game == "5")
             {
-                var v = m.ChungWithdraw.IsChecked;
-                var v2 = true;
                 bool blueWithdraw;
                 // Blue means the competitor in the blue position withdrew. That is Chung with
                 // Chung first, or, through the else branch, Hong with Hong first. The same
                 // nullable test as above applies, so null counts as not withdrawn.
-                if ((v.GetValueOrDefault() == v2) && v.HasValue && m.Data.IsChungFirst())
+                if (m.ChungWithdraw.IsChecked == true && m.Data.IsChungFirst())
                 {
                     blueWithdraw = true;
                 }
                 else
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    blueWithdraw = (v.GetValueOrDefault() == v2) && v.HasValue && !m.Data.IsChungFirst();
+                    blueWithdraw = m.HongWithdraw.IsChecked == true && !m.Data.IsChungFirst();
                 }
                 // At most one side is shown. When blue is set, both red images are hidden even if
                 // the other competitor's box is checked too.
@@ -771,16 +750,14 @@ namespace TKD_OP
                 {
                     // Red is tested only when blue is not set. It is the mirror mapping: Chung
                     // with Hong first, or Hong with Chung first.
-                    v = m.ChungWithdraw.IsChecked;
                     bool redWithdraw;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue && !m.Data.IsChungFirst())
+                    if (m.ChungWithdraw.IsChecked == true && !m.Data.IsChungFirst())
                     {
                         redWithdraw = true;
                     }
                     else
                     {
-                        v = m.HongWithdraw.IsChecked;
-                        redWithdraw = (v.GetValueOrDefault() == v2) && v.HasValue && m.Data.IsChungFirst();
+                        redWithdraw = m.HongWithdraw.IsChecked == true && m.Data.IsChungFirst();
                     }
                     if (redWithdraw)
                     {
