@@ -27,21 +27,17 @@ namespace TKD_OP
             labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
             clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
             clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
-            Visibility VS = Visibility.Visible;
-            Visibility VSH = Visibility.Hidden;
             // The judge panels are refreshed for every game code and every state, before any
             // layout branch runs.
             SetDisplayJudge(m);
             SetDisplayJudgeScored(m);
             SetDisplayJudgeConnect(m);
 
-            // These locals are shared by all branches and are reassigned before each use.
+            // This local is shared by all branches and is reassigned before each use.
             string url;
-            bool? v;
-            bool v2;
             if (m.Game == "1" || m.Game == "4")
             {
-                CBackImage.Visibility = VS;
+                CBackImage.Visibility = Visibility.Visible;
                 // With no selected game, only the background is shown. Names, flags and labels
                 // keep whatever an earlier call left in them.
                 if (m.Data.SelectedGameInfo == null)
@@ -58,15 +54,15 @@ namespace TKD_OP
                         // GameInfos, StartTime and PreIndex are reset only in the nothing state.
                         // Redrawing during the ready, running or scoring states leaves them
                         // untouched.
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
                         // The four parts are joined with two spaces, e.g. "A", "B", "C", "D" gives
                         // "A  B  C  D".
-                        clabelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        clabelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         clabelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         // The flag path comes from the NOC code, e.g. "KOR" gives
@@ -117,9 +113,7 @@ namespace TKD_OP
                         // A nullable bool that holds false only when the box is plainly unchecked.
                         // A checked or indeterminate (null) box both leave the round 2 label
                         // unfilled.
-                        v = m.SkipRoundCheckBox.IsChecked;
-                        v2 = false;
-                        if ((v.GetValueOrDefault() == v2) && v.HasValue && m.RoundComboBox2.SelectedIndex >= 0)
+                        if (m.SkipRoundCheckBox.IsChecked == false && m.RoundComboBox2.SelectedIndex >= 0)
                         {
                             clabelRound2.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox2.SelectedItem).Content;
                         }
@@ -132,10 +126,10 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         } else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -146,11 +140,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -159,11 +153,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
 
@@ -174,11 +168,11 @@ namespace TKD_OP
                             setDisplayCutoff1(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 2)
@@ -186,11 +180,11 @@ namespace TKD_OP
                             setDisplayCutoff2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 3)
@@ -205,12 +199,12 @@ namespace TKD_OP
                 }
                 // The marker images double as the record of which round is active. When neither is
                 // visible, both labels keep the white set at the top.
-                if (clabelRound1Image.Visibility == VS)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == VS)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -221,9 +215,9 @@ namespace TKD_OP
                 // IsChungFirst picks one of two backgrounds. It also decides which competitor
                 // fills the "chung" and "hong" controls below.
                 if (MainWindow.sData.IsChungFirst())
-                    TBackImage.Visibility = VS;
+                    TBackImage.Visibility = Visibility.Visible;
                 else 
-                    TBackImage_2.Visibility = VS;
+                    TBackImage_2.Visibility = Visibility.Visible;
                 if (m.Data.SelectedGameInfo == null)
                 {
                 }
@@ -237,13 +231,13 @@ namespace TKD_OP
                         // ready, start, stop and scored states call
                         // setDisplayTournamentsBackAlpha.
                         setDisplayTournamentsBackAlpha2(m);
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
-                        labelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        labelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         labelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         // The chung* and hong* controls are screen positions, not fixed
@@ -348,11 +342,9 @@ namespace TKD_OP
                         {
                             labelRound1.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox1.SelectedItem).Content;
                         }
-                        v = m.SkipRoundCheckBox.IsChecked;
-                        v2 = false;
                         // The same rule as the single layout applies: round 2 is labelled only
                         // when the skip box is exactly unchecked.
-                        if ((v.GetValueOrDefault() == v2) && v.HasValue && m.RoundComboBox2.SelectedIndex >= 0)
+                        if (m.SkipRoundCheckBox.IsChecked == false && m.RoundComboBox2.SelectedIndex >= 0)
                         {
                             labelRound2.Content = ((System.Windows.Controls.ComboBoxItem)m.RoundComboBox2.SelectedItem).Content;
                         }
@@ -366,13 +358,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             {
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -384,13 +376,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             { 
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -402,13 +394,13 @@ namespace TKD_OP
                         if (m.InGameRound1)
                         {
                             {
-                                labelRound1Image.Visibility = VS;
+                                labelRound1Image.Visibility = Visibility.Visible;
                             }
                         }
                         else
                         {
                             {
-                                labelRound2Image.Visibility = VS;
+                                labelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                     }
@@ -432,11 +424,11 @@ namespace TKD_OP
                                 setDisplayTournaments1(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = VS;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = VS;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
                             if (m.InDisplayScoringCount == 2)
@@ -444,11 +436,11 @@ namespace TKD_OP
                                 setDisplayTournaments2(m);
                                 if (m.InGameRound1)
                                 {
-                                    labelRound1Image.Visibility = VS;
+                                    labelRound1Image.Visibility = Visibility.Visible;
                                 }
                                 else
                                 {
-                                    labelRound2Image.Visibility = VS;
+                                    labelRound2Image.Visibility = Visibility.Visible;
                                 }
                             }
                             if (m.InDisplayScoringCount == 3)
@@ -462,12 +454,12 @@ namespace TKD_OP
                 }
                 // This highlight rule matches the single layout, applied to the head-to-head round
                 // controls.
-                if (labelRound1Image.Visibility == VS)
+                if (labelRound1Image.Visibility == Visibility.Visible)
                 {
                     labelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (labelRound2Image.Visibility == VS)
+                if (labelRound2Image.Visibility == Visibility.Visible)
                 {
                     labelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     labelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -476,7 +468,7 @@ namespace TKD_OP
             // Freestyle reuses the single-competitor controls and background.
             if (m.Game == "3")
             {
-                CBackImage.Visibility = VS;
+                CBackImage.Visibility = Visibility.Visible;
                 if (m.Data.SelectedGameInfo == null)
                 {
                 }
@@ -486,13 +478,13 @@ namespace TKD_OP
                     if (m.InGameState == MainWindow.GS_NOTHING)
                     {
                         setDisplayCutoffBack(m);
-                        GameInfos[0] = m.Data.SelectedGameInfo.GameType;
-                        GameInfos[1] = m.Data.SelectedGameInfo.GameCategory;
-                        GameInfos[2] = m.Data.SelectedGameInfo.GameDivision;
-                        GameInfos[3] = m.Data.SelectedGameInfo.GamePhase;
+                        GameInfos[(int)GIType.GT] = m.Data.SelectedGameInfo.GameType;
+                        GameInfos[(int)GIType.GC] = m.Data.SelectedGameInfo.GameCategory;
+                        GameInfos[(int)GIType.GV] = m.Data.SelectedGameInfo.GameDivision;
+                        GameInfos[(int)GIType.GP] = m.Data.SelectedGameInfo.GamePhase;
 
                         StartTime = DateTimeOffset.Now.ToUnixTimeMilliseconds();
-                        clabelGameInfo2.Text = GameInfos[0] + "  " + GameInfos[1] + "  " + GameInfos[2] + "  " + GameInfos[3];
+                        clabelGameInfo2.Text = GameInfos[(int)GIType.GT] + "  " + GameInfos[(int)GIType.GC] + "  " + GameInfos[(int)GIType.GV] + "  " + GameInfos[(int)GIType.GP];
                         PreIndex = 0;
                         clabelGameNumber.Content = m.Data.SelectedGameInfo.GameNo2;
                         url = "/images/NOC/" + m.Data.SelectedGameInfo.ChungNOC + ".jpg";
@@ -537,10 +529,10 @@ namespace TKD_OP
                         clabelTime.Background = null;
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         } else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_STOP)
@@ -549,11 +541,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
                     if (m.InGameState == MainWindow.GS_SCORED)
@@ -562,11 +554,11 @@ namespace TKD_OP
                         clabelTime.Background = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF666666");
                         if (m.InGameRound1)
                         {
-                            clabelRound1Image.Visibility = VS;
+                            clabelRound1Image.Visibility = Visibility.Visible;
                         }
                         else
                         {
-                            clabelRound2Image.Visibility = VS;
+                            clabelRound2Image.Visibility = Visibility.Visible;
                         }
                     }
 
@@ -585,11 +577,11 @@ namespace TKD_OP
                             setDisplayFreestyle2(m);
                             if (m.InGameRound1)
                             {
-                                clabelRound1Image.Visibility = VS;
+                                clabelRound1Image.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                clabelRound2Image.Visibility = VS;
+                                clabelRound2Image.Visibility = Visibility.Visible;
                             }
                         }
                         if (m.InDisplayScoringCount == 3)
@@ -603,12 +595,12 @@ namespace TKD_OP
                         }
                     }
                 }
-                if (clabelRound1Image.Visibility == VS)
+                if (clabelRound1Image.Visibility == Visibility.Visible)
                 {
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
                 }
-                if (clabelRound2Image.Visibility == VS)
+                if (clabelRound2Image.Visibility == Visibility.Visible)
                 {
                     clabelRound2.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffbf00");
                     clabelRound1.Foreground = (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFrom("#ffffffff");
@@ -624,15 +616,13 @@ namespace TKD_OP
             // reset at the top.
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
-                v = m.ChungWithdraw.IsChecked;
-                v2 = true;
                 // Only an explicit check counts. An indeterminate (null) box shows no overlay.
-                if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                if (m.ChungWithdraw.IsChecked == true)
                 {
                     if (m.Data.IsLanguageEn())
-                        WidthdrawImage.Visibility = VS;
+                        WithdrawImage.Visibility = Visibility.Visible;
                     else
-                        WidthdrawKrImage.Visibility = VS;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
@@ -642,51 +632,43 @@ namespace TKD_OP
                 // at once.
                 if (MainWindow.sData.IsChungFirst())
                 {
-                    v = m.ChungWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.ChungWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWidthdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            blueWidthdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 else
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.HongWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
-                            blueWidthdrawImage.Visibility = VS;
+                            blueWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            blueWidthdrawKrImage.Visibility = VS;
+                            blueWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 // The red position is the mirror of blue: Hong's box when Chung is first, Chung's
                 // otherwise.
                 if (MainWindow.sData.IsChungFirst())
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.HongWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWidthdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = Visibility.Visible;
                         else 
-                            redWidthdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 } else
                 {
-                    v = m.ChungWithdraw.IsChecked;
-                    v2 = true;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                    if (m.ChungWithdraw.IsChecked == true)
                     {
                         if (m.Data.IsLanguageEn())
-                            redWidthdrawImage.Visibility = VS;
+                            redWithdrawImage.Visibility = Visibility.Visible;
                         else
-                            redWidthdrawKrImage.Visibility = VS;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
             }
@@ -712,45 +694,40 @@ namespace TKD_OP
             // For the codes listed here, the single withdrawal overlay follows Chung's box alone.
             if (m.Game == "1" || m.Game == "3" || m.Game == "4")
             {
-                var v = m.ChungWithdraw.IsChecked;
-                var v2 = true;
-                if ((v.GetValueOrDefault() == v2) && v.HasValue)
+                if (m.ChungWithdraw.IsChecked == true)
                 {
                     // Exactly one language version is shown and the other is hidden explicitly, so
                     // a language change while the overlay is up cannot leave both visible.
                     if (m.Data.IsLanguageEn())
                     {
-                        WidthdrawImage.Visibility = Visibility.Visible;
-                        WidthdrawKrImage.Visibility = Visibility.Hidden;
+                        WithdrawImage.Visibility = Visibility.Visible;
+                        WithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        WidthdrawImage.Visibility = Visibility.Hidden;
-                        WidthdrawKrImage.Visibility = Visibility.Visible;
+                        WithdrawImage.Visibility = Visibility.Hidden;
+                        WithdrawKrImage.Visibility = Visibility.Visible;
                     }
                 }
                 else
                 {
-                    WidthdrawImage.Visibility = Visibility.Hidden;
-                    WidthdrawKrImage.Visibility = Visibility.Hidden;
+                    WithdrawImage.Visibility = Visibility.Hidden;
+                    WithdrawKrImage.Visibility = Visibility.Hidden;
                 }
             }
             if (m.Game == "2" || m.Game == "5")
             {
-                var v = m.ChungWithdraw.IsChecked;
-                var v2 = true;
                 bool blueWithdraw;
                 // Blue means the competitor in the blue position withdrew. That is Chung with
                 // Chung first, or, through the else branch, Hong with Hong first. The same
                 // nullable test as above applies, so null counts as not withdrawn.
-                if ((v.GetValueOrDefault() == v2) && v.HasValue && m.Data.IsChungFirst())
+                if (m.ChungWithdraw.IsChecked == true && m.Data.IsChungFirst())
                 {
                     blueWithdraw = true;
                 }
                 else
                 {
-                    v = m.HongWithdraw.IsChecked;
-                    blueWithdraw = (v.GetValueOrDefault() == v2) && v.HasValue && !m.Data.IsChungFirst();
+                    blueWithdraw = m.HongWithdraw.IsChecked == true && !m.Data.IsChungFirst();
                 }
                 // At most one side is shown. When blue is set, both red images are hidden even if
                 // the other competitor's box is checked too.
@@ -758,55 +735,53 @@ namespace TKD_OP
                 {
                     if (m.Data.IsLanguageEn())
                     {
-                        blueWidthdrawImage.Visibility = Visibility.Visible;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Visible;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        blueWidthdrawKrImage.Visibility = Visibility.Visible;
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Visible;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
                     }
-                    redWidthdrawImage.Visibility = Visibility.Hidden;
-                    redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                    redWithdrawImage.Visibility = Visibility.Hidden;
+                    redWithdrawKrImage.Visibility = Visibility.Hidden;
                 }
                 else
                 {
                     // Red is tested only when blue is not set. It is the mirror mapping: Chung
                     // with Hong first, or Hong with Chung first.
-                    v = m.ChungWithdraw.IsChecked;
                     bool redWithdraw;
-                    if ((v.GetValueOrDefault() == v2) && v.HasValue && !m.Data.IsChungFirst())
+                    if (m.ChungWithdraw.IsChecked == true && !m.Data.IsChungFirst())
                     {
                         redWithdraw = true;
                     }
                     else
                     {
-                        v = m.HongWithdraw.IsChecked;
-                        redWithdraw = (v.GetValueOrDefault() == v2) && v.HasValue && m.Data.IsChungFirst();
+                        redWithdraw = m.HongWithdraw.IsChecked == true && m.Data.IsChungFirst();
                     }
                     if (redWithdraw)
                     {
                         if (m.Data.IsLanguageEn())
                         {
-                            redWidthdrawImage.Visibility = Visibility.Visible;
-                            redWidthdrawKrImage.Visibility = Visibility.Hidden;
+                            redWithdrawImage.Visibility = Visibility.Visible;
+                            redWithdrawKrImage.Visibility = Visibility.Hidden;
                         }
                         else
                         {
-                            redWidthdrawKrImage.Visibility = Visibility.Visible;
-                            redWidthdrawImage.Visibility = Visibility.Hidden;
+                            redWithdrawKrImage.Visibility = Visibility.Visible;
+                            redWithdrawImage.Visibility = Visibility.Hidden;
                         }
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                     else
                     {
                         // When neither position has withdrawn, all four withdrawal images are
                         // cleared in both languages.
-                        redWidthdrawImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawImage.Visibility = Visibility.Hidden;
-                        redWidthdrawKrImage.Visibility = Visibility.Hidden;
-                        blueWidthdrawKrImage.Visibility = Visibility.Hidden;
+                        redWithdrawImage.Visibility = Visibility.Hidden;
+                        blueWithdrawImage.Visibility = Visibility.Hidden;
+                        redWithdrawKrImage.Visibility = Visibility.Hidden;
+                        blueWithdrawKrImage.Visibility = Visibility.Hidden;
                     }
                 }
             }
