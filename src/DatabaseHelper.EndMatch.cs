@@ -26,7 +26,7 @@ namespace TKD_OP
             string p_Round = ((m.InGameRound1) ? "1" : "2");
             string p_DropOut = "B";
             string p_DropOut_Team = "N";
-            string p_DropOut_UdungI = "";
+            string p_DropOut_Gubun = "";
 
             string p_Win_Br_gubun = "B";
 
@@ -37,12 +37,12 @@ namespace TKD_OP
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
                     p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut_Gubun = "B";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
                     p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut_Gubun = "B";
                 }
             }
             else
@@ -54,25 +54,25 @@ namespace TKD_OP
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
                     p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
                     p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.HongWithdraw.IsChecked.Value)
                 {
                     p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "R";
+                    p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
                 else if (m.HongDisqualification.IsChecked.Value)
                 {
                     p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "R";
+                    p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
                 else
@@ -112,7 +112,7 @@ namespace TKD_OP
                         // appended, e.g. "name(3)". A seat with no referee yields no row, and
                         // since Oracle treats '' as NULL the column becomes NULL. More than one
                         // matching row makes Oracle raise an error, and the method returns false.
-                        string l_str_OvertimeUpdate = @"update  tkdpmsersltm 
+                        string l_str_RefereeUpdate = @"update  tkdpmsersltm 
    set  referee1   = nvl ( (select short_name || '(1)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 1 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
        ,referee2   = nvl ( (select short_name || '(2)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 2 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
        ,referee3   = nvl ( (select short_name || '(3)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 3 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
@@ -127,7 +127,7 @@ namespace TKD_OP
     and  stage_code = :p_stageNo 
     and  game_code  = :p_gameNo  ";
 
-                        l_cmd.CommandText = l_str_OvertimeUpdate;
+                        l_cmd.CommandText = l_str_RefereeUpdate;
                         // :p_judge appears seven times in the statement, and binding by name lets
                         // one parameter serve all of them.
                         l_cmd.BindByName = true;
@@ -225,7 +225,7 @@ namespace TKD_OP
 
                     l_cmd.Parameters.Add("A_DROP_OUT_GUBUN", OracleDbType.Varchar2);
                     l_cmd.Parameters[l_num].Direction = ParameterDirection.Input;
-                    l_cmd.Parameters[l_num].Value = p_DropOut_UdungI;
+                    l_cmd.Parameters[l_num].Value = p_DropOut_Gubun;
                     Console.WriteLine("A_DROP_OUT_GUBUN = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 
@@ -316,9 +316,9 @@ namespace TKD_OP
 
                         // A NULL group_gubun makes GetString throw. The load then ends with an
                         // error after the groups already added.
-                        string card = l_reader.GetString(0);
+                        string group = l_reader.GetString(0);
                         ComboBoxItem comboBoxItem1 = new ComboBoxItem();
-                        comboBoxItem1.Content = card + " GROUP";
+                        comboBoxItem1.Content = group + " GROUP";
                         m.JudgeGroupComboBox.Items.Add(comboBoxItem1);
                         l_num++;
                     }

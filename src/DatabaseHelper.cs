@@ -384,8 +384,8 @@ where  main_code = '77'
 order by sub_code ";
                         System.Console.WriteLine(comm.CommandText);
                         dataReader = comm.ExecuteReader();
-                        List<String> ss = new List<string>();
-                        List<String> ss1 = new List<string>();
+                        List<String> enNames = new List<string>();
+                        List<String> krNames = new List<string>();
                         
                         // Each column is added in its own try, so a value that GetString cannot
                         // read is skipped in that list only. The two lists can then differ in
@@ -394,7 +394,7 @@ order by sub_code ";
                         {
                             try
                             {
-                                ss.Add(dataReader.GetString(0));
+                                enNames.Add(dataReader.GetString(0));
                             }
                             catch (Exception msg)
                             {
@@ -403,7 +403,7 @@ order by sub_code ";
                             
                             try
                             {
-                                ss1.Add(dataReader.GetString(1));
+                                krNames.Add(dataReader.GetString(1));
                             } catch(Exception msg)
                             {
 
@@ -413,10 +413,10 @@ order by sub_code ";
                          
                         // The language arrays and SetLanguage are updated only when both lists
                         // have the same count. Otherwise the previous arrays stay.
-                        if (ss.Count == ss1.Count)
+                        if (enNames.Count == krNames.Count)
                         {
-                            MainWindow.TKD_EN_NAME = ss.ToArray();
-                            MainWindow.TKD_KR_NAME = ss1.ToArray();
+                            MainWindow.TKD_EN_NAME = enNames.ToArray();
+                            MainWindow.TKD_KR_NAME = krNames.ToArray();
 
                             m.SetLanguage();
                         }
@@ -440,9 +440,9 @@ where ( tour_code ,  tour_cnt ) in (  select tour_code , tour_cnt
                         // The box is emptied and the placeholder goes first, so the group items
                         // start at index 1 in the combo box.
                         m.JudgeGroupComboBox.Items.Clear();
-                        ComboBoxItem initval = new ComboBoxItem();
-                        initval.Content = "Select a group"; 
-                        m.JudgeGroupComboBox.Items.Add(initval);
+                        ComboBoxItem placeholderItem = new ComboBoxItem();
+                        placeholderItem.Content = "Select a group"; 
+                        m.JudgeGroupComboBox.Items.Add(placeholderItem);
 
                         int i = 0;
                         while (dataReader.Read())
@@ -456,9 +456,9 @@ where ( tour_code ,  tour_cnt ) in (  select tour_code , tour_cnt
                             // A null group_gubun throws here, which ends the method with false
                             // after some items may already have been added.
                             string group = dataReader.GetString(0);
-                            ComboBoxItem temp = new ComboBoxItem();
-                            temp.Content = group + " group";
-                            m.JudgeGroupComboBox.Items.Add(temp);
+                            ComboBoxItem groupItem = new ComboBoxItem();
+                            groupItem.Content = group + " group";
+                            m.JudgeGroupComboBox.Items.Add(groupItem);
                             i++;
                         }
                         // Selects the placeholder, so no group is selected after loading.

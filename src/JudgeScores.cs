@@ -161,10 +161,10 @@ namespace TKD_OP
                 // With three judges all marks are kept and averaged over 3; for example, accuracy
                 // totals 7, 7 and 8 sum to 22, giving about 7.33. The string from GetScoreString2
                 // is parsed back and scaled by 10.
-                string second1 = MainWindow.GetScoreString2(TotalA / 3.0f);
-                string second2 = MainWindow.GetScoreString2(TotalP / 3.0f);
-                ArgA = float.Parse(second1) * 10;
-                ArgP = float.Parse(second2) * 10;
+                string avgAText = MainWindow.GetScoreString2(TotalA / 3.0f);
+                string avgPText = MainWindow.GetScoreString2(TotalP / 3.0f);
+                ArgA = float.Parse(avgAText) * 10;
+                ArgP = float.Parse(avgPText) * 10;
                 // With three or five judges, ArgT is the sum of the two scaled averages and is not
                 // derived from TotalT.
                 ArgT = ArgA + ArgP;
@@ -197,10 +197,10 @@ namespace TKD_OP
                     // accuracy totals {7,8,6,8,5} sum to 34; dropping 8 and 5 leaves 21, and 21 /
                     // 3 = 7.0. MaxA becomes 2 and MinA becomes 5. The string from GetScoreString2
                     // is parsed back and multiplied by 10.
-                    string second1 = MainWindow.GetScoreString2((TotalA - minValue_A - maxValue_A) / 3.0f);
-                    string second2 = MainWindow.GetScoreString2((TotalP - minValue_P - maxValue_P) / 3.0f);
-                    ArgA = float.Parse(second1) * 10;
-                    ArgP = float.Parse(second2) * 10;
+                    string avgAText = MainWindow.GetScoreString2((TotalA - minValue_A - maxValue_A) / 3.0f);
+                    string avgPText = MainWindow.GetScoreString2((TotalP - minValue_P - maxValue_P) / 3.0f);
+                    ArgA = float.Parse(avgAText) * 10;
+                    ArgP = float.Parse(avgPText) * 10;
                     ArgT = ArgA + ArgP;
                     FinalPoint = ArgT - Deducate;
                 }
@@ -278,12 +278,12 @@ namespace TKD_OP
                         // {5,5,6,4,5} give TotalA 41; dropping 4, 2, 6 and 4 leaves 25, and 25 / 3
                         // ≈ 8.33 goes to GetScoreString2. This holds only if each judge's GetCA()
                         // equals CA1_R1 + CA2_R1.
-                        string second1 = MainWindow.GetScoreString2((TotalA - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp) / 3.0f);
+                        string avgAText = MainWindow.GetScoreString2((TotalA - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp) / 3.0f);
                         // Three presentation items each drop a high and a low. This relies on each
                         // judge's GetCP() equalling CP1_R1 + CP2_R1 + CP3_R1.
-                        string second2 = MainWindow.GetScoreString2((TotalP - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 3.0f);
-                        ArgA = float.Parse(second1) * 10;
-                        ArgP = float.Parse(second2) * 10;
+                        string avgPText = MainWindow.GetScoreString2((TotalP - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 3.0f);
+                        ArgA = float.Parse(avgAText) * 10;
+                        ArgP = float.Parse(avgPText) * 10;
                         ArgT = ArgA + ArgP;
                         FinalPoint = ArgT - Deducate;
                     }
@@ -394,14 +394,14 @@ namespace TKD_OP
                         // Six accuracy items each drop a high and a low, leaving three marks per
                         // item, hence /3. This relies on each judge's GetFA() equalling FA1_R1
                         // through FA6_R1 summed.
-                        string second1 = MainWindow.GetScoreString2((TotalA - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
+                        string avgAText = MainWindow.GetScoreString2((TotalA - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
                                             - Min_FA1_R1_Temp - Min_FA2_R1_Temp - Min_FA3_R1_Temp - Min_FA4_R1_Temp - Min_FA5_R1_Temp - Min_FA6_R1_Temp) / 3.0f);
                         // Four presentation items each drop a high and a low. This relies on
                         // GetFP() equalling FP1_R1 through FP4_R1 summed.
-                        string second2 = MainWindow.GetScoreString2((TotalP - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
+                        string avgPText = MainWindow.GetScoreString2((TotalP - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
                             - Min_FP1_R1_Temp - Min_FP2_R1_Temp - Min_FP3_R1_Temp - Min_FP4_R1_Temp) / 3.0f);
-                        ArgA = float.Parse(second1) * 10;
-                        ArgP = float.Parse(second2) * 10;
+                        ArgA = float.Parse(avgAText) * 10;
+                        ArgP = float.Parse(avgPText) * 10;
                         ArgT = ArgA + ArgP;
                         FinalPoint = ArgT - Deducate;
                     }
