@@ -24,8 +24,7 @@ namespace TKD_OP
             string p_gameNo = m.Data.SelectedGameInfo.GameNo;
 
             string p_Round = ((m.InGameRound1) ? "1" : "2");
-            string p_DropOut = "B";
-            string p_DropOut_Team = "N";
+            string p_DropOut = "N";
             string p_DropOut_Gubun = "";
 
             string p_Win_Br_gubun = "B";
@@ -36,12 +35,12 @@ namespace TKD_OP
             {
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
+                    p_DropOut = "Y";
                     p_DropOut_Gubun = "B";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
+                    p_DropOut = "X";
                     p_DropOut_Gubun = "B";
                 }
             }
@@ -53,25 +52,25 @@ namespace TKD_OP
                 // "B" for Chung and "R" for Hong, and the other side wins.
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
+                    p_DropOut = "Y";
                     p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
+                    p_DropOut = "X";
                     p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.HongWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
+                    p_DropOut = "Y";
                     p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
                 else if (m.HongDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
+                    p_DropOut = "X";
                     p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
@@ -219,7 +218,7 @@ namespace TKD_OP
 
                     l_cmd.Parameters.Add("A_DROP_OUT", OracleDbType.Varchar2);
                     l_cmd.Parameters[l_num].Direction = ParameterDirection.Input;
-                    l_cmd.Parameters[l_num].Value = p_DropOut_Team;
+                    l_cmd.Parameters[l_num].Value = p_DropOut;
                     Console.WriteLine("A_DROP_OUT = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 
@@ -390,7 +389,7 @@ namespace TKD_OP
         /// </summary>
         public static string StringValue(int p, float i)
         {
-            float val = ((float)i) / 10f;
+            float val = i / 10f;
             string ret = "";
 
             if (p == 1)

@@ -26,9 +26,6 @@ namespace TKD_OP
 
                     cmd = conn.CreateCommand();
 
-                    int rows = 0;
-
-
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandText = "P_READY_PRC01"; //Stored Procedure
                     int i = 0;
@@ -110,7 +107,7 @@ namespace TKD_OP
 
                     Console.WriteLine(cmd.CommandText);
 
-                    rows = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     Console.WriteLine("Connect End");
                 }
                 catch (Exception e)
@@ -159,8 +156,6 @@ namespace TKD_OP
 
                     cmd = conn.CreateCommand();
 
-                    int rows = 0;
-
                     // Each code has single quotes doubled, so O'K becomes O''K, and a null becomes
                     // an empty string. Each Replace works on the text produced so far, so a value
                     // containing a later marker such as "#P3#" is itself replaced.
@@ -176,7 +171,7 @@ namespace TKD_OP
 
                     // The statement runs with the default CommandType, Text. A failure comes back
                     // as an exception, caught below.
-                    rows = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     Console.WriteLine("Connect End");
                 }
                 catch (Exception e)

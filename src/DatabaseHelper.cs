@@ -351,12 +351,12 @@ and (a.tour_code,a.tour_cnt) in (select tour_code,tour_cnt from tkdtour where us
         public static OracleConnection GetConnection(String serverIp)
         {
             string strConnection = ConnectionString(serverIp);
-            return new OracleConnection(strConnection); ;
+            return new OracleConnection(strConnection);
         }
         public static OracleConnection GetConnection()
         {
             string strConnection = ConnectionString(null);
-            return new OracleConnection(strConnection); ;
+            return new OracleConnection(strConnection);
         }
 
         /// <summary>
