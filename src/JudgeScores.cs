@@ -17,7 +17,7 @@ namespace TKD_OP
         /// Subtracted once, unscaled, after averaging and any dropping. FinalPoint can go below
         /// zero when deductions exceed the averaged total.
         /// </summary>
-        public int Deducate = 0;
+        public int Deduction = 0;
         public int MaxA = 0;
         public int MinA = 0;
         public int MaxP = 0;
@@ -148,7 +148,7 @@ namespace TKD_OP
                 ArgA = TotalA;
                 ArgP = TotalP;
                 ArgT = TotalT;
-                FinalPoint = ArgT - Deducate;
+                FinalPoint = ArgT - Deduction;
             }
             if (judgeCount == 3)
             {
@@ -168,7 +168,7 @@ namespace TKD_OP
                 // With three or five judges, ArgT is the sum of the two scaled averages and is not
                 // derived from TotalT.
                 ArgT = ArgA + ArgP;
-                FinalPoint = ArgT - Deducate;
+                FinalPoint = ArgT - Deduction;
             }
             if (MainWindow.sData.IsDeleteMaxMinByJudge())
             {
@@ -202,7 +202,7 @@ namespace TKD_OP
                     ArgA = float.Parse(avgAText) * 10;
                     ArgP = float.Parse(avgPText) * 10;
                     ArgT = ArgA + ArgP;
-                    FinalPoint = ArgT - Deducate;
+                    FinalPoint = ArgT - Deduction;
                 }
                 if (judgeCount == 7)
                 {
@@ -232,7 +232,7 @@ namespace TKD_OP
                     // when each judge's total getter equals the sum of its accuracy and
                     // presentation getters.
                     ArgT = (TotalT - minValue_A - maxValue_A - minValue_P - maxValue_P) / 5.0f;
-                    FinalPoint = ArgT - Deducate;
+                    FinalPoint = ArgT - Deduction;
                 }
             }
             else
@@ -285,7 +285,7 @@ namespace TKD_OP
                         ArgA = float.Parse(avgAText) * 10;
                         ArgP = float.Parse(avgPText) * 10;
                         ArgT = ArgA + ArgP;
-                        FinalPoint = ArgT - Deducate;
+                        FinalPoint = ArgT - Deduction;
                     }
                     if (judgeCount == 7)
                     {
@@ -328,7 +328,7 @@ namespace TKD_OP
                         // matches ArgA + ArgP only if each judge's GetCT() equals GetCA() +
                         // GetCP().
                         ArgT = (TotalT - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 5.0f;
-                        FinalPoint = ArgT - Deducate;
+                        FinalPoint = ArgT - Deduction;
                     }
                 }
                 else
@@ -403,7 +403,7 @@ namespace TKD_OP
                         ArgA = float.Parse(avgAText) * 10;
                         ArgP = float.Parse(avgPText) * 10;
                         ArgT = ArgA + ArgP;
-                        FinalPoint = ArgT - Deducate;
+                        FinalPoint = ArgT - Deduction;
                     }
                     if (judgeCount == 7)
                     {
@@ -475,7 +475,7 @@ namespace TKD_OP
                             - Min_FA1_R1_Temp - Min_FA2_R1_Temp - Min_FA3_R1_Temp - Min_FA4_R1_Temp - Min_FA5_R1_Temp - Min_FA6_R1_Temp
                             - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
                             - Min_FP1_R1_Temp - Min_FP2_R1_Temp - Min_FP3_R1_Temp - Min_FP4_R1_Temp) / 5.0f;
-                        FinalPoint = ArgT - Deducate;
+                        FinalPoint = ArgT - Deduction;
                     }
 
                 }

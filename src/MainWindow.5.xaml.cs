@@ -224,7 +224,7 @@ namespace TKD_OP
                                 temp += top + "_A_AVG=" + GetScoreString(js.ArgA) + Environment.NewLine;
                                 temp += top + "_P_AVG=" + GetScoreString(js.ArgP) + Environment.NewLine;
                                 temp += top + "_T_AVG=" + GetScoreString(js.ArgT) + Environment.NewLine;
-                                temp += top + "_D=" + GetScoreString(js.Deducate) + Environment.NewLine;
+                                temp += top + "_D=" + GetScoreString(js.Deduction) + Environment.NewLine;
                                 temp += top + "_T=" + GetScoreString(js.TotalT) + Environment.NewLine;
                                 temp += top + "_F=" + GetScoreString(js.FinalPoint) + Environment.NewLine;
                             }
@@ -264,7 +264,7 @@ namespace TKD_OP
                                 temp += top + "_A_AVG=" + GetScoreString(js.ArgA) + Environment.NewLine;
                                 temp += top + "_P_AVG=" + GetScoreString(js.ArgP) + Environment.NewLine;
                                 temp += top + "_T_AVG=" + GetScoreString(js.ArgT) + Environment.NewLine;
-                                temp += top + "_D=" + GetScoreString(js.Deducate) + Environment.NewLine;
+                                temp += top + "_D=" + GetScoreString(js.Deduction) + Environment.NewLine;
                                 temp += top + "_T=" + GetScoreString(js.TotalT) + Environment.NewLine;
                                 temp += top + "_F=" + GetScoreString(js.FinalPoint) + Environment.NewLine;
                             }

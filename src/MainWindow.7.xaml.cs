@@ -73,7 +73,7 @@ namespace TKD_OP {
                 
                 HongSumA1.Content = GetScoreString(Scores.ArgA);
                 HongSumP1.Content = GetScoreString(Scores.ArgP);
-                HongSumD1.Content = GetScoreString(Scores.Deducate);
+                HongSumD1.Content = GetScoreString(Scores.Deduction);
                 HongSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 HongSumA1.Content = "";
@@ -89,7 +89,7 @@ namespace TKD_OP {
                 
                 HongSumA2.Content = GetScoreString(Scores.ArgA);
                 HongSumP2.Content = GetScoreString(Scores.ArgP);
-                HongSumD2.Content = GetScoreString(Scores.Deducate);
+                HongSumD2.Content = GetScoreString(Scores.Deduction);
                 HongSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 HongSumA2.Content = "";
@@ -125,7 +125,7 @@ namespace TKD_OP {
 
                 ChungSumA1.Content = GetScoreString(Scores.ArgA);
                 ChungSumP1.Content = GetScoreString(Scores.ArgP);
-                ChungSumD1.Content = GetScoreString(Scores.Deducate);
+                ChungSumD1.Content = GetScoreString(Scores.Deduction);
                 ChungSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 ChungSumA1.Content = "";
@@ -141,7 +141,7 @@ namespace TKD_OP {
 
                 ChungSumA2.Content = GetScoreString(Scores.ArgA);
                 ChungSumP2.Content = GetScoreString(Scores.ArgP);
-                ChungSumD2.Content = GetScoreString(Scores.Deducate);
+                ChungSumD2.Content = GetScoreString(Scores.Deduction);
                 ChungSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 ChungSumA2.Content = "";
@@ -177,7 +177,7 @@ namespace TKD_OP {
                 GetInGameLabel(true, "A", "A").Content = GetScoreString(Scores.ArgA);
                 GetInGameLabel(true, "P", "A").Content = GetScoreString(Scores.ArgP);
                 GetInGameLabel(true, "T", "A").Content = GetScoreString(Scores.ArgT);
-                GetInGameLabel(true, "T", "D").Content = GetScoreString(Scores.Deducate);
+                GetInGameLabel(true, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(true, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 
                 SolidColorBrush Blue = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0000FF");
@@ -214,7 +214,7 @@ namespace TKD_OP {
                 GetInGameLabel(false, "A", "A").Content = GetScoreString(Scores.ArgA);
                 GetInGameLabel(false, "P", "A").Content = GetScoreString(Scores.ArgP);
                 GetInGameLabel(false, "T", "A").Content = GetScoreString(Scores.ArgT);
-                GetInGameLabel(false, "T", "D").Content = GetScoreString(Scores.Deducate);
+                GetInGameLabel(false, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(false, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 
                 SolidColorBrush Blue = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0000FF");

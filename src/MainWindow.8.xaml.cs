@@ -512,9 +512,9 @@ namespace TKD_OP
         private void ChungMinusButtonClicked(object sender, RoutedEventArgs e)
         {
             var js = Data.SelectedGameInfo.GetJudgeScores(true, InGameRound1);
-            int v = js.Deducate;
+            int v = js.Deduction;
             if (v >= 1) v--;
-            js.Deducate = v;
+            js.Deduction = v;
             ReloadInGame();
         }
         /// <summary>
@@ -523,9 +523,9 @@ namespace TKD_OP
         private void ChungPlusButtonClicked(object sender, RoutedEventArgs e)
         {
             var js = Data.SelectedGameInfo.GetJudgeScores(true, InGameRound1);
-            int v = js.Deducate;
+            int v = js.Deduction;
             v++;
-            js.Deducate = v;
+            js.Deduction = v;
             ReloadInGame();
         }
         /// <summary>
@@ -534,17 +534,17 @@ namespace TKD_OP
         private void HongMinusButtonClicked(object sender, RoutedEventArgs e)
         {
             var js = Data.SelectedGameInfo.GetJudgeScores(false, InGameRound1);
-            int v = js.Deducate;
+            int v = js.Deduction;
             if (v >= 1) v--;
-            js.Deducate = v;
+            js.Deduction = v;
             ReloadInGame();
         }
         private void HongPlusButtonClicked(object sender, RoutedEventArgs e)
         {
             var js = Data.SelectedGameInfo.GetJudgeScores(false, InGameRound1);
-            int v = js.Deducate;
+            int v = js.Deduction;
             v++;
-            js.Deducate = v;
+            js.Deduction = v;
             ReloadInGame();
         }
         /// <summary>

@@ -108,7 +108,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				// A slot's judge number stays -1 when JudgeNo_es has no usable entry for it.
 				// int.Parse throws on null or non-numeric text, and each slot's failure is caught
@@ -697,7 +697,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					// -1 is kept for any slot whose entry in JudgeNo_es cannot be parsed.
 					int ref1_no = -1;
@@ -949,7 +949,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					// Judge numbers are taken from the same JudgeNo_es as on the blue side, so
 					// both rows record the same panel.
@@ -1326,7 +1326,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row, as in the other branches.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				int ref1_no = -1;
 				int ref2_no = -1;
@@ -1872,7 +1872,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				int ref1_no = -1;
 				int ref2_no = -1;
@@ -2414,7 +2414,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					int ref1_no = -1;
 					int ref2_no = -1;
@@ -2673,7 +2673,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					int ref1_no = -1;
 					int ref2_no = -1;
