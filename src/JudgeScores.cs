@@ -25,9 +25,9 @@ namespace TKD_OP
         public int TotalA = 0;
         public int TotalP = 0;
         public int TotalT = 0;
-        public float ArgA = 0;
-        public float ArgP = 0;
-        public float ArgT = 0;
+        public float AvgA = 0;
+        public float AvgP = 0;
+        public float AvgT = 0;
         public float FinalPoint = 0;
         public int Max_CA1_R1 = 0;
         public int Max_CA2_R1 = 0;
@@ -145,10 +145,10 @@ namespace TKD_OP
                 TotalA = (Game != "3") ? JudgeScore1.GetCA() : JudgeScore1.GetFA();
                 TotalP = (Game != "3") ? JudgeScore1.GetCP() : JudgeScore1.GetFP();
                 TotalT = (Game != "3") ? JudgeScore1.GetCT() : JudgeScore1.GetFT();
-                ArgA = TotalA;
-                ArgP = TotalP;
-                ArgT = TotalT;
-                FinalPoint = ArgT - Deduction;
+                AvgA = TotalA;
+                AvgP = TotalP;
+                AvgT = TotalT;
+                FinalPoint = AvgT - Deduction;
             }
             if (judgeCount == 3)
             {
@@ -163,12 +163,12 @@ namespace TKD_OP
                 // is parsed back and scaled by 10.
                 string avgAText = MainWindow.GetScoreString2(TotalA / 3.0f);
                 string avgPText = MainWindow.GetScoreString2(TotalP / 3.0f);
-                ArgA = float.Parse(avgAText) * 10;
-                ArgP = float.Parse(avgPText) * 10;
-                // With three or five judges, ArgT is the sum of the two scaled averages and is not
+                AvgA = float.Parse(avgAText) * 10;
+                AvgP = float.Parse(avgPText) * 10;
+                // With three or five judges, AvgT is the sum of the two scaled averages and is not
                 // derived from TotalT.
-                ArgT = ArgA + ArgP;
-                FinalPoint = ArgT - Deduction;
+                AvgT = AvgA + AvgP;
+                FinalPoint = AvgT - Deduction;
             }
             if (MainWindow.sData.IsDeleteMaxMinByJudge())
             {
@@ -199,10 +199,10 @@ namespace TKD_OP
                     // is parsed back and multiplied by 10.
                     string avgAText = MainWindow.GetScoreString2((TotalA - minValue_A - maxValue_A) / 3.0f);
                     string avgPText = MainWindow.GetScoreString2((TotalP - minValue_P - maxValue_P) / 3.0f);
-                    ArgA = float.Parse(avgAText) * 10;
-                    ArgP = float.Parse(avgPText) * 10;
-                    ArgT = ArgA + ArgP;
-                    FinalPoint = ArgT - Deduction;
+                    AvgA = float.Parse(avgAText) * 10;
+                    AvgP = float.Parse(avgPText) * 10;
+                    AvgT = AvgA + AvgP;
+                    FinalPoint = AvgT - Deduction;
                 }
                 if (judgeCount == 7)
                 {
@@ -226,13 +226,13 @@ namespace TKD_OP
                     // With seven judges five marks remain per category, and the mean is stored
                     // directly. There is no GetScoreString2 round trip and no scaling by 10,
                     // unlike the three- and five-judge paths.
-                    ArgA = (TotalA - minValue_A - maxValue_A) / 5.0f;
-                    ArgP = (TotalP - minValue_P - maxValue_P) / 5.0f;
-                    // ArgT is taken from TotalT rather than from ArgA + ArgP. The two agree only
+                    AvgA = (TotalA - minValue_A - maxValue_A) / 5.0f;
+                    AvgP = (TotalP - minValue_P - maxValue_P) / 5.0f;
+                    // AvgT is taken from TotalT rather than from AvgA + AvgP. The two agree only
                     // when each judge's total getter equals the sum of its accuracy and
                     // presentation getters.
-                    ArgT = (TotalT - minValue_A - maxValue_A - minValue_P - maxValue_P) / 5.0f;
-                    FinalPoint = ArgT - Deduction;
+                    AvgT = (TotalT - minValue_A - maxValue_A - minValue_P - maxValue_P) / 5.0f;
+                    FinalPoint = AvgT - Deduction;
                 }
             }
             else
@@ -282,10 +282,10 @@ namespace TKD_OP
                         // Three presentation items each drop a high and a low. This relies on each
                         // judge's GetCP() equalling CP1_R1 + CP2_R1 + CP3_R1.
                         string avgPText = MainWindow.GetScoreString2((TotalP - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 3.0f);
-                        ArgA = float.Parse(avgAText) * 10;
-                        ArgP = float.Parse(avgPText) * 10;
-                        ArgT = ArgA + ArgP;
-                        FinalPoint = ArgT - Deduction;
+                        AvgA = float.Parse(avgAText) * 10;
+                        AvgP = float.Parse(avgPText) * 10;
+                        AvgT = AvgA + AvgP;
+                        FinalPoint = AvgT - Deduction;
                     }
                     if (judgeCount == 7)
                     {
@@ -322,13 +322,13 @@ namespace TKD_OP
                         Min_CP3_R1 = MinIndex(arrjs_CP3_R1, Min_CP3_R1_Temp);
                         // With seven judges five marks remain per item, so the sum is divided by 5
                         // and stored without the GetScoreString2 step or scaling by 10.
-                        ArgA = (TotalA - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp) / 5.0f;
-                        ArgP = (TotalP - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 5.0f;
+                        AvgA = (TotalA - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp) / 5.0f;
+                        AvgP = (TotalP - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 5.0f;
                         // Subtracts every dropped accuracy and presentation item from TotalT. This
-                        // matches ArgA + ArgP only if each judge's GetCT() equals GetCA() +
+                        // matches AvgA + AvgP only if each judge's GetCT() equals GetCA() +
                         // GetCP().
-                        ArgT = (TotalT - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 5.0f;
-                        FinalPoint = ArgT - Deduction;
+                        AvgT = (TotalT - Max_CA1_R1_Temp - Max_CA2_R1_Temp - Min_CA1_R1_Temp - Min_CA2_R1_Temp - Max_CP1_R1_Temp - Max_CP2_R1_Temp - Max_CP3_R1_Temp - Min_CP1_R1_Temp - Min_CP2_R1_Temp - Min_CP3_R1_Temp) / 5.0f;
+                        FinalPoint = AvgT - Deduction;
                     }
                 }
                 else
@@ -400,10 +400,10 @@ namespace TKD_OP
                         // GetFP() equalling FP1_R1 through FP4_R1 summed.
                         string avgPText = MainWindow.GetScoreString2((TotalP - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
                             - Min_FP1_R1_Temp - Min_FP2_R1_Temp - Min_FP3_R1_Temp - Min_FP4_R1_Temp) / 3.0f);
-                        ArgA = float.Parse(avgAText) * 10;
-                        ArgP = float.Parse(avgPText) * 10;
-                        ArgT = ArgA + ArgP;
-                        FinalPoint = ArgT - Deduction;
+                        AvgA = float.Parse(avgAText) * 10;
+                        AvgP = float.Parse(avgPText) * 10;
+                        AvgT = AvgA + AvgP;
+                        FinalPoint = AvgT - Deduction;
                     }
                     if (judgeCount == 7)
                     {
@@ -465,17 +465,17 @@ namespace TKD_OP
                         Min_FP4_R1 = MinIndex(arrjs_FP4_R1, Min_FP4_R1_Temp);
                         // Seven judges leave five marks per item after dropping, so the sum is
                         // divided by 5 with no scaling by 10.
-                        ArgA = (TotalA - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
+                        AvgA = (TotalA - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
                             - Min_FA1_R1_Temp - Min_FA2_R1_Temp - Min_FA3_R1_Temp - Min_FA4_R1_Temp - Min_FA5_R1_Temp - Min_FA6_R1_Temp) / 5.0f;
-                        ArgP = (TotalP - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
+                        AvgP = (TotalP - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
                             - Min_FP1_R1_Temp - Min_FP2_R1_Temp - Min_FP3_R1_Temp - Min_FP4_R1_Temp) / 5.0f;
-                        // Removes all twenty dropped item marks from TotalT. This equals ArgA +
-                        // ArgP only if each judge's GetFT() equals GetFA() + GetFP().
-                        ArgT = (TotalT - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
+                        // Removes all twenty dropped item marks from TotalT. This equals AvgA +
+                        // AvgP only if each judge's GetFT() equals GetFA() + GetFP().
+                        AvgT = (TotalT - Max_FA1_R1_Temp - Max_FA2_R1_Temp - Max_FA3_R1_Temp - Max_FA4_R1_Temp - Max_FA5_R1_Temp - Max_FA6_R1_Temp
                             - Min_FA1_R1_Temp - Min_FA2_R1_Temp - Min_FA3_R1_Temp - Min_FA4_R1_Temp - Min_FA5_R1_Temp - Min_FA6_R1_Temp
                             - Max_FP1_R1_Temp - Max_FP2_R1_Temp - Max_FP3_R1_Temp - Max_FP4_R1_Temp
                             - Min_FP1_R1_Temp - Min_FP2_R1_Temp - Min_FP3_R1_Temp - Min_FP4_R1_Temp) / 5.0f;
-                        FinalPoint = ArgT - Deduction;
+                        FinalPoint = AvgT - Deduction;
                     }
 
                 }

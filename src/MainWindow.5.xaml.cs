@@ -221,9 +221,9 @@ namespace TKD_OP
                                         temp += top + "_FP4_" + (i + 1) + "=" + GetScoreString(judge.FP4_R1) + Environment.NewLine;
                                     }
                                 }
-                                temp += top + "_A_AVG=" + GetScoreString(js.ArgA) + Environment.NewLine;
-                                temp += top + "_P_AVG=" + GetScoreString(js.ArgP) + Environment.NewLine;
-                                temp += top + "_T_AVG=" + GetScoreString(js.ArgT) + Environment.NewLine;
+                                temp += top + "_A_AVG=" + GetScoreString(js.AvgA) + Environment.NewLine;
+                                temp += top + "_P_AVG=" + GetScoreString(js.AvgP) + Environment.NewLine;
+                                temp += top + "_T_AVG=" + GetScoreString(js.AvgT) + Environment.NewLine;
                                 temp += top + "_D=" + GetScoreString(js.Deduction) + Environment.NewLine;
                                 temp += top + "_T=" + GetScoreString(js.TotalT) + Environment.NewLine;
                                 temp += top + "_F=" + GetScoreString(js.FinalPoint) + Environment.NewLine;
@@ -261,9 +261,9 @@ namespace TKD_OP
                                         temp += top + "_FP4_" + (i + 1) + "=" + GetScoreString(judge.FP4_R1) + Environment.NewLine;
                                     }
                                 }
-                                temp += top + "_A_AVG=" + GetScoreString(js.ArgA) + Environment.NewLine;
-                                temp += top + "_P_AVG=" + GetScoreString(js.ArgP) + Environment.NewLine;
-                                temp += top + "_T_AVG=" + GetScoreString(js.ArgT) + Environment.NewLine;
+                                temp += top + "_A_AVG=" + GetScoreString(js.AvgA) + Environment.NewLine;
+                                temp += top + "_P_AVG=" + GetScoreString(js.AvgP) + Environment.NewLine;
+                                temp += top + "_T_AVG=" + GetScoreString(js.AvgT) + Environment.NewLine;
                                 temp += top + "_D=" + GetScoreString(js.Deduction) + Environment.NewLine;
                                 temp += top + "_T=" + GetScoreString(js.TotalT) + Environment.NewLine;
                                 temp += top + "_F=" + GetScoreString(js.FinalPoint) + Environment.NewLine;

@@ -848,7 +848,7 @@ namespace TKD_OP
             return m.ToString() + ":" + sts;
         }
         /// <summary>
-        /// Returns "6" when u is positive, "7" when negative and "8" when zero. ArgA is computed
+        /// Returns "6" when u is positive, "7" when negative and "8" when zero. AvgA is computed
         /// but does not affect u.
         /// </summary>
         public string Winner()
@@ -867,8 +867,8 @@ namespace TKD_OP
             // cfp = 7.65.
             if (!d1.IsJudgeFinish(Data.GetJudgeCount()))
             {
-                cfp = c.FinalPoint; cpa = c.ArgA; cpp = c.ArgP; ct = c.TotalT;
-                hfp = h.FinalPoint; hpa = h.ArgA; hpp = h.ArgP; ht = h.TotalT;
+                cfp = c.FinalPoint; cpa = c.AvgA; cpp = c.AvgP; ct = c.TotalT;
+                hfp = h.FinalPoint; hpa = h.AvgA; hpp = h.AvgP; ht = h.TotalT;
                 // Each value goes through GetScoreString and back through float.Parse. The
                 // comparison therefore uses the same truncated three-decimal figures the operator
                 // sees.
@@ -881,8 +881,8 @@ namespace TKD_OP
             }
             else
             {
-                cfp = c.FinalPoint + d1.FinalPoint; cpa = c.ArgA + d1.ArgA; cpp = c.ArgP + d1.ArgP; ct = c.TotalT + d1.TotalT;
-                hfp = h.FinalPoint + h1.FinalPoint; hpa = h.ArgA + h1.ArgA; hpp = h.ArgP + h1.ArgP; ht = h.TotalT + h1.TotalT;
+                cfp = c.FinalPoint + d1.FinalPoint; cpa = c.AvgA + d1.AvgA; cpp = c.AvgP + d1.AvgP; ct = c.TotalT + d1.TotalT;
+                hfp = h.FinalPoint + h1.FinalPoint; hpa = h.AvgA + h1.AvgA; hpp = h.AvgP + h1.AvgP; ht = h.TotalT + h1.TotalT;
                 cfp = float.Parse(GetScoreString(cfp / 2));
                 cpa = float.Parse(GetScoreString(cpa / 2));
                 cpp = float.Parse(GetScoreString(cpp / 2));
@@ -891,8 +891,8 @@ namespace TKD_OP
                 hpp = float.Parse(GetScoreString(hpp / 2));
             }
 
-            // With Compare giving -1, 0 or 1, final point outweighs ArgP, which outweighs TotalT.
-            // For example, equal final points, lower ArgP and higher TotalT give u = -10000 + 1 =
+            // With Compare giving -1, 0 or 1, final point outweighs AvgP, which outweighs TotalT.
+            // For example, equal final points, lower AvgP and higher TotalT give u = -10000 + 1 =
             // -9999, so the result is "7".
             int u = Compare(cfp, hfp) * 100000 + Compare(cpp, hpp) * 10000 + Compare(ct, ht);
 

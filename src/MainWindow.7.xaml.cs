@@ -71,8 +71,8 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(false, true);
                 Scores.CalculateFinish(Data.GetJudgeCount());
                 
-                HongSumA1.Content = GetScoreString(Scores.ArgA);
-                HongSumP1.Content = GetScoreString(Scores.ArgP);
+                HongSumA1.Content = GetScoreString(Scores.AvgA);
+                HongSumP1.Content = GetScoreString(Scores.AvgP);
                 HongSumD1.Content = GetScoreString(Scores.Deduction);
                 HongSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
@@ -87,8 +87,8 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(false, false);
                 Scores.CalculateFinish(Data.GetJudgeCount());
                 
-                HongSumA2.Content = GetScoreString(Scores.ArgA);
-                HongSumP2.Content = GetScoreString(Scores.ArgP);
+                HongSumA2.Content = GetScoreString(Scores.AvgA);
+                HongSumP2.Content = GetScoreString(Scores.AvgP);
                 HongSumD2.Content = GetScoreString(Scores.Deduction);
                 HongSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
@@ -123,8 +123,8 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(true, true);
                 Scores.CalculateFinish(Data.GetJudgeCount());
 
-                ChungSumA1.Content = GetScoreString(Scores.ArgA);
-                ChungSumP1.Content = GetScoreString(Scores.ArgP);
+                ChungSumA1.Content = GetScoreString(Scores.AvgA);
+                ChungSumP1.Content = GetScoreString(Scores.AvgP);
                 ChungSumD1.Content = GetScoreString(Scores.Deduction);
                 ChungSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
@@ -139,8 +139,8 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(true, false);
                 Scores.CalculateFinish(Data.GetJudgeCount());
 
-                ChungSumA2.Content = GetScoreString(Scores.ArgA);
-                ChungSumP2.Content = GetScoreString(Scores.ArgP);
+                ChungSumA2.Content = GetScoreString(Scores.AvgA);
+                ChungSumP2.Content = GetScoreString(Scores.AvgP);
                 ChungSumD2.Content = GetScoreString(Scores.Deduction);
                 ChungSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
@@ -174,9 +174,9 @@ namespace TKD_OP {
                 GetInGameLabel(true, "A", "T").Content = GetScoreString(Scores.TotalA);
                 GetInGameLabel(true, "P", "T").Content = GetScoreString(Scores.TotalP);
                 GetInGameLabel(true, "T", "T").Content = GetScoreString(Scores.TotalT);
-                GetInGameLabel(true, "A", "A").Content = GetScoreString(Scores.ArgA);
-                GetInGameLabel(true, "P", "A").Content = GetScoreString(Scores.ArgP);
-                GetInGameLabel(true, "T", "A").Content = GetScoreString(Scores.ArgT);
+                GetInGameLabel(true, "A", "A").Content = GetScoreString(Scores.AvgA);
+                GetInGameLabel(true, "P", "A").Content = GetScoreString(Scores.AvgP);
+                GetInGameLabel(true, "T", "A").Content = GetScoreString(Scores.AvgT);
                 GetInGameLabel(true, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(true, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 
@@ -211,9 +211,9 @@ namespace TKD_OP {
                 GetInGameLabel(false, "A", "T").Content = GetScoreString(Scores.TotalA);
                 GetInGameLabel(false, "P", "T").Content = GetScoreString(Scores.TotalP);
                 GetInGameLabel(false, "T", "T").Content = GetScoreString(Scores.TotalT);
-                GetInGameLabel(false, "A", "A").Content = GetScoreString(Scores.ArgA);
-                GetInGameLabel(false, "P", "A").Content = GetScoreString(Scores.ArgP);
-                GetInGameLabel(false, "T", "A").Content = GetScoreString(Scores.ArgT);
+                GetInGameLabel(false, "A", "A").Content = GetScoreString(Scores.AvgA);
+                GetInGameLabel(false, "P", "A").Content = GetScoreString(Scores.AvgP);
+                GetInGameLabel(false, "T", "A").Content = GetScoreString(Scores.AvgT);
                 GetInGameLabel(false, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(false, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 

@@ -165,8 +165,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 
@@ -748,8 +748,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -1001,8 +1001,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -1376,8 +1376,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 							 + " ,PMSE_CODE = :pmse_code"
@@ -1922,8 +1922,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 							 + " ,PMSE_CODE = :pmse_code"
@@ -2463,8 +2463,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -2722,8 +2722,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"

@@ -524,7 +524,7 @@ namespace TKD_OP
             // shows.
             JudgeScores j = m.Data.SelectedGameInfo.GetJudgeScores(true, m.InGameRound1);
             // CalculateFinish runs only when IsJudgeFinish returns true for the current judge
-            // count, and it must run before the labels below are read. Until then, ArgA, ArgP,
+            // count, and it must run before the labels below are read. Until then, AvgA, AvgP,
             // FinalPoint and TotalT are shown as JudgeScores already holds them.
             if (j.IsJudgeFinish(m.Data.GetJudgeCount()))
                 j.CalculateFinish(m.Data.GetJudgeCount());
@@ -535,8 +535,8 @@ namespace TKD_OP
             cTTScore.Visibility = v;
             // The averages and final point are formatted with GetScoreString2. The total uses
             // GetScoreString, the same formatter as the per-judge cells.
-            cAScore.Content = MainWindow.GetScoreString2(j.ArgA);
-            cPScore.Content = MainWindow.GetScoreString2(j.ArgP);
+            cAScore.Content = MainWindow.GetScoreString2(j.AvgA);
+            cPScore.Content = MainWindow.GetScoreString2(j.AvgP);
             cTScore.Content = MainWindow.GetScoreString2(j.FinalPoint);
             cTTScore.Content = MainWindow.GetScoreString(j.TotalT);
         }

@@ -58,8 +58,8 @@ namespace TKD_OP
             // CalculateFinish runs only once every judge on the current panel has scored. Before
             // that, the scores object's values are shown as they stand.
             if (scores1.IsJudgeFinish(m.Data.GetJudgeCount())) scores1.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(scores1.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(scores1.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(scores1.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(scores1.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(scores1.FinalPoint);
 
             // IsChecked is a nullable bool, and only an explicit false shows round two. An unset
@@ -72,17 +72,17 @@ namespace TKD_OP
                 this.cT2Final.Visibility = show;
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (scores2.IsJudgeFinish(m.Data.GetJudgeCount())) scores2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(scores2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(scores2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(scores2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(scores2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(scores2.FinalPoint);
 
                 // Combined results are the mean of the two rounds: final points of 7.50 and 7.70
                 // show 7.60.
                 this.c1Final.Content = MainWindow.GetScoreString2((scores2.FinalPoint + scores1.FinalPoint) / 2.0f);
-                this.c2Final.Content = MainWindow.GetScoreString2((scores2.ArgP + scores1.ArgP) / 2.0f);
+                this.c2Final.Content = MainWindow.GetScoreString2((scores2.AvgP + scores1.AvgP) / 2.0f);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((scores2.ArgA + scores1.ArgA) / 2.0f);
+                    this.c3Final.Content = MainWindow.GetScoreString2((scores2.AvgA + scores1.AvgA) / 2.0f);
                 }
                 else
                 {
@@ -95,10 +95,10 @@ namespace TKD_OP
             {
                 // With round two skipped, round one's values stand as the final result unchanged.
                 this.c1Final.Content = MainWindow.GetScoreString2(scores1.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(scores1.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(scores1.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(scores1.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(scores1.AvgA);
                 }
                 else
                 {
@@ -219,16 +219,16 @@ namespace TKD_OP
                 if (!scores2.IsJudgeFinish(m.Data.GetJudgeCount()))
                 {
                     calFinalPoint = scores10.FinalPoint;
-                    calFinalA = scores10.ArgA;
-                    calFinalP = scores10.ArgP;
+                    calFinalA = scores10.AvgA;
+                    calFinalP = scores10.AvgP;
                     calFinalT = scores10.TotalT;
                     calFinalAvg = calFinalPoint;
                 }
                 else
                 {
                     calFinalPoint = scores10.FinalPoint + scores2.FinalPoint;
-                    calFinalA = scores10.ArgA + scores2.ArgA;
-                    calFinalP = scores10.ArgP + scores2.ArgP;
+                    calFinalA = scores10.AvgA + scores2.AvgA;
+                    calFinalP = scores10.AvgP + scores2.AvgP;
                     calFinalT = scores10.TotalT + scores2.TotalT;
                     calFinalAvg = calFinalPoint / 2.0f;
                 }
@@ -586,8 +586,8 @@ namespace TKD_OP
             fPScore.Visibility = show;
             fTScore.Visibility = show;
             fTTScore.Visibility = show;
-            fAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
-            fPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
+            fAScore.Content = MainWindow.GetScoreString2(scores.AvgA);
+            fPScore.Content = MainWindow.GetScoreString2(scores.AvgP);
             fTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
             fTTScore.Content = MainWindow.GetScoreString(scores.TotalT);
 
@@ -747,8 +747,8 @@ namespace TKD_OP
 
             JudgeScores scores1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
             if (scores1.IsJudgeFinish(m.Data.GetJudgeCount())) scores1.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(scores1.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(scores1.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(scores1.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(scores1.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(scores1.FinalPoint);
 
             if (m.SkipRoundCheckBox.IsChecked == false)
@@ -759,14 +759,14 @@ namespace TKD_OP
                 this.cT2Final.Visibility = show;
                 JudgeScores scores2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (scores2.IsJudgeFinish(m.Data.GetJudgeCount())) scores2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(scores2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(scores2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(scores2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(scores2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(scores2.FinalPoint);
                 this.c1Final.Content = MainWindow.GetScoreString2((scores2.FinalPoint + scores1.FinalPoint) / 2.0f);
-                this.c2Final.Content = MainWindow.GetScoreString2((scores2.ArgP + scores1.ArgP) / 2.0f);
+                this.c2Final.Content = MainWindow.GetScoreString2((scores2.AvgP + scores1.AvgP) / 2.0f);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((scores2.ArgA + scores1.ArgA) / 2.0f);
+                    this.c3Final.Content = MainWindow.GetScoreString2((scores2.AvgA + scores1.AvgA) / 2.0f);
                 }
                 else
                 {
@@ -776,10 +776,10 @@ namespace TKD_OP
             else
             {
                 this.c1Final.Content = MainWindow.GetScoreString2(scores1.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(scores1.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(scores1.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(scores1.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(scores1.AvgA);
                 }
                 else
                 {

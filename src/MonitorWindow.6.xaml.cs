@@ -59,8 +59,8 @@ namespace TKD_OP
             labelHongTTScore.Visibility = visible;
             labelHongAScore.Visibility = visible;
             labelHongPScore.Visibility = visible;
-            labelChungAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
-            labelChungPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
+            labelChungAScore.Content = MainWindow.GetScoreString2(scores.AvgA);
+            labelChungPScore.Content = MainWindow.GetScoreString2(scores.AvgP);
             labelChungTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
             labelChungTTScore.Content = MainWindow.GetScoreString(scores.TotalT);
 
@@ -72,8 +72,8 @@ namespace TKD_OP
             if (hongScores.IsJudgeFinish(m.Data.GetJudgeCount()))
             {
                 hongScores.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongAScore.Content = MainWindow.GetScoreString2(hongScores.ArgA);
-                labelHongPScore.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+                labelHongAScore.Content = MainWindow.GetScoreString2(hongScores.AvgA);
+                labelHongPScore.Content = MainWindow.GetScoreString2(hongScores.AvgP);
                 labelHongTScore.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
                 labelHongTTScore.Content = MainWindow.GetScoreString(hongScores.TotalT);
             }
@@ -156,15 +156,15 @@ namespace TKD_OP
             JudgeScores scores = m.Data.SelectedGameInfo.GetJudgeScores(isNowChungFirst, true);
             if (scores.IsJudgeFinish(m.Data.GetJudgeCount()))
                 scores.CalculateFinish(m.Data.GetJudgeCount());
-            labelChungA1Final.Content = MainWindow.GetScoreString2(scores.ArgA);
-            labelChungP1Final.Content = MainWindow.GetScoreString2(scores.ArgP);
+            labelChungA1Final.Content = MainWindow.GetScoreString2(scores.AvgA);
+            labelChungP1Final.Content = MainWindow.GetScoreString2(scores.AvgP);
             labelChungT1Final.Content = MainWindow.GetScoreString2(scores.FinalPoint);
 
             JudgeScores hScores = m.Data.SelectedGameInfo.GetJudgeScores(isNowChungFirst == false, true);
             if (hScores.IsJudgeFinish(m.Data.GetJudgeCount()))
                 hScores.CalculateFinish(m.Data.GetJudgeCount());
-            labelHongA1Final.Content = MainWindow.GetScoreString2(hScores.ArgA);
-            labelHongP1Final.Content = MainWindow.GetScoreString2(hScores.ArgP);
+            labelHongA1Final.Content = MainWindow.GetScoreString2(hScores.AvgA);
+            labelHongP1Final.Content = MainWindow.GetScoreString2(hScores.AvgP);
             labelHongT1Final.Content = MainWindow.GetScoreString2(hScores.FinalPoint);
 
             bool? skipCheck = m.SkipRoundCheckBox.IsChecked;
@@ -190,35 +190,35 @@ namespace TKD_OP
                 if (scores2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     scores2.CalculateFinish(m.Data.GetJudgeCount());
 
-                labelChungA2Final.Content = MainWindow.GetScoreString2(scores2.ArgA);
-                labelChungP2Final.Content = MainWindow.GetScoreString2(scores2.ArgP);
+                labelChungA2Final.Content = MainWindow.GetScoreString2(scores2.AvgA);
+                labelChungP2Final.Content = MainWindow.GetScoreString2(scores2.AvgP);
                 labelChungT2Final.Content = MainWindow.GetScoreString2(scores2.FinalPoint);
 
                 // With two rounds, the final point and P are averaged but T is summed. For
                 // example, final points 7.2 and 7.6 show 7.4, while T values 3 and 4 show 7.
                 labelChung1Final.Content = MainWindow.GetScoreString2((scores2.FinalPoint + scores.FinalPoint) / 2.0f);
-                labelChung2Final.Content = MainWindow.GetScoreString2(((scores2.ArgP + scores.ArgP) / 2.0f));
+                labelChung2Final.Content = MainWindow.GetScoreString2(((scores2.AvgP + scores.AvgP) / 2.0f));
                 labelChung3Final.Content = MainWindow.GetScoreString(scores2.TotalT + scores.TotalT);
 
                 JudgeScores hScores2 = m.Data.SelectedGameInfo.GetJudgeScores(isNowChungFirst == false, false);
                 if (hScores2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     hScores2.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongA2Final.Content = MainWindow.GetScoreString2(hScores2.ArgA);
-                labelHongP2Final.Content = MainWindow.GetScoreString2(hScores2.ArgP);
+                labelHongA2Final.Content = MainWindow.GetScoreString2(hScores2.AvgA);
+                labelHongP2Final.Content = MainWindow.GetScoreString2(hScores2.AvgP);
                 labelHongT2Final.Content = MainWindow.GetScoreString2(hScores2.FinalPoint);
 
                 labelHong1Final.Content = MainWindow.GetScoreString2((hScores2.FinalPoint + hScores.FinalPoint) / 2.0f);
-                labelHong2Final.Content = MainWindow.GetScoreString2((hScores2.ArgP + hScores.ArgP) / 2.0f);
+                labelHong2Final.Content = MainWindow.GetScoreString2((hScores2.AvgP + hScores.AvgP) / 2.0f);
                 labelHong3Final.Content = MainWindow.GetScoreString(hScores2.TotalT + hScores.TotalT);
             }
             else
             {
                 // With one round, the round 1 figures stand as the final figures unchanged.
                 labelChung1Final.Content = MainWindow.GetScoreString2(scores.FinalPoint);
-                labelChung2Final.Content = MainWindow.GetScoreString2(scores.ArgP);
+                labelChung2Final.Content = MainWindow.GetScoreString2(scores.AvgP);
                 labelChung3Final.Content = MainWindow.GetScoreString(scores.TotalT);
                 labelHong1Final.Content = MainWindow.GetScoreString2(hScores.FinalPoint);
-                labelHong2Final.Content = MainWindow.GetScoreString2(hScores.ArgP);
+                labelHong2Final.Content = MainWindow.GetScoreString2(hScores.AvgP);
                 labelHong3Final.Content = MainWindow.GetScoreString(hScores.TotalT);
             }
 

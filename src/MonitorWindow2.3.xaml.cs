@@ -474,8 +474,8 @@ namespace TKD_OP
             cTTScore.Visibility = v1;
             // The averages and final point go through GetScoreString2, while TotalT below goes
             // through GetScoreString, so the two kinds of value can be formatted differently.
-            cAScore.Content = MainWindow.GetScoreString2(j.ArgA);
-            cPScore.Content = MainWindow.GetScoreString2(j.ArgP);
+            cAScore.Content = MainWindow.GetScoreString2(j.AvgA);
+            cPScore.Content = MainWindow.GetScoreString2(j.AvgP);
             cTScore.Content = MainWindow.GetScoreString2(j.FinalPoint);
             cTTScore.Content = MainWindow.GetScoreString(j.TotalT);
         }

@@ -61,8 +61,8 @@ namespace TKD_OP
             // whatever the JudgeScores fields already hold.
             JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
             if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
 
             // Comparing a nullable bool to false means an indeterminate (null) check state takes
@@ -76,18 +76,18 @@ namespace TKD_OP
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(round2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(round2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(round2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(round2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
                 this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + newjudge.FinalPoint) / 2);
                 // Two-round figures are plain averages of the round values. For example, finals of
                 // 7.20 and 7.60 show 7.40.
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + newjudge.ArgP) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.AvgP + newjudge.AvgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + newjudge.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.AvgA + newjudge.AvgA) / 2);
                 }
                 else
                 {
@@ -100,10 +100,10 @@ namespace TKD_OP
             {
                 // 합계
                 this.c1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.AvgA);
                 }
                 else
                 {
@@ -232,8 +232,8 @@ namespace TKD_OP
                 if (j2.IsJudgeFinish(m.Data.GetJudgeCount()) == false)
                 {
                     fp = j1.FinalPoint;
-                    fa = j1.ArgA;
-                    ar = j1.ArgP;
+                    fa = j1.AvgA;
+                    ar = j1.AvgP;
                     totalt = j1.TotalT;
                     finalpoint = fp;
                 }
@@ -243,8 +243,8 @@ namespace TKD_OP
                     // finalpoint is halved, so the sort key is built from totals rather than the
                     // shown average.
                     fp = j1.FinalPoint + j2.FinalPoint;
-                    fa = j1.ArgA + j2.ArgA;
-                    ar = j1.ArgP + j2.ArgP;
+                    fa = j1.AvgA + j2.AvgA;
+                    ar = j1.AvgP + j2.AvgP;
                     totalt = j1.TotalT + j2.TotalT;
                     finalpoint = fp / 2;
                 }
@@ -576,8 +576,8 @@ namespace TKD_OP
             this.fPScore.Visibility = v;
             this.fTScore.Visibility = v;
             this.fTTScore.Visibility = v;
-            this.fAScore.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.fPScore.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+            this.fAScore.Content = MainWindow.GetScoreString2(newjudge.AvgA);
+            this.fPScore.Content = MainWindow.GetScoreString2(newjudge.AvgP);
             this.fTScore.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
             // TotalT uses GetScoreString while the three averages use GetScoreString2.
             this.fTTScore.Content = MainWindow.GetScoreString(newjudge.TotalT);
@@ -740,8 +740,8 @@ namespace TKD_OP
             }
             JudgeScores newjudge = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
             if (newjudge.IsJudgeFinish(m.Data.GetJudgeCount())) newjudge.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(newjudge.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(newjudge.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
 
             // As in setDisplayCutoff3, a null check state also counts as skipped.
@@ -754,16 +754,16 @@ namespace TKD_OP
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(round2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(round2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(round2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(round2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
                 this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + newjudge.FinalPoint) / 2);
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + newjudge.ArgP) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.AvgP + newjudge.AvgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + newjudge.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.AvgA + newjudge.AvgA) / 2);
                 }
                 else
                 {
@@ -774,10 +774,10 @@ namespace TKD_OP
             {
                 // 합계
                 this.c1Final.Content = MainWindow.GetScoreString2(newjudge.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(newjudge.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(newjudge.AvgA);
                 }
                 else
                 {

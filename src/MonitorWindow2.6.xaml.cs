@@ -47,7 +47,7 @@ namespace TKD_OP
             hongNameDetail.Visibility = visible;
 
             // CalculateFinish runs only once all GetJudgeCount judges have scored. Before that,
-            // the labels show whatever ArgA, ArgP and FinalPoint already hold.
+            // the labels show whatever AvgA, AvgP and FinalPoint already hold.
             JudgeScores c = m.Data.SelectedGameInfo.GetJudgeScores(isChung, m.InGameRound1);
             if (c.IsJudgeFinish(m.Data.GetJudgeCount()))
                 c.CalculateFinish(m.Data.GetJudgeCount());
@@ -60,8 +60,8 @@ namespace TKD_OP
             labelHongTTScore.Visibility = visible;
             labelHongAScore.Visibility = visible;
             labelHongPScore.Visibility = visible;
-            labelChungAScore.Content = MainWindow.GetScoreString2(c.ArgA);
-            labelChungPScore.Content = MainWindow.GetScoreString2(c.ArgP);
+            labelChungAScore.Content = MainWindow.GetScoreString2(c.AvgA);
+            labelChungPScore.Content = MainWindow.GetScoreString2(c.AvgP);
             labelChungTScore.Content = MainWindow.GetScoreString2(c.FinalPoint);
             labelChungTTScore.Content = MainWindow.GetScoreString(c.TotalT);
 
@@ -71,8 +71,8 @@ namespace TKD_OP
             if (jferger.IsJudgeFinish(m.Data.GetJudgeCount()))
             {
                 jferger.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongAScore.Content = MainWindow.GetScoreString2(jferger.ArgA);
-                labelHongPScore.Content = MainWindow.GetScoreString2(jferger.ArgP);
+                labelHongAScore.Content = MainWindow.GetScoreString2(jferger.AvgA);
+                labelHongPScore.Content = MainWindow.GetScoreString2(jferger.AvgP);
                 labelHongTScore.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
                 labelHongTTScore.Content = MainWindow.GetScoreString(jferger.TotalT);
             }
@@ -150,15 +150,15 @@ namespace TKD_OP
             if (c.IsJudgeFinish(m.Data.GetJudgeCount()))
                 c.CalculateFinish(m.Data.GetJudgeCount());
 
-            labelChungA1Final.Content = MainWindow.GetScoreString2(c.ArgA);
-            labelChungP1Final.Content = MainWindow.GetScoreString2(c.ArgP);
+            labelChungA1Final.Content = MainWindow.GetScoreString2(c.AvgA);
+            labelChungP1Final.Content = MainWindow.GetScoreString2(c.AvgP);
             labelChungT1Final.Content = MainWindow.GetScoreString2(c.FinalPoint);
 
             JudgeScores jferger = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, true);
             if (jferger.IsJudgeFinish(m.Data.GetJudgeCount()))
                 jferger.CalculateFinish(m.Data.GetJudgeCount());
-            labelHongA1Final.Content = MainWindow.GetScoreString2(jferger.ArgA);
-            labelHongP1Final.Content = MainWindow.GetScoreString2(jferger.ArgP);
+            labelHongA1Final.Content = MainWindow.GetScoreString2(jferger.AvgA);
+            labelHongP1Final.Content = MainWindow.GetScoreString2(jferger.AvgP);
             labelHongT1Final.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
 
             // IsChecked is a nullable bool, so only an explicit false shows the second round. A
@@ -179,36 +179,36 @@ namespace TKD_OP
                 if (c2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     c2.CalculateFinish(m.Data.GetJudgeCount());
 
-                labelChungA2Final.Content = MainWindow.GetScoreString2(c2.ArgA);
-                labelChungP2Final.Content = MainWindow.GetScoreString2(c2.ArgP);
+                labelChungA2Final.Content = MainWindow.GetScoreString2(c2.AvgA);
+                labelChungP2Final.Content = MainWindow.GetScoreString2(c2.AvgP);
                 labelChungT2Final.Content = MainWindow.GetScoreString2(c2.FinalPoint);
 
                 // The combined final and presentation scores are the mean of the two rounds: 7.20
                 // and 7.60 give 7.40. The TotalT figure below is summed, not averaged.
                 labelChung1Final.Content = MainWindow.GetScoreString2((c2.FinalPoint + c.FinalPoint) / 2.0f);
-                labelChung2Final.Content = MainWindow.GetScoreString2((c2.ArgP + c.ArgP) / 2.0f);
+                labelChung2Final.Content = MainWindow.GetScoreString2((c2.AvgP + c.AvgP) / 2.0f);
                 labelChung3Final.Content = MainWindow.GetScoreString(c2.TotalT + c.TotalT);
 
                 JudgeScores jferger2 = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, false);
                 if (jferger2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     jferger2.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongA2Final.Content = MainWindow.GetScoreString2(jferger2.ArgA);
-                labelHongP2Final.Content = MainWindow.GetScoreString2(jferger2.ArgP);
+                labelHongA2Final.Content = MainWindow.GetScoreString2(jferger2.AvgA);
+                labelHongP2Final.Content = MainWindow.GetScoreString2(jferger2.AvgP);
                 labelHongT2Final.Content = MainWindow.GetScoreString2(jferger2.FinalPoint);
 
                 labelHong1Final.Content = MainWindow.GetScoreString2((jferger2.FinalPoint + jferger.FinalPoint) / 2.0f);
-                labelHong2Final.Content = MainWindow.GetScoreString2((jferger2.ArgP + jferger.ArgP) / 2.0f);
+                labelHong2Final.Content = MainWindow.GetScoreString2((jferger2.AvgP + jferger.AvgP) / 2.0f);
                 labelHong3Final.Content = MainWindow.GetScoreString(jferger2.TotalT + jferger.TotalT);
             }
             else
             {
                 // With the second round skipped, the combined figures are round one's own values.
                 labelChung1Final.Content = MainWindow.GetScoreString2(c.FinalPoint);
-                labelChung2Final.Content = MainWindow.GetScoreString2(c.ArgP);
+                labelChung2Final.Content = MainWindow.GetScoreString2(c.AvgP);
                 labelChung3Final.Content = MainWindow.GetScoreString(c.TotalT);
 
                 labelHong1Final.Content = MainWindow.GetScoreString2(jferger.FinalPoint);
-                labelHong2Final.Content = MainWindow.GetScoreString2(jferger.ArgP);
+                labelHong2Final.Content = MainWindow.GetScoreString2(jferger.AvgP);
                 labelHong3Final.Content = MainWindow.GetScoreString(jferger.TotalT);
             }
             // At most one banner is made visible, and a winner value outside the three codes shows
