@@ -16,14 +16,12 @@ namespace TKD_OP
         public static bool End(MainWindow m, string startCode, string endCode)
         {
             GameInfo l_gameInfo = m.Data.SelectedGameInfo;
-            string p_poomsaeCode = (m.InGameRound1) ? startCode : endCode;
             string p_gameType = m.Data.SelectedGameInfo.GameTypeCode;
             string p_gameCatagory = m.Data.SelectedGameInfo.GameCategoryCode;
             string p_gameDivision = m.Data.SelectedGameInfo.GameDivisionCode;
             string p_stageNo = m.Data.SelectedGameInfo.GamePhaseCode;
             string p_gameNo = m.Data.SelectedGameInfo.GameNo;
 
-            string p_Round = ((m.InGameRound1) ? "1" : "2");
             string p_DropOut = "N";
             string p_DropOut_Gubun = "";
 
