@@ -108,7 +108,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				// A slot's judge number stays -1 when JudgeNumbers has no usable entry for it.
 				// int.Parse throws on null or non-numeric text, and each slot's failure is caught
@@ -165,8 +165,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 
@@ -697,7 +697,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					// -1 is kept for any slot whose entry in JudgeNumbers cannot be parsed.
 					int ref1_no = -1;
@@ -748,8 +748,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -949,7 +949,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					// Judge numbers are taken from the same JudgeNumbers as on the blue side, so
 					// both rows record the same panel.
@@ -1001,8 +1001,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -1326,7 +1326,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row, as in the other branches.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				int ref1_no = -1;
 				int ref2_no = -1;
@@ -1376,8 +1376,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 							 + " ,PMSE_CODE = :pmse_code"
@@ -1872,7 +1872,7 @@ namespace TKD_OP {
 				}
 
 				// Stored as GAMJUM on the detail row.
-				int gamdeduction = jScores.Deducate;
+				int gamdeduction = jScores.Deduction;
 
 				int ref1_no = -1;
 				int ref2_no = -1;
@@ -1922,8 +1922,8 @@ namespace TKD_OP {
 							   + " tkdpmsersltd2 SET "
 
 							+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+							 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+							 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 							 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 							 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 							 + " ,PMSE_CODE = :pmse_code"
@@ -2414,7 +2414,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					int ref1_no = -1;
 					int ref2_no = -1;
@@ -2463,8 +2463,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"
@@ -2673,7 +2673,7 @@ namespace TKD_OP {
 						}
 					}
 
-					int gamdeduction = jScores.Deducate;
+					int gamdeduction = jScores.Deduction;
 
 					int ref1_no = -1;
 					int ref2_no = -1;
@@ -2722,8 +2722,8 @@ namespace TKD_OP {
 									   + " tkdpmsersltd2 SET "
 
 									+ "   GAMJUM  =" + StringValue(1, gamdeduction)
-									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.ArgA)
-									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.ArgP)
+									 + " ,AVR_JUNGHAK  =" + StringValue(3, jScores.AvgA)
+									 + " ,AVR_SUKRYUN  =" + StringValue(3, jScores.AvgP)
 									 + " ,TOT_JUNGHAK  =" + StringValue(1, jScores.TotalA)
 									 + " ,TOT_SUKRYUN  =" + StringValue(1, jScores.TotalP)
 									 + " ,PMSE_CODE = :pmse_code"

@@ -71,9 +71,9 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(false, true);
                 Scores.CalculateFinish(Data.GetJudgeCount());
                 
-                HongSumA1.Content = GetScoreString(Scores.ArgA);
-                HongSumP1.Content = GetScoreString(Scores.ArgP);
-                HongSumD1.Content = GetScoreString(Scores.Deducate);
+                HongSumA1.Content = GetScoreString(Scores.AvgA);
+                HongSumP1.Content = GetScoreString(Scores.AvgP);
+                HongSumD1.Content = GetScoreString(Scores.Deduction);
                 HongSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 HongSumA1.Content = "";
@@ -87,9 +87,9 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(false, false);
                 Scores.CalculateFinish(Data.GetJudgeCount());
                 
-                HongSumA2.Content = GetScoreString(Scores.ArgA);
-                HongSumP2.Content = GetScoreString(Scores.ArgP);
-                HongSumD2.Content = GetScoreString(Scores.Deducate);
+                HongSumA2.Content = GetScoreString(Scores.AvgA);
+                HongSumP2.Content = GetScoreString(Scores.AvgP);
+                HongSumD2.Content = GetScoreString(Scores.Deduction);
                 HongSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 HongSumA2.Content = "";
@@ -123,9 +123,9 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(true, true);
                 Scores.CalculateFinish(Data.GetJudgeCount());
 
-                ChungSumA1.Content = GetScoreString(Scores.ArgA);
-                ChungSumP1.Content = GetScoreString(Scores.ArgP);
-                ChungSumD1.Content = GetScoreString(Scores.Deducate);
+                ChungSumA1.Content = GetScoreString(Scores.AvgA);
+                ChungSumP1.Content = GetScoreString(Scores.AvgP);
+                ChungSumD1.Content = GetScoreString(Scores.Deduction);
                 ChungSumF1.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 ChungSumA1.Content = "";
@@ -139,9 +139,9 @@ namespace TKD_OP {
                 JudgeScores Scores = Data.SelectedGameInfo.GetJudgeScores(true, false);
                 Scores.CalculateFinish(Data.GetJudgeCount());
 
-                ChungSumA2.Content = GetScoreString(Scores.ArgA);
-                ChungSumP2.Content = GetScoreString(Scores.ArgP);
-                ChungSumD2.Content = GetScoreString(Scores.Deducate);
+                ChungSumA2.Content = GetScoreString(Scores.AvgA);
+                ChungSumP2.Content = GetScoreString(Scores.AvgP);
+                ChungSumD2.Content = GetScoreString(Scores.Deduction);
                 ChungSumF2.Content = GetScoreString(Scores.FinalPoint);
             } else {
                 ChungSumA2.Content = "";
@@ -174,10 +174,10 @@ namespace TKD_OP {
                 GetInGameLabel(true, "A", "T").Content = GetScoreString(Scores.TotalA);
                 GetInGameLabel(true, "P", "T").Content = GetScoreString(Scores.TotalP);
                 GetInGameLabel(true, "T", "T").Content = GetScoreString(Scores.TotalT);
-                GetInGameLabel(true, "A", "A").Content = GetScoreString(Scores.ArgA);
-                GetInGameLabel(true, "P", "A").Content = GetScoreString(Scores.ArgP);
-                GetInGameLabel(true, "T", "A").Content = GetScoreString(Scores.ArgT);
-                GetInGameLabel(true, "T", "D").Content = GetScoreString(Scores.Deducate);
+                GetInGameLabel(true, "A", "A").Content = GetScoreString(Scores.AvgA);
+                GetInGameLabel(true, "P", "A").Content = GetScoreString(Scores.AvgP);
+                GetInGameLabel(true, "T", "A").Content = GetScoreString(Scores.AvgT);
+                GetInGameLabel(true, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(true, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 
                 SolidColorBrush Blue = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0000FF");
@@ -211,10 +211,10 @@ namespace TKD_OP {
                 GetInGameLabel(false, "A", "T").Content = GetScoreString(Scores.TotalA);
                 GetInGameLabel(false, "P", "T").Content = GetScoreString(Scores.TotalP);
                 GetInGameLabel(false, "T", "T").Content = GetScoreString(Scores.TotalT);
-                GetInGameLabel(false, "A", "A").Content = GetScoreString(Scores.ArgA);
-                GetInGameLabel(false, "P", "A").Content = GetScoreString(Scores.ArgP);
-                GetInGameLabel(false, "T", "A").Content = GetScoreString(Scores.ArgT);
-                GetInGameLabel(false, "T", "D").Content = GetScoreString(Scores.Deducate);
+                GetInGameLabel(false, "A", "A").Content = GetScoreString(Scores.AvgA);
+                GetInGameLabel(false, "P", "A").Content = GetScoreString(Scores.AvgP);
+                GetInGameLabel(false, "T", "A").Content = GetScoreString(Scores.AvgT);
+                GetInGameLabel(false, "T", "D").Content = GetScoreString(Scores.Deduction);
                 GetInGameLabel(false, "T", "F").Content = GetScoreString(Scores.FinalPoint);
 
                 SolidColorBrush Blue = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF0000FF");

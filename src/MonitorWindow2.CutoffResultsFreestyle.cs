@@ -60,8 +60,8 @@ namespace TKD_OP
             // whatever the JudgeScores fields already hold.
             JudgeScores round1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
             if (round1.IsJudgeFinish(m.Data.GetJudgeCount())) round1.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(round1.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(round1.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(round1.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
 
             // Comparing a nullable bool to false means an indeterminate (null) check state takes
@@ -75,18 +75,18 @@ namespace TKD_OP
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(round2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(round2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(round2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(round2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
                 this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + round1.FinalPoint) / 2);
                 // Two-round figures are plain averages of the round values. For example, finals of
                 // 7.20 and 7.60 show 7.40.
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + round1.ArgP) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.AvgP + round1.AvgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + round1.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.AvgA + round1.AvgA) / 2);
                 }
                 else
                 {
@@ -99,10 +99,10 @@ namespace TKD_OP
             {
                 // 합계
                 this.c1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(round1.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(round1.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(round1.AvgA);
                 }
                 else
                 {
@@ -230,8 +230,8 @@ namespace TKD_OP
                 if (j2.IsJudgeFinish(m.Data.GetJudgeCount()) == false)
                 {
                     fp = j1.FinalPoint;
-                    fa = j1.ArgA;
-                    ar = j1.ArgP;
+                    fa = j1.AvgA;
+                    ar = j1.AvgP;
                     totalt = j1.TotalT;
                     finalpoint = fp;
                 }
@@ -241,8 +241,8 @@ namespace TKD_OP
                     // finalpoint is halved, so the sort key is built from totals rather than the
                     // shown average.
                     fp = j1.FinalPoint + j2.FinalPoint;
-                    fa = j1.ArgA + j2.ArgA;
-                    ar = j1.ArgP + j2.ArgP;
+                    fa = j1.AvgA + j2.AvgA;
+                    ar = j1.AvgP + j2.AvgP;
                     totalt = j1.TotalT + j2.TotalT;
                     finalpoint = fp / 2;
                 }
@@ -572,8 +572,8 @@ namespace TKD_OP
             this.fPScore.Visibility = Visibility.Visible;
             this.fTScore.Visibility = Visibility.Visible;
             this.fTTScore.Visibility = Visibility.Visible;
-            this.fAScore.Content = MainWindow.GetScoreString2(scores.ArgA);
-            this.fPScore.Content = MainWindow.GetScoreString2(scores.ArgP);
+            this.fAScore.Content = MainWindow.GetScoreString2(scores.AvgA);
+            this.fPScore.Content = MainWindow.GetScoreString2(scores.AvgP);
             this.fTScore.Content = MainWindow.GetScoreString2(scores.FinalPoint);
             // TotalT uses GetScoreString while the three averages use GetScoreString2.
             this.fTTScore.Content = MainWindow.GetScoreString(scores.TotalT);
@@ -734,8 +734,8 @@ namespace TKD_OP
             }
             JudgeScores round1 = m.Data.SelectedGameInfo.GetJudgeScores(true, true);
             if (round1.IsJudgeFinish(m.Data.GetJudgeCount())) round1.CalculateFinish(m.Data.GetJudgeCount());
-            this.cA1Final.Content = MainWindow.GetScoreString2(round1.ArgA);
-            this.cP1Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+            this.cA1Final.Content = MainWindow.GetScoreString2(round1.AvgA);
+            this.cP1Final.Content = MainWindow.GetScoreString2(round1.AvgP);
             this.cT1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
 
             // As in setDisplayCutoff3, a null check state also counts as skipped.
@@ -748,16 +748,16 @@ namespace TKD_OP
 
                 JudgeScores round2 = m.Data.SelectedGameInfo.GetJudgeScores(true, false);
                 if (round2.IsJudgeFinish(m.Data.GetJudgeCount())) round2.CalculateFinish(m.Data.GetJudgeCount());
-                this.cA2Final.Content = MainWindow.GetScoreString2(round2.ArgA);
-                this.cP2Final.Content = MainWindow.GetScoreString2(round2.ArgP);
+                this.cA2Final.Content = MainWindow.GetScoreString2(round2.AvgA);
+                this.cP2Final.Content = MainWindow.GetScoreString2(round2.AvgP);
                 this.cT2Final.Content = MainWindow.GetScoreString2(round2.FinalPoint);
 
                 // 1~2라운드 합계
                 this.c1Final.Content = MainWindow.GetScoreString2((round2.FinalPoint + round1.FinalPoint) / 2);
-                this.c2Final.Content = MainWindow.GetScoreString2((round2.ArgP + round1.ArgP) / 2);
+                this.c2Final.Content = MainWindow.GetScoreString2((round2.AvgP + round1.AvgP) / 2);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2((round2.ArgA + round1.ArgA) / 2);
+                    this.c3Final.Content = MainWindow.GetScoreString2((round2.AvgA + round1.AvgA) / 2);
                 }
                 else
                 {
@@ -768,10 +768,10 @@ namespace TKD_OP
             {
                 // 합계
                 this.c1Final.Content = MainWindow.GetScoreString2(round1.FinalPoint);
-                this.c2Final.Content = MainWindow.GetScoreString2(round1.ArgP);
+                this.c2Final.Content = MainWindow.GetScoreString2(round1.AvgP);
                 if (m.Data.IsLanguageEn())
                 {
-                    this.c3Final.Content = MainWindow.GetScoreString2(round1.ArgA);
+                    this.c3Final.Content = MainWindow.GetScoreString2(round1.AvgA);
                 }
                 else
                 {

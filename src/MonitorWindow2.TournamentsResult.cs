@@ -46,7 +46,7 @@ namespace TKD_OP
             hongNameDetail.Visibility = Visibility.Visible;
 
             // CalculateFinish runs only once all GetJudgeCount judges have scored. Before that,
-            // the labels show whatever ArgA, ArgP and FinalPoint already hold.
+            // the labels show whatever AvgA, AvgP and FinalPoint already hold.
             JudgeScores c = m.Data.SelectedGameInfo.GetJudgeScores(isChung, m.InGameRound1);
             if (c.IsJudgeFinish(m.Data.GetJudgeCount()))
                 c.CalculateFinish(m.Data.GetJudgeCount());
@@ -59,8 +59,8 @@ namespace TKD_OP
             labelHongTTScore.Visibility = Visibility.Visible;
             labelHongAScore.Visibility = Visibility.Visible;
             labelHongPScore.Visibility = Visibility.Visible;
-            labelChungAScore.Content = MainWindow.GetScoreString2(c.ArgA);
-            labelChungPScore.Content = MainWindow.GetScoreString2(c.ArgP);
+            labelChungAScore.Content = MainWindow.GetScoreString2(c.AvgA);
+            labelChungPScore.Content = MainWindow.GetScoreString2(c.AvgP);
             labelChungTScore.Content = MainWindow.GetScoreString2(c.FinalPoint);
             labelChungTTScore.Content = MainWindow.GetScoreString(c.TotalT);
 
@@ -70,8 +70,8 @@ namespace TKD_OP
             if (hongScores.IsJudgeFinish(m.Data.GetJudgeCount()))
             {
                 hongScores.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongAScore.Content = MainWindow.GetScoreString2(hongScores.ArgA);
-                labelHongPScore.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+                labelHongAScore.Content = MainWindow.GetScoreString2(hongScores.AvgA);
+                labelHongPScore.Content = MainWindow.GetScoreString2(hongScores.AvgP);
                 labelHongTScore.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
                 labelHongTTScore.Content = MainWindow.GetScoreString(hongScores.TotalT);
             }
@@ -148,15 +148,15 @@ namespace TKD_OP
             if (c.IsJudgeFinish(m.Data.GetJudgeCount()))
                 c.CalculateFinish(m.Data.GetJudgeCount());
 
-            labelChungA1Final.Content = MainWindow.GetScoreString2(c.ArgA);
-            labelChungP1Final.Content = MainWindow.GetScoreString2(c.ArgP);
+            labelChungA1Final.Content = MainWindow.GetScoreString2(c.AvgA);
+            labelChungP1Final.Content = MainWindow.GetScoreString2(c.AvgP);
             labelChungT1Final.Content = MainWindow.GetScoreString2(c.FinalPoint);
 
             JudgeScores hongScores = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, true);
             if (hongScores.IsJudgeFinish(m.Data.GetJudgeCount()))
                 hongScores.CalculateFinish(m.Data.GetJudgeCount());
-            labelHongA1Final.Content = MainWindow.GetScoreString2(hongScores.ArgA);
-            labelHongP1Final.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+            labelHongA1Final.Content = MainWindow.GetScoreString2(hongScores.AvgA);
+            labelHongP1Final.Content = MainWindow.GetScoreString2(hongScores.AvgP);
             labelHongT1Final.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
 
             // IsChecked is a nullable bool, so only an explicit false shows the second round. A
@@ -177,36 +177,36 @@ namespace TKD_OP
                 if (c2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     c2.CalculateFinish(m.Data.GetJudgeCount());
 
-                labelChungA2Final.Content = MainWindow.GetScoreString2(c2.ArgA);
-                labelChungP2Final.Content = MainWindow.GetScoreString2(c2.ArgP);
+                labelChungA2Final.Content = MainWindow.GetScoreString2(c2.AvgA);
+                labelChungP2Final.Content = MainWindow.GetScoreString2(c2.AvgP);
                 labelChungT2Final.Content = MainWindow.GetScoreString2(c2.FinalPoint);
 
                 // The combined final and presentation scores are the mean of the two rounds: 7.20
                 // and 7.60 give 7.40. The TotalT figure below is summed, not averaged.
                 labelChung1Final.Content = MainWindow.GetScoreString2((c2.FinalPoint + c.FinalPoint) / 2.0f);
-                labelChung2Final.Content = MainWindow.GetScoreString2((c2.ArgP + c.ArgP) / 2.0f);
+                labelChung2Final.Content = MainWindow.GetScoreString2((c2.AvgP + c.AvgP) / 2.0f);
                 labelChung3Final.Content = MainWindow.GetScoreString(c2.TotalT + c.TotalT);
 
                 JudgeScores hongScores2 = m.Data.SelectedGameInfo.GetJudgeScores(!isChung, false);
                 if (hongScores2.IsJudgeFinish(m.Data.GetJudgeCount()))
                     hongScores2.CalculateFinish(m.Data.GetJudgeCount());
-                labelHongA2Final.Content = MainWindow.GetScoreString2(hongScores2.ArgA);
-                labelHongP2Final.Content = MainWindow.GetScoreString2(hongScores2.ArgP);
+                labelHongA2Final.Content = MainWindow.GetScoreString2(hongScores2.AvgA);
+                labelHongP2Final.Content = MainWindow.GetScoreString2(hongScores2.AvgP);
                 labelHongT2Final.Content = MainWindow.GetScoreString2(hongScores2.FinalPoint);
 
                 labelHong1Final.Content = MainWindow.GetScoreString2((hongScores2.FinalPoint + hongScores.FinalPoint) / 2.0f);
-                labelHong2Final.Content = MainWindow.GetScoreString2((hongScores2.ArgP + hongScores.ArgP) / 2.0f);
+                labelHong2Final.Content = MainWindow.GetScoreString2((hongScores2.AvgP + hongScores.AvgP) / 2.0f);
                 labelHong3Final.Content = MainWindow.GetScoreString(hongScores2.TotalT + hongScores.TotalT);
             }
             else
             {
                 // With the second round skipped, the combined figures are round one's own values.
                 labelChung1Final.Content = MainWindow.GetScoreString2(c.FinalPoint);
-                labelChung2Final.Content = MainWindow.GetScoreString2(c.ArgP);
+                labelChung2Final.Content = MainWindow.GetScoreString2(c.AvgP);
                 labelChung3Final.Content = MainWindow.GetScoreString(c.TotalT);
 
                 labelHong1Final.Content = MainWindow.GetScoreString2(hongScores.FinalPoint);
-                labelHong2Final.Content = MainWindow.GetScoreString2(hongScores.ArgP);
+                labelHong2Final.Content = MainWindow.GetScoreString2(hongScores.AvgP);
                 labelHong3Final.Content = MainWindow.GetScoreString(hongScores.TotalT);
             }
             // At most one banner is made visible, and a winner value outside the three codes shows

@@ -16,17 +16,14 @@ namespace TKD_OP
         public static bool End(MainWindow m, string startCode, string endCode)
         {
             GameInfo l_gameInfo = m.Data.SelectedGameInfo;
-            string p_poomsaeCode = (m.InGameRound1) ? startCode : endCode;
             string p_gameType = m.Data.SelectedGameInfo.GameTypeCode;
             string p_gameCatagory = m.Data.SelectedGameInfo.GameCategoryCode;
             string p_gameDivision = m.Data.SelectedGameInfo.GameDivisionCode;
             string p_stageNo = m.Data.SelectedGameInfo.GamePhaseCode;
             string p_gameNo = m.Data.SelectedGameInfo.GameNo;
 
-            string p_Round = ((m.InGameRound1) ? "1" : "2");
-            string p_DropOut = "B";
-            string p_DropOut_Team = "N";
-            string p_DropOut_UdungI = "";
+            string p_DropOut = "N";
+            string p_DropOut_Gubun = "";
 
             string p_Win_Br_gubun = "B";
 
@@ -36,13 +33,13 @@ namespace TKD_OP
             {
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut = "Y";
+                    p_DropOut_Gubun = "B";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut = "X";
+                    p_DropOut_Gubun = "B";
                 }
             }
             else
@@ -53,26 +50,26 @@ namespace TKD_OP
                 // "B" for Chung and "R" for Hong, and the other side wins.
                 if (m.ChungWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut = "Y";
+                    p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.ChungDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "B";
+                    p_DropOut = "X";
+                    p_DropOut_Gubun = "B";
                     p_Win_Br_gubun = "R";
                 }
                 else if (m.HongWithdraw.IsChecked.Value)
                 {
-                    p_DropOut_Team = "Y";
-                    p_DropOut_UdungI = "R";
+                    p_DropOut = "Y";
+                    p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
                 else if (m.HongDisqualification.IsChecked.Value)
                 {
-                    p_DropOut_Team = "X";
-                    p_DropOut_UdungI = "R";
+                    p_DropOut = "X";
+                    p_DropOut_Gubun = "R";
                     p_Win_Br_gubun = "B";
                 }
                 else
@@ -112,7 +109,7 @@ namespace TKD_OP
                         // appended, e.g. "name(3)". A seat with no referee yields no row, and
                         // since Oracle treats '' as NULL the column becomes NULL. More than one
                         // matching row makes Oracle raise an error, and the method returns false.
-                        string l_str_OvertimeUpdate = @"update  tkdpmsersltm 
+                        string l_str_RefereeUpdate = @"update  tkdpmsersltm 
    set  referee1   = nvl ( (select short_name || '(1)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 1 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
        ,referee2   = nvl ( (select short_name || '(2)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 2 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
        ,referee3   = nvl ( (select short_name || '(3)' from tkdpmserefree where group_gubun = :p_judge and refree_no = 3 and (tour_code,tour_cnt) in (select tour_code,tour_cnt from tkdtour where use_yn='Y') ) , '' ) 
@@ -127,7 +124,7 @@ namespace TKD_OP
     and  stage_code = :p_stageNo 
     and  game_code  = :p_gameNo  ";
 
-                        l_cmd.CommandText = l_str_OvertimeUpdate;
+                        l_cmd.CommandText = l_str_RefereeUpdate;
                         // :p_judge appears seven times in the statement, and binding by name lets
                         // one parameter serve all of them.
                         l_cmd.BindByName = true;
@@ -219,13 +216,13 @@ namespace TKD_OP
 
                     l_cmd.Parameters.Add("A_DROP_OUT", OracleDbType.Varchar2);
                     l_cmd.Parameters[l_num].Direction = ParameterDirection.Input;
-                    l_cmd.Parameters[l_num].Value = p_DropOut_Team;
+                    l_cmd.Parameters[l_num].Value = p_DropOut;
                     Console.WriteLine("A_DROP_OUT = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 
                     l_cmd.Parameters.Add("A_DROP_OUT_GUBUN", OracleDbType.Varchar2);
                     l_cmd.Parameters[l_num].Direction = ParameterDirection.Input;
-                    l_cmd.Parameters[l_num].Value = p_DropOut_UdungI;
+                    l_cmd.Parameters[l_num].Value = p_DropOut_Gubun;
                     Console.WriteLine("A_DROP_OUT_GUBUN = " + l_cmd.Parameters[l_num].Value);
                     l_num++;
 
@@ -316,9 +313,9 @@ namespace TKD_OP
 
                         // A NULL group_gubun makes GetString throw. The load then ends with an
                         // error after the groups already added.
-                        string card = l_reader.GetString(0);
+                        string group = l_reader.GetString(0);
                         ComboBoxItem comboBoxItem1 = new ComboBoxItem();
-                        comboBoxItem1.Content = card + " GROUP";
+                        comboBoxItem1.Content = group + " GROUP";
                         m.JudgeGroupComboBox.Items.Add(comboBoxItem1);
                         l_num++;
                     }
@@ -390,7 +387,7 @@ namespace TKD_OP
         /// </summary>
         public static string StringValue(int p, float i)
         {
-            float val = ((float)i) / 10f;
+            float val = i / 10f;
             string ret = "";
 
             if (p == 1)
